@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+
+namespace REX.DalbeLia.Resources.Dialogs
+{
+    public partial class ControlSectMatDescRobot : UserControl
+    {
+        /// <summary>
+        /// Holds only the section and material column labels from resources.
+        /// </summary>
+        public ControlSectMatDescRobot()
+        {
+            InitializeComponent();
+        }
+    }
+}
