@@ -126,7 +126,7 @@ namespace REX.DalbeLia
         {
 
             if (DataFactory.Factory.ThisExtension.Context.Product.Type ==
-                Autodesk.REX.Framework.REXInterfaceType.RobotStructuralAnalysisApplicationInterface)
+                Autodesk.REX.Framework.REXInterfaceType.REXInterfaceType_Robot)
             {
                 REX.DalbeLia.Main.Robot.Profiles.Instance.LoadSectionsDatabases(databases);
             }
@@ -139,7 +139,7 @@ namespace REX.DalbeLia
         public void OnSerializing()
         {
             if (DataFactory.Factory.ThisExtension.Context.Product.Type ==
-                Autodesk.REX.Framework.REXInterfaceType.RobotStructuralAnalysisApplicationInterface)
+                Autodesk.REX.Framework.REXInterfaceType.REXInterfaceType_Robot)
             {
                 databases = new List<string>(REX.DalbeLia.Main.Robot.Profiles.Instance.GetSectionsDatabases());
             }
@@ -245,7 +245,7 @@ namespace REX.DalbeLia
             if (BaysCollectionParams == null)
             {
                 this.BaysCollectionParams = new BaysCollectionParams();
-                BaysCollectionParams.OnSetDefaults(Autodesk.REX.Framework.REXUnitsSystemType.REXUnitsSystem_International);
+                BaysCollectionParams.OnSetDefaults(Autodesk.REX.Framework.REXUnitsSystemType.Metric);
             }
             else
             {
@@ -255,7 +255,7 @@ namespace REX.DalbeLia
             if (this.ProjectOptions == null)
             {
                 this.ProjectOptions = new ProjectOptions();
-                ProjectOptions.OnSetDefaults(Autodesk.REX.Framework.REXUnitsSystemType.REXUnitsSystem_International);
+                ProjectOptions.OnSetDefaults(Autodesk.REX.Framework.REXUnitsSystemType.Metric);
             }
             else
             {
@@ -265,7 +265,7 @@ namespace REX.DalbeLia
             if (Bays == null)
             {
                 Bays = new GeneralBayContainer();
-                Bays.OnSetDefaults(Autodesk.REX.Framework.REXUnitsSystemType.REXUnitsSystem_International, BaysCollectionParams);
+                Bays.OnSetDefaults(Autodesk.REX.Framework.REXUnitsSystemType.Metric, BaysCollectionParams);
             }
             else
             {
@@ -274,7 +274,7 @@ namespace REX.DalbeLia
             if (Analysis == null)
             {
                 Analysis = new AnalysisParams();
-                Analysis.OnSetDefaults(Autodesk.REX.Framework.REXUnitsSystemType.REXUnitsSystem_International);
+                Analysis.OnSetDefaults(Autodesk.REX.Framework.REXUnitsSystemType.Metric);
             }
             else
             {
@@ -283,7 +283,7 @@ namespace REX.DalbeLia
             if (Documentation == null)
             {
                 Documentation = new DocumentationParams();
-                Documentation.OnSetDefaults(Autodesk.REX.Framework.REXUnitsSystemType.REXUnitsSystem_International);
+                Documentation.OnSetDefaults(Autodesk.REX.Framework.REXUnitsSystemType.Metric);
             }
             else
             {

@@ -47,22 +47,22 @@ namespace REX.DalbeLia
             if (LEaveSectMat == null)
             {
                 LEaveSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-                LEaveSectMat.Value.SetDefault(REXUnitsSystemType.REXUnits_Metric, SectionMaterialUsageHint.beam);
+                LEaveSectMat.Value.SetDefault(REXUnitsSystemType.Metric, SectionMaterialUsageHint.beam);
             }
             if (REaveSectMat == null)
             {
                 REaveSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-                REaveSectMat.Value.SetDefault(REXUnitsSystemType.REXUnits_Metric, SectionMaterialUsageHint.beam);
+                REaveSectMat.Value.SetDefault(REXUnitsSystemType.Metric, SectionMaterialUsageHint.beam);
             }
             if (LAtticSectMat == null)
             {
                 LAtticSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-                LAtticSectMat.Value.SetDefault(REXUnitsSystemType.REXUnits_Metric, SectionMaterialUsageHint.column);
+                LAtticSectMat.Value.SetDefault(REXUnitsSystemType.Metric, SectionMaterialUsageHint.column);
             }
             if (RAtticSectMat == null)
             {
                 RAtticSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-                RAtticSectMat.Value.SetDefault(REXUnitsSystemType.REXUnits_Metric, SectionMaterialUsageHint.column);
+                RAtticSectMat.Value.SetDefault(REXUnitsSystemType.Metric, SectionMaterialUsageHint.column);
             }
             LEaveSectMat.Value.SetSectionMaterialUsageHint(SectionMaterialUsageHint.beam);
             REaveSectMat.Value.SetSectionMaterialUsageHint(SectionMaterialUsageHint.beam);

@@ -98,7 +98,7 @@ namespace REX.DalbeLia
 
                 case REXInterfaceType.REXInterfaceType_Robot:
 
-                    string unitText = base.Units.DisplayName(EUnitType.REXUnitLength);
+                    string unitText = base.Units.DisplayName(EUnitType.Length);
 
                     if (unitText == "mm" || unitText == "cm" || unitText == "dm" || unitText == "m" || unitText == "km")
                     {

@@ -52,7 +52,7 @@ namespace REX.DalbeLia
             {
                 PaSupp = DataFactory.Factory.CreateSupportTypeDataWrapper();
                 // Defaults on load are always metric, whatever units system the project uses.
-                PaSupp.Value.SetDefault(REXUnitsSystemType.REXUnits_Metric);
+                PaSupp.Value.SetDefault(REXUnitsSystemType.Metric);
             }
             else
             {
@@ -61,7 +61,7 @@ namespace REX.DalbeLia
             if (PbSupp == null)
             {
                 PbSupp = DataFactory.Factory.CreateSupportTypeDataWrapper();
-                PbSupp.Value.SetDefault(REXUnitsSystemType.REXUnits_Metric);
+                PbSupp.Value.SetDefault(REXUnitsSystemType.Metric);
             }
             else
             {
@@ -70,7 +70,7 @@ namespace REX.DalbeLia
             if (LColumnSectMat == null)
             {
                 LColumnSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-                LColumnSectMat.Value.SetDefault(REXUnitsSystemType.REXUnits_Metric, SectionMaterialUsageHint.column);
+                LColumnSectMat.Value.SetDefault(REXUnitsSystemType.Metric, SectionMaterialUsageHint.column);
             }
             else
             {
@@ -79,7 +79,7 @@ namespace REX.DalbeLia
             if (RColumnSectMat == null)
             {
                 RColumnSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-                RColumnSectMat.Value.SetDefault(REXUnitsSystemType.REXUnits_Metric, SectionMaterialUsageHint.column);
+                RColumnSectMat.Value.SetDefault(REXUnitsSystemType.Metric, SectionMaterialUsageHint.column);
             }
             else
             {
@@ -88,7 +88,7 @@ namespace REX.DalbeLia
             if (LBeamSectMat == null)
             {
                 LBeamSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-                LBeamSectMat.Value.SetDefault(REXUnitsSystemType.REXUnits_Metric, SectionMaterialUsageHint.beam);
+                LBeamSectMat.Value.SetDefault(REXUnitsSystemType.Metric, SectionMaterialUsageHint.beam);
 
             }
             else
@@ -98,7 +98,7 @@ namespace REX.DalbeLia
             if (RBeamSectMat == null)
             {
                 RBeamSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-                RBeamSectMat.Value.SetDefault(REXUnitsSystemType.REXUnits_Metric, SectionMaterialUsageHint.beam);
+                RBeamSectMat.Value.SetDefault(REXUnitsSystemType.Metric, SectionMaterialUsageHint.beam);
             }
             else
             {

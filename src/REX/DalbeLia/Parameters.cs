@@ -230,25 +230,25 @@ namespace REX.DalbeLia
 			if (PurlinsSectMat == null)
 			{
 				PurlinsSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-				PurlinsSectMat.Value.SetDefault(REXUnitsSystemType.rexUS_Imperial, SectionMaterialUsageHint.beam);
+				PurlinsSectMat.Value.SetDefault(REXUnitsSystemType.Imperial, SectionMaterialUsageHint.beam);
 			}
 
 			if (CrestBeamSectMat == null)
 			{
 				CrestBeamSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-				CrestBeamSectMat.Value.SetDefault(REXUnitsSystemType.rexUS_Imperial, SectionMaterialUsageHint.beam);
+				CrestBeamSectMat.Value.SetDefault(REXUnitsSystemType.Imperial, SectionMaterialUsageHint.beam);
 			}
 
 			if (LBeamSectMat == null)
 			{
 				LBeamSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-				LBeamSectMat.Value.SetDefault(REXUnitsSystemType.rexUS_Imperial, SectionMaterialUsageHint.beam);
+				LBeamSectMat.Value.SetDefault(REXUnitsSystemType.Imperial, SectionMaterialUsageHint.beam);
 			}
 
 			if (RBeamSectMat == null)
 			{
 				RBeamSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-				RBeamSectMat.Value.SetDefault(REXUnitsSystemType.rexUS_Imperial, SectionMaterialUsageHint.beam);
+				RBeamSectMat.Value.SetDefault(REXUnitsSystemType.Imperial, SectionMaterialUsageHint.beam);
 			}
 
 			// The hint is reset on loaded wrappers too, not just on new ones. Every purlin and
@@ -409,19 +409,19 @@ namespace REX.DalbeLia
 			if (LWallBracingSectMat == null)
 			{
 				LWallBracingSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-				LWallBracingSectMat.Value.SetDefault(REXUnitsSystemType.rexUS_Imperial, SectionMaterialUsageHint.beam);
+				LWallBracingSectMat.Value.SetDefault(REXUnitsSystemType.Imperial, SectionMaterialUsageHint.beam);
 			}
 
 			if (RWallBracingSectMat == null)
 			{	
 				RWallBracingSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-				RWallBracingSectMat.Value.SetDefault(REXUnitsSystemType.rexUS_Imperial, SectionMaterialUsageHint.beam);
+				RWallBracingSectMat.Value.SetDefault(REXUnitsSystemType.Imperial, SectionMaterialUsageHint.beam);
 			}
 
 			if (RoofBracingSectMat == null)
 			{
 				RoofBracingSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-				RoofBracingSectMat.Value.SetDefault(REXUnitsSystemType.rexUS_Imperial, SectionMaterialUsageHint.beam);
+				RoofBracingSectMat.Value.SetDefault(REXUnitsSystemType.Imperial, SectionMaterialUsageHint.beam);
 			}
 
 			// All three bracing sections are forced to the beam hint, loaded ones included.
@@ -651,13 +651,13 @@ namespace REX.DalbeLia
 			if (BeamSectionSectMat == null)
 			{
 				BeamSectionSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-				BeamSectionSectMat.Value.SetDefault(REXUnitsSystemType.rexUS_Imperial, SectionMaterialUsageHint.beam);
+				BeamSectionSectMat.Value.SetDefault(REXUnitsSystemType.Imperial, SectionMaterialUsageHint.beam);
 			}
 
 			if (ColumnSectionSectMat == null)
 			{
 				ColumnSectionSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-				ColumnSectionSectMat.Value.SetDefault(REXUnitsSystemType.rexUS_Imperial, SectionMaterialUsageHint.column);
+				ColumnSectionSectMat.Value.SetDefault(REXUnitsSystemType.Imperial, SectionMaterialUsageHint.column);
 			}
 
 			// The support wrapper is rebuilt the same way, but no usage hint is reset for it
@@ -665,13 +665,13 @@ namespace REX.DalbeLia
 			if (PaSupp == null)
 			{
 				PaSupp = DataFactory.Factory.CreateSupportTypeDataWrapper();
-				PaSupp.Value.SetDefault(REXUnitsSystemType.rexUS_Imperial);
+				PaSupp.Value.SetDefault(REXUnitsSystemType.Imperial);
 			}
 
 			if (BracingSectionSectMat == null)
 			{
 				BracingSectionSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-				BracingSectionSectMat.Value.SetDefault(REXUnitsSystemType.rexUS_Imperial, SectionMaterialUsageHint.beam);
+				BracingSectionSectMat.Value.SetDefault(REXUnitsSystemType.Imperial, SectionMaterialUsageHint.beam);
 			}
 
 			// The hints are reapplied to loaded data so that column and beam roles cannot be
@@ -801,7 +801,7 @@ namespace REX.DalbeLia
 			if (CraneSectMat == null)
 			{
 				CraneSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-				CraneSectMat.Value.SetDefault(REXUnitsSystemType.rexUS_Imperial, SectionMaterialUsageHint.beam);
+				CraneSectMat.Value.SetDefault(REXUnitsSystemType.Imperial, SectionMaterialUsageHint.beam);
 			}
 
 			CraneSectMat.Value.SetSectionMaterialUsageHint(SectionMaterialUsageHint.beam);

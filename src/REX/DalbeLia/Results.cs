@@ -58,7 +58,7 @@ namespace REX.DalbeLia
 
     protected override void OnSetDefaults(REXUnitsSystemType UnitsSystem)
     {
-      if (UnitsSystem != REXUnitsSystemType.INTERNATIONAL) { }
+      if (UnitsSystem != REXUnitsSystemType.Metric) { }
     }
 
 

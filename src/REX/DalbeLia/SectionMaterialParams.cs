@@ -26,7 +26,7 @@ namespace REX.DalbeLia
     /// <summary>
     /// The neutral form starts empty; units and usage hint are ignored.
     /// </summary>
-    public void SetDefault(REXUnitsSystemType UnitsSystem = REXUnitsSystemType.INTERNATIONAL, SectionMaterialUsageHint usageHint = SectionMaterialUsageHint.beam)
+    public void SetDefault(REXUnitsSystemType UnitsSystem = REXUnitsSystemType.Metric, SectionMaterialUsageHint usageHint = SectionMaterialUsageHint.beam)
     {
       Section = "";
       Material = "";
@@ -56,7 +56,7 @@ namespace REX.DalbeLia
     
 
     //------------ IUserStorage ------------//
-    public void SetDefault(REXUnitsSystemType UnitsSystem = REXUnitsSystemType.INTERNATIONAL, SectionMaterialUsageHint usageHint = SectionMaterialUsageHint.beam)
+    public void SetDefault(REXUnitsSystemType UnitsSystem = REXUnitsSystemType.Metric, SectionMaterialUsageHint usageHint = SectionMaterialUsageHint.beam)
     {
       Section = REX.DalbeLia.Main.Robot.Profiles.Instance.BarProfilesDefault;
       Material = REX.DalbeLia.Main.Robot.Profiles.Instance.BarMaterialsDefault;
@@ -102,7 +102,7 @@ namespace REX.DalbeLia
     public SectionMaterialUsageHint FamilyType = SectionMaterialUsageHint.beam;
 
     //------------ IUserStorage ------------//
-    public void SetDefault(REXUnitsSystemType UnitsSystem = REXUnitsSystemType.INTERNATIONAL, SectionMaterialUsageHint usageHint = SectionMaterialUsageHint.beam)
+    public void SetDefault(REXUnitsSystemType UnitsSystem = REXUnitsSystemType.Metric, SectionMaterialUsageHint usageHint = SectionMaterialUsageHint.beam)
     {
       Material = REX.DalbeLia.Main.Revit.Profiles.Instance.DefaultMaterialName;
       FamilyType = usageHint;

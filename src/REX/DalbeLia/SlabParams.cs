@@ -67,37 +67,37 @@ namespace REX.DalbeLia
             if (LBeamSectMat == null)
             {
                 LBeamSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-                LBeamSectMat.Value.SetDefault(REXUnitsSystemType.REXUnits_Metric, SectionMaterialUsageHint.beam);
+                LBeamSectMat.Value.SetDefault(REXUnitsSystemType.Metric, SectionMaterialUsageHint.beam);
             }
             if (RBeamSectMat == null)
             {
                 RBeamSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-                RBeamSectMat.Value.SetDefault(REXUnitsSystemType.REXUnits_Metric, SectionMaterialUsageHint.beam);
+                RBeamSectMat.Value.SetDefault(REXUnitsSystemType.Metric, SectionMaterialUsageHint.beam);
             }
             if (LColumnSectMat == null)
             {
                 LColumnSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-                LColumnSectMat.Value.SetDefault(REXUnitsSystemType.REXUnits_Metric, SectionMaterialUsageHint.column);
+                LColumnSectMat.Value.SetDefault(REXUnitsSystemType.Metric, SectionMaterialUsageHint.column);
             }
             if (RColumnSectMat == null)
             {
                 RColumnSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-                RColumnSectMat.Value.SetDefault(REXUnitsSystemType.REXUnits_Metric, SectionMaterialUsageHint.column);
+                RColumnSectMat.Value.SetDefault(REXUnitsSystemType.Metric, SectionMaterialUsageHint.column);
             }
             if (PaSupp == null)
             {
                 PaSupp = DataFactory.Factory.CreateSupportTypeDataWrapper();
-                PaSupp.Value.SetDefault(REXUnitsSystemType.REXUnits_Metric);
+                PaSupp.Value.SetDefault(REXUnitsSystemType.Metric);
             }
             if (PbSupp == null)
             {
                 PbSupp = DataFactory.Factory.CreateSupportTypeDataWrapper();
-                PbSupp.Value.SetDefault(REXUnitsSystemType.REXUnits_Metric);
+                PbSupp.Value.SetDefault(REXUnitsSystemType.Metric);
             }
             if (SlabMaterialThickMat == null)
             {
                 SlabMaterialThickMat = DataFactory.Factory.CreateThicknessMaterialDataWrapper();
-                SlabMaterialThickMat.Value.SetDefault(REXUnitsSystemType.REXUnits_Metric);
+                SlabMaterialThickMat.Value.SetDefault(REXUnitsSystemType.Metric);
             }
             LBeamSectMat.Value.SetSectionMaterialUsageHint(SectionMaterialUsageHint.beam);
             RBeamSectMat.Value.SetSectionMaterialUsageHint(SectionMaterialUsageHint.beam);

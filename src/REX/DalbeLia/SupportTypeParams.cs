@@ -45,7 +45,7 @@ namespace REX.DalbeLia {
     /// <summary>
     /// Every direction fixed with a zero value; the units system is not used.
     /// </summary>
-    public void SetDefault(REXUnitsSystemType UnitsSystem = REXUnitsSystemType.INTERNATIONAL)
+    public void SetDefault(REXUnitsSystemType UnitsSystem = REXUnitsSystemType.Metric)
     {
       relUX = DirectionReleasing.Fixed;
       valUX = 0;
@@ -129,7 +129,7 @@ namespace REX.DalbeLia {
     public SupportTypeParamsCommon supportTypeParamsCommon;
 
     //------------ IUserStorage ------------//
-    public void SetDefault(REXUnitsSystemType UnitsSystem = REXUnitsSystemType.INTERNATIONAL)
+    public void SetDefault(REXUnitsSystemType UnitsSystem = REXUnitsSystemType.Metric)
     {
       Type = REX.DalbeLia.Main.Robot.Profiles.Instance.SupportTypesDefault;
     }
@@ -169,7 +169,7 @@ namespace REX.DalbeLia {
     public int Type = 0;
 
     //------------ IUserStorage ------------//
-    public void SetDefault(REXUnitsSystemType UnitsSystem = REXUnitsSystemType.INTERNATIONAL)
+    public void SetDefault(REXUnitsSystemType UnitsSystem = REXUnitsSystemType.Metric)
     {
       Type = REX.DalbeLia.Main.Revit.Profiles.Instance.DefaultSupportType;
     }

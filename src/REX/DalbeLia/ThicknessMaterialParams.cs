@@ -21,7 +21,7 @@ namespace REX.DalbeLia
     public string Thickness = "";
     public string Material = "";
     //------------ IUserStorage ------------//
-    public void SetDefault(REXUnitsSystemType UnitsSystem = REXUnitsSystemType.INTERNATIONAL)
+    public void SetDefault(REXUnitsSystemType UnitsSystem = REXUnitsSystemType.Metric)
     {
       Thickness = "";
       Material = "";
@@ -48,7 +48,7 @@ namespace REX.DalbeLia
     public string Material = "";
 
     //------------ IUserStorage ------------//
-    public void SetDefault(REXUnitsSystemType UnitsSystem = REXUnitsSystemType.INTERNATIONAL)
+    public void SetDefault(REXUnitsSystemType UnitsSystem = REXUnitsSystemType.Metric)
     {
       Thickness = REX.DalbeLia.Main.Robot.Profiles.Instance.PanelThicknessDefault;
       Material = REX.DalbeLia.Main.Robot.Profiles.Instance.PanelMaterialsDefault;
@@ -85,7 +85,7 @@ namespace REX.DalbeLia
     public string Material = "";
 
     //------------ IUserStorage ------------//
-    public void SetDefault(REXUnitsSystemType UnitsSystem = REXUnitsSystemType.INTERNATIONAL)
+    public void SetDefault(REXUnitsSystemType UnitsSystem = REXUnitsSystemType.Metric)
     {
       // Thickness stays empty on the Revit side; only the material gets a default.
       Thickness = "";

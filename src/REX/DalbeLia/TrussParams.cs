@@ -61,22 +61,22 @@ namespace REX.DalbeLia
             if (LChordSectMat == null)
             {
                 LChordSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-                LChordSectMat.Value.SetDefault(REXUnitsSystemType.REXUnits_Metric, SectionMaterialUsageHint.beam);
+                LChordSectMat.Value.SetDefault(REXUnitsSystemType.Metric, SectionMaterialUsageHint.beam);
             }
             if (UChordSectMat == null)
             {
                 UChordSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-                UChordSectMat.Value.SetDefault(REXUnitsSystemType.REXUnits_Metric, SectionMaterialUsageHint.beam);
+                UChordSectMat.Value.SetDefault(REXUnitsSystemType.Metric, SectionMaterialUsageHint.beam);
             }
             if (ColumnSectMat == null)
             {
                 ColumnSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-                ColumnSectMat.Value.SetDefault(REXUnitsSystemType.REXUnits_Metric, SectionMaterialUsageHint.column);
+                ColumnSectMat.Value.SetDefault(REXUnitsSystemType.Metric, SectionMaterialUsageHint.column);
             }
             if (BeamTrussSectMat == null)
             {
                 BeamTrussSectMat = DataFactory.Factory.CreateSectionMaterialDataWrapper();
-                BeamTrussSectMat.Value.SetDefault(REXUnitsSystemType.REXUnits_Metric, SectionMaterialUsageHint.beam);
+                BeamTrussSectMat.Value.SetDefault(REXUnitsSystemType.Metric, SectionMaterialUsageHint.beam);
             }
             LChordSectMat.Value.SetSectionMaterialUsageHint(SectionMaterialUsageHint.beam);
             UChordSectMat.Value.SetSectionMaterialUsageHint(SectionMaterialUsageHint.beam);

@@ -10,7 +10,7 @@ namespace REX.Common.Robot.Tools{
             // from 1 to Count.
             output.SetSize(input.Count);
             foreach (var item in input){
-                output.Set(n, ext.Units.Interface(item, units, 1, REXInterfaceType.REX_IT_ROBOT));
+                output.Set(n, ext.Units.Interface(item, units, 1, REXInterfaceType.REXInterfaceType_Robot));
                 n++;
             }
         }
@@ -21,7 +21,7 @@ namespace REX.Common.Robot.Tools{
         public static void Convert(RobotValuesArray input, ref List<double> output,int count, EUnitType units, REXExtension ext){
             output.Clear();
             for(int i=1;i<=input.Count && i<=count;i++){
-                output.Add(ext.Units.Base(input.Get(i), units, REXInterfaceType.REX_IT_ROBOT));
+                output.Add(ext.Units.Base(input.Get(i), units, REXInterfaceType.REXInterfaceType_Robot));
             }
         }
         /// <summary>
@@ -33,7 +33,7 @@ namespace REX.Common.Robot.Tools{
             output = new double[cnt];
             for (int n = 1; n <= cnt; n++)
             {
-                output.SetValue(ext.Units.Base(input.Get(n), units, REXInterfaceType.REX_IT_ROBOT), n - 1);
+                output.SetValue(ext.Units.Base(input.Get(n), units, REXInterfaceType.REXInterfaceType_Robot), n - 1);
             }
         }
 		public static void Convert(RobotNamesArray input, ref List<string> output){

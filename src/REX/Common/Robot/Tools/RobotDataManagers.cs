@@ -167,18 +167,18 @@ namespace REX.Common.Robot.Tools{
                         }
                         // get the section's dimensions
                         if(nonData!=null){
-                            section.Dimens.h = units.BaseFromInterface(nonData.GetValue(IRobotBarSectionNonstdDataValue.I_BSNDV_H), EUnitType.EUT_LENGTH);
-                            section.Dimens.b = units.BaseFromInterface(nonData.GetValue(IRobotBarSectionNonstdDataValue.I_BSNDV_B), EUnitType.EUT_LENGTH);
-                            section.Dimens.bf = units.BaseFromInterface(nonData.GetValue(IRobotBarSectionNonstdDataValue.I_BSNDV_B), EUnitType.EUT_LENGTH);
-                            section.Dimens.b2 = units.BaseFromInterface(nonData.GetValue(IRobotBarSectionNonstdDataValue.I_BSNDV_B), EUnitType.EUT_LENGTH);
-                            section.Dimens.bf2 = units.BaseFromInterface(nonData.GetValue(IRobotBarSectionNonstdDataValue.I_BSNDV_B), EUnitType.EUT_LENGTH);
-                            section.Dimens.tw = units.BaseFromInterface(nonData.GetValue(IRobotBarSectionNonstdDataValue.I_BSNDV_TW), EUnitType.EUT_LENGTH);
-                            section.Dimens.tf = units.BaseFromInterface(nonData.GetValue(IRobotBarSectionNonstdDataValue.I_BSNDV_TF), EUnitType.EUT_LENGTH);
+                            section.Dimens.h = units.BaseFromInterface(nonData.GetValue(IRobotBarSectionNonstdDataValue.I_BSNDV_H), EUnitType.Length);
+                            section.Dimens.b = units.BaseFromInterface(nonData.GetValue(IRobotBarSectionNonstdDataValue.I_BSNDV_B), EUnitType.Length);
+                            section.Dimens.bf = units.BaseFromInterface(nonData.GetValue(IRobotBarSectionNonstdDataValue.I_BSNDV_B), EUnitType.Length);
+                            section.Dimens.b2 = units.BaseFromInterface(nonData.GetValue(IRobotBarSectionNonstdDataValue.I_BSNDV_B), EUnitType.Length);
+                            section.Dimens.bf2 = units.BaseFromInterface(nonData.GetValue(IRobotBarSectionNonstdDataValue.I_BSNDV_B), EUnitType.Length);
+                            section.Dimens.tw = units.BaseFromInterface(nonData.GetValue(IRobotBarSectionNonstdDataValue.I_BSNDV_TW), EUnitType.Length);
+                            section.Dimens.tf = units.BaseFromInterface(nonData.GetValue(IRobotBarSectionNonstdDataValue.I_BSNDV_TF), EUnitType.Length);
                             // H is increased by two flange thicknesses, so the stored h is the
                             // stored height plus 2*tf. For example, 200 + 2*10 = 220.
                             section.Dimens.h+=2.0*section.Dimens.tf;
-                            section.Dimens.r = units.BaseFromInterface(barSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_R1), EUnitType.EUT_LENGTH);
-                            section.Dimens.r2= units.BaseFromInterface(barSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_R2), EUnitType.EUT_LENGTH);
+                            section.Dimens.r = units.BaseFromInterface(barSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_R1), EUnitType.Length);
+                            section.Dimens.r2= units.BaseFromInterface(barSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_R2), EUnitType.Length);
                         }
                         // This is set even when no non-standard data was found, which skips the
                         // standard and complex readings below.
@@ -189,26 +189,26 @@ namespace REX.Common.Robot.Tools{
                     if(complexData!=null){    // Complex section                        
                         // Only the last component, at index Count, supplies the dimensions.
                         IRobotBarSectionComponentShape shape=complexData.GetShape(complexData.Count);
-                        section.Dimens.h = units.BaseFromInterface(complexData.GetValue(shape, IRobotBarSectionDataValue.I_BSDV_H), EUnitType.EUT_LENGTH);
-                        section.Dimens.b = units.BaseFromInterface(complexData.GetValue(shape, IRobotBarSectionDataValue.I_BSDV_B), EUnitType.EUT_LENGTH);
-                        section.Dimens.bf = units.BaseFromInterface(complexData.GetValue(shape, IRobotBarSectionDataValue.I_BSDV_B), EUnitType.EUT_LENGTH);
-                        section.Dimens.b2 = units.BaseFromInterface(complexData.GetValue(shape, IRobotBarSectionDataValue.I_BSDV_B2), EUnitType.EUT_LENGTH);
-                        section.Dimens.bf2 = units.BaseFromInterface(complexData.GetValue(shape, IRobotBarSectionDataValue.I_BSDV_B2), EUnitType.EUT_LENGTH);
-                        section.Dimens.tw = units.BaseFromInterface(complexData.GetValue(shape, IRobotBarSectionDataValue.I_BSDV_TW), EUnitType.EUT_LENGTH);
-                        section.Dimens.tf = units.BaseFromInterface(complexData.GetValue(shape, IRobotBarSectionDataValue.I_BSDV_TF), EUnitType.EUT_LENGTH);
-                        section.Dimens.r = units.BaseFromInterface(complexData.GetValue(shape, IRobotBarSectionDataValue.I_BSDV_R1), EUnitType.EUT_LENGTH);
-                        section.Dimens.r2= units.BaseFromInterface(complexData.GetValue(shape, IRobotBarSectionDataValue.I_BSDV_R2), EUnitType.EUT_LENGTH);
+                        section.Dimens.h = units.BaseFromInterface(complexData.GetValue(shape, IRobotBarSectionDataValue.I_BSDV_H), EUnitType.Length);
+                        section.Dimens.b = units.BaseFromInterface(complexData.GetValue(shape, IRobotBarSectionDataValue.I_BSDV_B), EUnitType.Length);
+                        section.Dimens.bf = units.BaseFromInterface(complexData.GetValue(shape, IRobotBarSectionDataValue.I_BSDV_B), EUnitType.Length);
+                        section.Dimens.b2 = units.BaseFromInterface(complexData.GetValue(shape, IRobotBarSectionDataValue.I_BSDV_B2), EUnitType.Length);
+                        section.Dimens.bf2 = units.BaseFromInterface(complexData.GetValue(shape, IRobotBarSectionDataValue.I_BSDV_B2), EUnitType.Length);
+                        section.Dimens.tw = units.BaseFromInterface(complexData.GetValue(shape, IRobotBarSectionDataValue.I_BSDV_TW), EUnitType.Length);
+                        section.Dimens.tf = units.BaseFromInterface(complexData.GetValue(shape, IRobotBarSectionDataValue.I_BSDV_TF), EUnitType.Length);
+                        section.Dimens.r = units.BaseFromInterface(complexData.GetValue(shape, IRobotBarSectionDataValue.I_BSDV_R1), EUnitType.Length);
+                        section.Dimens.r2= units.BaseFromInterface(complexData.GetValue(shape, IRobotBarSectionDataValue.I_BSDV_R2), EUnitType.Length);
                     }
                     else {  // Not nonstandard
-                        section.Dimens.h = units.BaseFromInterface(barSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_H), EUnitType.EUT_LENGTH);
-                        section.Dimens.b = units.BaseFromInterface(barSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_B), EUnitType.EUT_LENGTH);
-                        section.Dimens.bf = units.BaseFromInterface(barSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_B), EUnitType.EUT_LENGTH);
-                        section.Dimens.b2 = units.BaseFromInterface(barSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_B2), EUnitType.EUT_LENGTH);
-                        section.Dimens.bf2 = units.BaseFromInterface(barSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_B2), EUnitType.EUT_LENGTH);
-                        section.Dimens.tw = units.BaseFromInterface(barSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_TW), EUnitType.EUT_LENGTH);
-                        section.Dimens.tf = units.BaseFromInterface(barSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_TF), EUnitType.EUT_LENGTH);
-                        section.Dimens.r = units.BaseFromInterface(barSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_R1), EUnitType.EUT_LENGTH);
-                        section.Dimens.r2= units.BaseFromInterface(barSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_R2), EUnitType.EUT_LENGTH);
+                        section.Dimens.h = units.BaseFromInterface(barSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_H), EUnitType.Length);
+                        section.Dimens.b = units.BaseFromInterface(barSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_B), EUnitType.Length);
+                        section.Dimens.bf = units.BaseFromInterface(barSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_B), EUnitType.Length);
+                        section.Dimens.b2 = units.BaseFromInterface(barSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_B2), EUnitType.Length);
+                        section.Dimens.bf2 = units.BaseFromInterface(barSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_B2), EUnitType.Length);
+                        section.Dimens.tw = units.BaseFromInterface(barSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_TW), EUnitType.Length);
+                        section.Dimens.tf = units.BaseFromInterface(barSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_TF), EUnitType.Length);
+                        section.Dimens.r = units.BaseFromInterface(barSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_R1), EUnitType.Length);
+                        section.Dimens.r2= units.BaseFromInterface(barSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_R2), EUnitType.Length);
                     }
                 }
                 section.shapeType=(int)barSectionData.ShapeType;
@@ -250,15 +250,15 @@ namespace REX.Common.Robot.Tools{
                 m_RobotApp.Interactive = 1;
             }       
             if (BarSectionData != null){
-                section.Dimens.h=units.Base(BarSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_H),EUnitType.EUT_LENGTH,REXInterfaceType.REX_IT_ROBOT);
-                section.Dimens.b=units.Base(BarSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_B),EUnitType.EUT_LENGTH,REXInterfaceType.REX_IT_ROBOT);
-                section.Dimens.bf=units.Base(BarSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_B),EUnitType.EUT_LENGTH,REXInterfaceType.REX_IT_ROBOT);
-                section.Dimens.b2=units.Base(BarSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_B2),EUnitType.EUT_LENGTH,REXInterfaceType.REX_IT_ROBOT);
-                section.Dimens.bf2=units.Base(BarSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_B2),EUnitType.EUT_LENGTH,REXInterfaceType.REX_IT_ROBOT);
-                section.Dimens.tw=units.Base(BarSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_TW),EUnitType.EUT_LENGTH,REXInterfaceType.REX_IT_ROBOT);
-                section.Dimens.tf=units.Base(BarSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_TF),EUnitType.EUT_LENGTH,REXInterfaceType.REX_IT_ROBOT);
-                section.Dimens.r=units.Base(BarSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_R1),EUnitType.EUT_LENGTH,REXInterfaceType.REX_IT_ROBOT);
-                section.Dimens.r2=units.Base(BarSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_R2),EUnitType.EUT_LENGTH,REXInterfaceType.REX_IT_ROBOT);
+                section.Dimens.h=units.Base(BarSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_H),EUnitType.Length,REXInterfaceType.REXInterfaceType_Robot);
+                section.Dimens.b=units.Base(BarSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_B),EUnitType.Length,REXInterfaceType.REXInterfaceType_Robot);
+                section.Dimens.bf=units.Base(BarSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_B),EUnitType.Length,REXInterfaceType.REXInterfaceType_Robot);
+                section.Dimens.b2=units.Base(BarSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_B2),EUnitType.Length,REXInterfaceType.REXInterfaceType_Robot);
+                section.Dimens.bf2=units.Base(BarSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_B2),EUnitType.Length,REXInterfaceType.REXInterfaceType_Robot);
+                section.Dimens.tw=units.Base(BarSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_TW),EUnitType.Length,REXInterfaceType.REXInterfaceType_Robot);
+                section.Dimens.tf=units.Base(BarSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_TF),EUnitType.Length,REXInterfaceType.REXInterfaceType_Robot);
+                section.Dimens.r=units.Base(BarSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_R1),EUnitType.Length,REXInterfaceType.REXInterfaceType_Robot);
+                section.Dimens.r2=units.Base(BarSectionData.GetValue(IRobotBarSectionDataValue.I_BSDV_R2),EUnitType.Length,REXInterfaceType.REXInterfaceType_Robot);
                 section.shapeType=(int)BarSectionData.ShapeType;
             }
             return true;

@@ -321,7 +321,7 @@ namespace REX.DalbeLia.Main.Revit
 		{
 			RVTFamilyConverter familyConverter = new RVTFamilyConverter(cmdData, true);
 			REXFamilyType_ParamSection rex_fam = new REXFamilyType_ParamSection();
-			rex_fam.ElementType = EElementType.COLUMN;
+			rex_fam.ElementType = EElementType.Column;
 			rex_fam.Material = EMaterial.Concrete;
 			rex_fam.Parameters.SectionType = ESectionType.Rectangle;
 			rex_fam.Parameters.Tapered = false;
@@ -337,7 +337,7 @@ namespace REX.DalbeLia.Main.Revit
 		{
 			RVTFamilyConverter familyConverter = new RVTFamilyConverter(cmdData, true);
 			REXFamilyType_ParamSection rex_fam = new REXFamilyType_ParamSection();
-			rex_fam.ElementType = EElementType.BEAM;
+			rex_fam.ElementType = EElementType.Beam;
 			rex_fam.Material = EMaterial.Concrete;
 			rex_fam.Parameters.SectionType = ESectionType.Rectangle;
 			rex_fam.Parameters.Tapered = false;

@@ -228,23 +228,23 @@ namespace REX.DalbeLia.Main.Robot
       {
       case "BAYCOUNT":
       {
-        FormatValue(data.Bays.Count, EUnitType.utNone, ref varValue, ref UnitName4LastParameter);
+        FormatValue(data.Bays.Count, EUnitType.Number, ref varValue, ref UnitName4LastParameter);
         break;
       }
       case "LENGTH":
           {
             FormatValue(data.BaysCollectionParams.D,
-            EUnitType.utInclination, ref varValue, ref UnitName4LastParameter);
+            EUnitType.Inclination, ref varValue, ref UnitName4LastParameter);
             break;
           }
       case "NUMBEROFFRAMES":   // number of frames to one side 
       {
-        FormatValue(data.BaysCollectionParams.N, EUnitType.utNone, ref varValue, ref UnitName4LastParameter);
+        FormatValue(data.BaysCollectionParams.N, EUnitType.Number, ref varValue, ref UnitName4LastParameter);
         break;
       }
       case "FRAMEWIDTH":
       {
-        FormatValue(bay.Geometry2D.B, EUnitType.utInclination, ref varValue, ref UnitName4LastParameter);
+        FormatValue(bay.Geometry2D.B, EUnitType.Inclination, ref varValue, ref UnitName4LastParameter);
         break;
       }
     case "SYMETRICFRAME":
@@ -256,67 +256,67 @@ namespace REX.DalbeLia.Main.Robot
     case "LEFTCOLUMNHEIGHT":
       {
         FormatValue(bay.Geometry2D.HCL,
-        EUnitType.utInclination, ref varValue, ref UnitName4LastParameter);
+        EUnitType.Inclination, ref varValue, ref UnitName4LastParameter);
         break;
       }
     case "RIGHTCOLUMNHEIGHT":
       {
         FormatValue(bay.Geometry2D.HCR, 
-        EUnitType.utInclination, ref varValue, ref UnitName4LastParameter);
+        EUnitType.Inclination, ref varValue, ref UnitName4LastParameter);
         break;
       }
     case "DISPLACEMENTCOLUMN":   // maximum horizontal displacement of a column in a bay
       {
         FormatValue(data.Analysis.ColumnDisplacement, 
-        EUnitType.utMillimeter, ref varValue, ref UnitName4LastParameter);
+        EUnitType.Millimeter, ref varValue, ref UnitName4LastParameter);
         break;
       }
     case "DISPLACEMENTBEAM":  // maximum displacement of a beam in a bay
       {
       FormatValue(data.Analysis.BeamDeflection, 
-      EUnitType.utMillimeter, ref varValue, ref UnitName4LastParameter);
+      EUnitType.Millimeter, ref varValue, ref UnitName4LastParameter);
         break;
       }
     case "EAVESDISPLACEMENT":
       {
         FormatValue(data.Analysis.EavesDisplacement,
-          EUnitType.utMillimeter, ref varValue, ref UnitName4LastParameter);
+          EUnitType.Millimeter, ref varValue, ref UnitName4LastParameter);
         break;
       }
     case "SLABDISPLACEMENT":  // displacement of a slab beam in a bay
       {
         FormatValue(data.Analysis.SlabBeamDeflection, 
-      EUnitType.utMillimeter, ref varValue, ref UnitName4LastParameter);
+      EUnitType.Millimeter, ref varValue, ref UnitName4LastParameter);
         break;
       }
     case "DISPLACEMENTPURLIN":  // maximum displacement of a purlin in a bay
       {
         FormatValue(data.Analysis.PurlinsDeflection,
-      EUnitType.utMillimeter, ref varValue, ref UnitName4LastParameter);
+      EUnitType.Millimeter, ref varValue, ref UnitName4LastParameter);
         break;
       }
     case "OFCOLDEFLECTION":
       {
         FormatValue(data.Analysis.OuterFrameColumnsDisplacement,
-        EUnitType.utMillimeter, ref varValue, ref UnitName4LastParameter);
+        EUnitType.Millimeter, ref varValue, ref UnitName4LastParameter);
         break;
       }
     case "ROOFHEIGHT":
       {
         FormatValue(bay.Geometry2D.HR, 
-        EUnitType.utInclination, ref varValue, ref UnitName4LastParameter);
+        EUnitType.Inclination, ref varValue, ref UnitName4LastParameter);
         break;
       }
     case "LEFTFOOTINGDEPTH":
       {
         FormatValue(bay.Geometry2D.HFL, 
-        EUnitType.utInclination, ref varValue, ref UnitName4LastParameter);
+        EUnitType.Inclination, ref varValue, ref UnitName4LastParameter);
         break;
       }
     case "RIGHTFOOTINGDEPTH":
       {
         FormatValue(bay.Geometry2D.HFR,
-        EUnitType.utInclination, ref varValue, ref UnitName4LastParameter);
+        EUnitType.Inclination, ref varValue, ref UnitName4LastParameter);
         break;
       }
     case "SUPPORTLEFT":
@@ -333,13 +333,13 @@ namespace REX.DalbeLia.Main.Robot
     case "OFDIM2":
     {
         FormatValue(bay.OuterFrame.HOB,
-        EUnitType.utInclination, ref varValue, ref UnitName4LastParameter);
+        EUnitType.Inclination, ref varValue, ref UnitName4LastParameter);
         break;
       }
     case "OFDIM3":
     {
         FormatValue(bay.OuterFrame.BOCL, 
-        EUnitType.utInclination, ref varValue, ref UnitName4LastParameter);
+        EUnitType.Inclination, ref varValue, ref UnitName4LastParameter);
         break;
       }
       }
@@ -377,19 +377,19 @@ namespace REX.DalbeLia.Main.Robot
 		case "MAT_RE": 
 			{ 
             FormatValue(materialData.RE, 
-            EUnitType.utAreaLoad, ref varValue, ref UnitName4LastParameter);
+            EUnitType.AreaLoad, ref varValue, ref UnitName4LastParameter);
             break; 
 	      } 
 		case "STEEL_MAT_E": 
 			{ 
               FormatValue(materialData.E, 
-              EUnitType.utAreaLoad, ref varValue, ref UnitName4LastParameter);
+              EUnitType.AreaLoad, ref varValue, ref UnitName4LastParameter);
               break; 
 		    } 
 		case "MAT_RO":
 			{ 
               FormatValue(materialData.RO,
-              EUnitType.utDensity, ref varValue, ref UnitName4LastParameter);
+              EUnitType.Density, ref varValue, ref UnitName4LastParameter);
               break; 
             } 
         }
@@ -426,7 +426,7 @@ namespace REX.DalbeLia.Main.Robot
       }
       case "FOOTINGDEPTH":
       {
-        FormatValue(bay.HFX, EUnitType.utInclination, ref varValue, ref UnitName4LastParameter);
+        FormatValue(bay.HFX, EUnitType.Inclination, ref varValue, ref UnitName4LastParameter);
         break;
       }
       case "SUPPORT":
@@ -529,19 +529,19 @@ namespace REX.DalbeLia.Main.Robot
         // A load adds to the sum only when its flag is set: dead 0.5 with flag on plus live 1.0
         // with flag off gives 0.5.
         FormatValue((bay.Loads.RoofDeadx ? bay.Loads.RoofDead : 0.0) + (bay.Loads.RoofLivex ? bay.Loads.RoofLive : 0.0), 
-        EUnitType.utAreaLoad, ref varValue, ref UnitName4LastParameter);
+        EUnitType.AreaLoad, ref varValue, ref UnitName4LastParameter);
         break;
       }
       case "EAVESLOADSUM":
       {
         FormatValue((bay.Loads.EavesDeadx ? bay.Loads.EavesDead : 0.0) + (bay.Loads.EavesLivex ? bay.Loads.EavesLive : 0.0),
-        EUnitType.utAreaLoad, ref varValue, ref UnitName4LastParameter);
+        EUnitType.AreaLoad, ref varValue, ref UnitName4LastParameter);
         break;
       }
       case "LEFTSLABLOADSUM":
       {
         FormatValue((bay.Loads.SlabDeadx ? bay.Loads.SlabDead : 0.0) + (bay.Loads.SlabLivex ? bay.Loads.SlabLive : 0.0), 
-        EUnitType.utAreaLoad, ref varValue, ref UnitName4LastParameter);
+        EUnitType.AreaLoad, ref varValue, ref UnitName4LastParameter);
         break;
       }
       case "FIRSTSPANWALLBRACING":
@@ -579,7 +579,7 @@ namespace REX.DalbeLia.Main.Robot
       {
         // Same sum as LEFTSLABLOADSUM; both sides read the same slab loads.
         FormatValue((bay.Loads.SlabDeadx ? bay.Loads.SlabDead : 0.0) + (bay.Loads.SlabLivex ? bay.Loads.SlabLive : 0.0), 
-        EUnitType.utAreaLoad, ref varValue, ref UnitName4LastParameter);
+        EUnitType.AreaLoad, ref varValue, ref UnitName4LastParameter);
         break;
       }
       case "ANYATTICS":
@@ -627,14 +627,14 @@ namespace REX.DalbeLia.Main.Robot
       {
         // Distance measured from the left: frame width B minus BOCR, e.g. B 12 and BOCR 2 give 10.
         FormatValue(bay.Geometry2D.B - bay.OuterFrame.BOCR, 
-        EUnitType.utInclination, ref varValue, ref UnitName4LastParameter);
+        EUnitType.Inclination, ref varValue, ref UnitName4LastParameter);
         break;
       }
     case "OFTOPBEAM":
       {
         // Formatted with no unit, unlike the other lengths, which use utInclination.
         FormatValue(bay.OuterFrame.HOB + bay.OuterFrame.HOT, 
-        EUnitType.utNone, ref varValue, ref UnitName4LastParameter);
+        EUnitType.Number, ref varValue, ref UnitName4LastParameter);
         break;
       }
     case "IS1STPRINT":
@@ -695,7 +695,7 @@ namespace REX.DalbeLia.Main.Robot
     case "ROOFANGLE2":
       {
         // Only the left roof angle is read here.
-        FormatValue(bay.Geometry2D.GetLeftRoofAngle(), EUnitType.utAngle, ref varValue, ref UnitName4LastParameter);
+        FormatValue(bay.Geometry2D.GetLeftRoofAngle(), EUnitType.Angle, ref varValue, ref UnitName4LastParameter);
         break;
       }
     case "ANYSLAB":
@@ -773,7 +773,7 @@ namespace REX.DalbeLia.Main.Robot
     case "SECONDPOSTPOSITION":
       {
         FormatValue(bay.Geometry2D.B - bay.Slab.BSR,
-        EUnitType.utInclination, ref varValue, ref UnitName4LastParameter);
+        EUnitType.Inclination, ref varValue, ref UnitName4LastParameter);
         break;
       }
     case "ACROTERIUM": // isn't used

@@ -62,7 +62,7 @@ namespace REX.DalbeLia.Resources.Dialogs
             this.comboBox_Section.RangeMax = 0D;
             this.comboBox_Section.RangeMin = 0D;
             this.comboBox_Section.RememberCorrect = false;
-            this.comboBox_Section.RoundingFractional = REX.Controls.Common.EFractialRound.Closest;
+            this.comboBox_Section.RoundingFractional = REX.Controls.Common.EFractialRound.Round;
             this.comboBox_Section.RoundingIncrement = 1E-08;
             this.comboBox_Section.Separator = ".";
             this.comboBox_Section.TextBoxMode = false;
@@ -96,7 +96,7 @@ namespace REX.DalbeLia.Resources.Dialogs
             this.comboBox_Material.RangeMax = 0D;
             this.comboBox_Material.RangeMin = 0D;
             this.comboBox_Material.RememberCorrect = false;
-            this.comboBox_Material.RoundingFractional = REX.Controls.Common.EFractialRound.Closest;
+            this.comboBox_Material.RoundingFractional = REX.Controls.Common.EFractialRound.Round;
             this.comboBox_Material.RoundingIncrement = 1E-08;
             this.comboBox_Material.Separator = ".";
             this.comboBox_Material.TextBoxMode = false;

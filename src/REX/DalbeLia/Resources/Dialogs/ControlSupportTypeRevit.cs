@@ -116,7 +116,7 @@ namespace REX.DalbeLia.Resources.Dialogs
             this.comboBox_Support.MaxTokens = 0;
             this.comboBox_Support.MinTokens = 0;
             this.comboBox_Support.Name = "comboBox_Support";
-            this.comboBox_Support.OnDisableAction = REX.Controls.Common.EOnDisable.None;
+            this.comboBox_Support.OnDisableAction = REX.Controls.Common.EOnDisable.LeaveText;
             this.comboBox_Support.OriginalTextOnEnter = false;
             this.comboBox_Support.RangeMax = 0D;
             this.comboBox_Support.RangeMin = 0D;

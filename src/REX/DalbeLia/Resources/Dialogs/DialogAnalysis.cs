@@ -138,23 +138,23 @@ namespace REX.DalbeLia.Resources.Dialogs
     {
       base.OnCreateDialog();
       //Units
-      this.ThisExtension.DFM.AddUnitObject (this.rexEditBox_BeamParam, "CalBeamDefl", Autodesk.REX.Framework.EUnitType.MR_FRACTION, 1);
+      this.ThisExtension.DFM.AddUnitObject (this.rexEditBox_BeamParam, "CalBeamDefl", Autodesk.REX.Framework.EUnitType.Fraction, 1);
       // The lower bound is given in base units: 0.01 rejects zero and negative limits.
       this.ThisExtension.DFM.SetBaseMinValue("CalBeamDefl", true, 0.01);
 
-      this.ThisExtension.DFM.AddUnitObject (this.rexEditBox_PurlinsParams, "CalPurlinsDefl", Autodesk.REX.Framework.EUnitType.MR_FRACTION, 1);
+      this.ThisExtension.DFM.AddUnitObject (this.rexEditBox_PurlinsParams, "CalPurlinsDefl", Autodesk.REX.Framework.EUnitType.Fraction, 1);
       this.ThisExtension.DFM.SetBaseMinValue("CalPurlinsDefl", true, 0.01);
 
-      this.ThisExtension.DFM.AddUnitObject (this.rexEditBox_ColumnParams, "CalColumnDisp", Autodesk.REX.Framework.EUnitType.MR_FRACTION, 1);
+      this.ThisExtension.DFM.AddUnitObject (this.rexEditBox_ColumnParams, "CalColumnDisp", Autodesk.REX.Framework.EUnitType.Fraction, 1);
       this.ThisExtension.DFM.SetBaseMinValue("CalColumnDisp", true, 0.01);
 
-      this.ThisExtension.DFM.AddUnitObject (this.rexEditBox_EavesParams, "CalEavesDisp", Autodesk.REX.Framework.EUnitType.MR_FRACTION, 1);
+      this.ThisExtension.DFM.AddUnitObject (this.rexEditBox_EavesParams, "CalEavesDisp", Autodesk.REX.Framework.EUnitType.Fraction, 1);
       this.ThisExtension.DFM.SetBaseMinValue("CalEavesDisp", true, 0.01);
 
-      this.ThisExtension.DFM.AddUnitObject (this.rexEditBox_OuterFrameParams, "CalOuterFrameDisp", Autodesk.REX.Framework.EUnitType.MR_FRACTION, 1);
+      this.ThisExtension.DFM.AddUnitObject (this.rexEditBox_OuterFrameParams, "CalOuterFrameDisp", Autodesk.REX.Framework.EUnitType.Fraction, 1);
       this.ThisExtension.DFM.SetBaseMinValue("CalOuterFrameDisp", true, 0.01);
 
-      this.ThisExtension.DFM.AddUnitObject (this.rexEditBox_SlabParams, "CalSlabBeamDefl", Autodesk.REX.Framework.EUnitType.MR_FRACTION, 1);
+      this.ThisExtension.DFM.AddUnitObject (this.rexEditBox_SlabParams, "CalSlabBeamDefl", Autodesk.REX.Framework.EUnitType.Fraction, 1);
       this.ThisExtension.DFM.SetBaseMinValue("CalSlabBeamDefl", true, 0.01);
 
       // Handlers are connected only after the unit objects exist.
@@ -306,7 +306,7 @@ namespace REX.DalbeLia.Resources.Dialogs
       rexEditBox_PurlinsParams.RangeMax = 0;
       rexEditBox_PurlinsParams.RangeMin = 0;
       rexEditBox_PurlinsParams.RememberCorrect = false;
-      rexEditBox_PurlinsParams.RoundingFractional = EFractialRound.NotRound;
+      rexEditBox_PurlinsParams.RoundingFractional = EFractialRound.None;
       rexEditBox_PurlinsParams.RoundingIncrement = 1E-08;
       rexEditBox_PurlinsParams.Separator = ".";
 
@@ -331,7 +331,7 @@ namespace REX.DalbeLia.Resources.Dialogs
       rexEditBox_OuterFrameParams.RangeMax = 0;
       rexEditBox_OuterFrameParams.RangeMin = 0;
       rexEditBox_OuterFrameParams.RememberCorrect = false;
-      rexEditBox_OuterFrameParams.RoundingFractional = EFractialRound.NotRound;
+      rexEditBox_OuterFrameParams.RoundingFractional = EFractialRound.None;
       rexEditBox_OuterFrameParams.RoundingIncrement = 1E-08;
       rexEditBox_OuterFrameParams.Separator = ".";
 
@@ -356,7 +356,7 @@ namespace REX.DalbeLia.Resources.Dialogs
       rexEditBox_EavesParams.RangeMax = 0;
       rexEditBox_EavesParams.RangeMin = 0;
       rexEditBox_EavesParams.RememberCorrect = false;
-      rexEditBox_EavesParams.RoundingFractional = EFractialRound.NotRound;
+      rexEditBox_EavesParams.RoundingFractional = EFractialRound.None;
       rexEditBox_EavesParams.RoundingIncrement = 1E-08;
       rexEditBox_EavesParams.Separator = ".";
 
@@ -381,7 +381,7 @@ namespace REX.DalbeLia.Resources.Dialogs
       rexEditBox_SlabParams.RangeMax = 0;
       rexEditBox_SlabParams.RangeMin = 0;
       rexEditBox_SlabParams.RememberCorrect = false;
-      rexEditBox_SlabParams.RoundingFractional = EFractialRound.NotRound;
+      rexEditBox_SlabParams.RoundingFractional = EFractialRound.None;
       rexEditBox_SlabParams.RoundingIncrement = 1E-08;
       rexEditBox_SlabParams.Separator = ".";
 
@@ -406,7 +406,7 @@ namespace REX.DalbeLia.Resources.Dialogs
       rexEditBox_ColumnParams.RangeMax = 0;
       rexEditBox_ColumnParams.RangeMin = 0;
       rexEditBox_ColumnParams.RememberCorrect = false;
-      rexEditBox_ColumnParams.RoundingFractional = EFractialRound.NotRound;
+      rexEditBox_ColumnParams.RoundingFractional = EFractialRound.None;
       rexEditBox_ColumnParams.RoundingIncrement = 1E-08;
       rexEditBox_ColumnParams.Separator = ".";
 
@@ -431,7 +431,7 @@ namespace REX.DalbeLia.Resources.Dialogs
       rexEditBox_BeamParam.RangeMax = 0;
       rexEditBox_BeamParam.RangeMin = 0;
       rexEditBox_BeamParam.RememberCorrect = false;
-      rexEditBox_BeamParam.RoundingFractional = EFractialRound.NotRound;
+      rexEditBox_BeamParam.RoundingFractional = EFractialRound.None;
       rexEditBox_BeamParam.RoundingIncrement = 1E-08;
       rexEditBox_BeamParam.Separator = ".";
 

@@ -166,7 +166,7 @@ namespace REX.DalbeLia.Resources.Dialogs {
             dataGridView_Bays.Columns[3].SortMode = DataGridViewColumnSortMode.NotSortable;
 
             DataGridViewREXEditBoxColumn column = new DataGridViewREXEditBoxColumn(RE.SpanSize, (REX.Common.REXExtension)ThisExtension,
-                                                                                   Autodesk.REX.Framework.EUnitType.UT_Length, false,
+                                                                                   Autodesk.REX.Framework.EUnitType.Length, false,
                                                                                    0, true, 0.1);
             // Index 1 sits after Column_SpanNumber, and the Cells[1] reads and writes for span
             // sizes depend on this position.
@@ -176,9 +176,9 @@ namespace REX.DalbeLia.Resources.Dialogs {
 
             // Dodawanie sprawdzacza wartosci
             var p = base.ThisExtension.DFM;
-            p.AddUnitObject(rexEditBox_D, "D", Autodesk.REX.Framework.EUnitType.UT_Length, 1);
-            p.AddUnitObject(rexEditBox_n, "n", Autodesk.REX.Framework.EUnitType.UT_None, 1);
-            p.AddUnitObject(rexEditBox_DB, "DB", Autodesk.REX.Framework.EUnitType.UT_Length, 1);
+            p.AddUnitObject(rexEditBox_D, "D", Autodesk.REX.Framework.EUnitType.Length, 1);
+            p.AddUnitObject(rexEditBox_n, "n", Autodesk.REX.Framework.EUnitType.Number, 1);
+            p.AddUnitObject(rexEditBox_DB, "DB", Autodesk.REX.Framework.EUnitType.Length, 1);
 
             p.SetBaseMinValue("D", true, 0.01);
             // A minimum of 2 for n keeps n-1 at least 1 in the spacing divisions.

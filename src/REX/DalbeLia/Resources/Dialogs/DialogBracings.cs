@@ -198,8 +198,8 @@ internal class DialogBracings : DialogForBayBase
       {
          ((DataGridViewImageComboBoxColumn)dataGridView_Definition.Columns[3]).Items.Add(i);
       }
-      ThisExtension.DFM.AddUnitObject(rexEditBox_NBR, "NBR", EUnitType.INTEGER);
-      ThisExtension.DFM.AddUnitObject(rexEditBox_NJP, "NJP", EUnitType.INTEGER);
+      ThisExtension.DFM.AddUnitObject(rexEditBox_NBR, "NBR", EUnitType.Number);
+      ThisExtension.DFM.AddUnitObject(rexEditBox_NJP, "NJP", EUnitType.Number);
       ThisExtension.DFM.AddUnitObject(rexEditBox_HWL, "HWL");
       ThisExtension.DFM.AddUnitObject(rexEditBox_HWR, "HWR");
       // Lower limits: at least 1 for NBR, at least 2 for NJP, and 0.01 for each wall height.
@@ -347,19 +347,19 @@ internal class DialogBracings : DialogForBayBase
       this.rexEditBox_NJP.ComplexSpaceSeparator = false;
       this.rexEditBox_NJP.ComplexUnitOnEnd = false;
       this.rexEditBox_NJP.CorrectValue = "";
-      this.rexEditBox_NJP.DataType = REX.Controls.Common.EControlType.INTEGER;
+      this.rexEditBox_NJP.DataType = REX.Controls.Common.EControlType.Integer;
       this.rexEditBox_NJP.Epsilon = 0D;
       this.rexEditBox_NJP.InvalidCharacters = "";
       resources.ApplyResources(this.rexEditBox_NJP, "rexEditBox_NJP");
       this.rexEditBox_NJP.MaxTokens = 0;
       this.rexEditBox_NJP.MinTokens = 0;
       this.rexEditBox_NJP.Name = "rexEditBox_NJP";
-      this.rexEditBox_NJP.OnDisableAction = REX.Controls.Common.EOnDisable.Nothing;
+      this.rexEditBox_NJP.OnDisableAction = REX.Controls.Common.EOnDisable.LeaveText;
       this.rexEditBox_NJP.OriginalTextOnEnter = false;
       this.rexEditBox_NJP.RangeMax = 0D;
       this.rexEditBox_NJP.RangeMin = 0D;
       this.rexEditBox_NJP.RememberCorrect = true;
-      this.rexEditBox_NJP.RoundingFractional = REX.Controls.Common.EFractialRound.Classic;
+      this.rexEditBox_NJP.RoundingFractional = REX.Controls.Common.EFractialRound.Round;
       this.rexEditBox_NJP.RoundingIncrement = 1E-08D;
       this.rexEditBox_NJP.Separator = ".";
       // 
@@ -373,19 +373,19 @@ internal class DialogBracings : DialogForBayBase
       this.rexEditBox_NBR.ComplexSpaceSeparator = false;
       this.rexEditBox_NBR.ComplexUnitOnEnd = false;
       this.rexEditBox_NBR.CorrectValue = "";
-      this.rexEditBox_NBR.DataType = REX.Controls.Common.EControlType.INTEGER;
+      this.rexEditBox_NBR.DataType = REX.Controls.Common.EControlType.Integer;
       this.rexEditBox_NBR.Epsilon = 0D;
       this.rexEditBox_NBR.InvalidCharacters = "";
       resources.ApplyResources(this.rexEditBox_NBR, "rexEditBox_NBR");
       this.rexEditBox_NBR.MaxTokens = 0;
       this.rexEditBox_NBR.MinTokens = 0;
       this.rexEditBox_NBR.Name = "rexEditBox_NBR";
-      this.rexEditBox_NBR.OnDisableAction = REX.Controls.Common.EOnDisable.Nothing;
+      this.rexEditBox_NBR.OnDisableAction = REX.Controls.Common.EOnDisable.LeaveText;
       this.rexEditBox_NBR.OriginalTextOnEnter = false;
       this.rexEditBox_NBR.RangeMax = 0D;
       this.rexEditBox_NBR.RangeMin = 0D;
       this.rexEditBox_NBR.RememberCorrect = true;
-      this.rexEditBox_NBR.RoundingFractional = REX.Controls.Common.EFractialRound.Classic;
+      this.rexEditBox_NBR.RoundingFractional = REX.Controls.Common.EFractialRound.Round;
       this.rexEditBox_NBR.RoundingIncrement = 1E-08D;
       this.rexEditBox_NBR.Separator = ".";
       // 
@@ -423,19 +423,19 @@ internal class DialogBracings : DialogForBayBase
       this.rexEditBox_HWR.ComplexSpaceSeparator = false;
       this.rexEditBox_HWR.ComplexUnitOnEnd = false;
       this.rexEditBox_HWR.CorrectValue = "";
-      this.rexEditBox_HWR.DataType = REX.Controls.Common.EControlType.INTEGER;
+      this.rexEditBox_HWR.DataType = REX.Controls.Common.EControlType.Integer;
       this.rexEditBox_HWR.Epsilon = 0D;
       this.rexEditBox_HWR.InvalidCharacters = "";
       resources.ApplyResources(this.rexEditBox_HWR, "rexEditBox_HWR");
       this.rexEditBox_HWR.MaxTokens = 0;
       this.rexEditBox_HWR.MinTokens = 0;
       this.rexEditBox_HWR.Name = "rexEditBox_HWR";
-      this.rexEditBox_HWR.OnDisableAction = REX.Controls.Common.EOnDisable.Nothing;
+      this.rexEditBox_HWR.OnDisableAction = REX.Controls.Common.EOnDisable.LeaveText;
       this.rexEditBox_HWR.OriginalTextOnEnter = false;
       this.rexEditBox_HWR.RangeMax = 0D;
       this.rexEditBox_HWR.RangeMin = 0D;
       this.rexEditBox_HWR.RememberCorrect = true;
-      this.rexEditBox_HWR.RoundingFractional = REX.Controls.Common.EFractialRound.Classic;
+      this.rexEditBox_HWR.RoundingFractional = REX.Controls.Common.EFractialRound.Round;
       this.rexEditBox_HWR.RoundingIncrement = 1E-08D;
       this.rexEditBox_HWR.Separator = ".";
       this.rexEditBox_HWR.Enter += new System.EventHandler(this.rexEditBox_HWR_Enter);
@@ -450,19 +450,19 @@ internal class DialogBracings : DialogForBayBase
       this.rexEditBox_HWL.ComplexSpaceSeparator = false;
       this.rexEditBox_HWL.ComplexUnitOnEnd = false;
       this.rexEditBox_HWL.CorrectValue = "";
-      this.rexEditBox_HWL.DataType = REX.Controls.Common.EControlType.INTEGER;
+      this.rexEditBox_HWL.DataType = REX.Controls.Common.EControlType.Integer;
       this.rexEditBox_HWL.Epsilon = 0D;
       this.rexEditBox_HWL.InvalidCharacters = "";
       resources.ApplyResources(this.rexEditBox_HWL, "rexEditBox_HWL");
       this.rexEditBox_HWL.MaxTokens = 0;
       this.rexEditBox_HWL.MinTokens = 0;
       this.rexEditBox_HWL.Name = "rexEditBox_HWL";
-      this.rexEditBox_HWL.OnDisableAction = REX.Controls.Common.EOnDisable.Nothing;
+      this.rexEditBox_HWL.OnDisableAction = REX.Controls.Common.EOnDisable.LeaveText;
       this.rexEditBox_HWL.OriginalTextOnEnter = false;
       this.rexEditBox_HWL.RangeMax = 0D;
       this.rexEditBox_HWL.RangeMin = 0D;
       this.rexEditBox_HWL.RememberCorrect = true;
-      this.rexEditBox_HWL.RoundingFractional = REX.Controls.Common.EFractialRound.Classic;
+      this.rexEditBox_HWL.RoundingFractional = REX.Controls.Common.EFractialRound.Round;
       this.rexEditBox_HWL.RoundingIncrement = 1E-08D;
       this.rexEditBox_HWL.Separator = ".";
       this.rexEditBox_HWL.Enter += new System.EventHandler(this.rexEditBox_HWL_Enter);

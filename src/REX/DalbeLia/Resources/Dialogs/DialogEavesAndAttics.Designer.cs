@@ -148,7 +148,7 @@ namespace REX.DalbeLia.Resources.Dialogs
             rexEditBox_AlphaER.MaxTokens = 0;
             rexEditBox_AlphaER.MinTokens = 0;
             rexEditBox_AlphaER.Name = "rexEditBox_AlphaER";
-            rexEditBox_AlphaER.OnDisableAction = REX.Controls.Common.EOnDisable.Cleared;
+            rexEditBox_AlphaER.OnDisableAction = REX.Controls.Common.EOnDisable.Clear;
             rexEditBox_AlphaER.OriginalTextOnEnter = false;
             rexEditBox_AlphaER.RangeMax = 0D;
             rexEditBox_AlphaER.RangeMin = 0D;
@@ -174,7 +174,7 @@ namespace REX.DalbeLia.Resources.Dialogs
             rexEditBox_BER.MaxTokens = 0;
             rexEditBox_BER.MinTokens = 0;
             rexEditBox_BER.Name = "rexEditBox_BER";
-            rexEditBox_BER.OnDisableAction = REX.Controls.Common.EOnDisable.Cleared;
+            rexEditBox_BER.OnDisableAction = REX.Controls.Common.EOnDisable.Clear;
             rexEditBox_BER.OriginalTextOnEnter = false;
             rexEditBox_BER.RangeMax = 0D;
             rexEditBox_BER.RangeMin = 0D;
@@ -200,7 +200,7 @@ namespace REX.DalbeLia.Resources.Dialogs
             rexEditBox_HER.MaxTokens = 0;
             rexEditBox_HER.MinTokens = 0;
             rexEditBox_HER.Name = "rexEditBox_HER";
-            rexEditBox_HER.OnDisableAction = REX.Controls.Common.EOnDisable.Cleared;
+            rexEditBox_HER.OnDisableAction = REX.Controls.Common.EOnDisable.Clear;
             rexEditBox_HER.OriginalTextOnEnter = false;
             rexEditBox_HER.RangeMax = 0D;
             rexEditBox_HER.RangeMin = 0D;
@@ -226,7 +226,7 @@ namespace REX.DalbeLia.Resources.Dialogs
             rexEditBox_AlphaEL.MaxTokens = 0;
             rexEditBox_AlphaEL.MinTokens = 0;
             rexEditBox_AlphaEL.Name = "rexEditBox_AlphaEL";
-            rexEditBox_AlphaEL.OnDisableAction = REX.Controls.Common.EOnDisable.Cleared;
+            rexEditBox_AlphaEL.OnDisableAction = REX.Controls.Common.EOnDisable.Clear;
             rexEditBox_AlphaEL.OriginalTextOnEnter = false;
             rexEditBox_AlphaEL.RangeMax = 0D;
             rexEditBox_AlphaEL.RangeMin = 0D;
@@ -252,7 +252,7 @@ namespace REX.DalbeLia.Resources.Dialogs
             rexEditBox_BEL.MaxTokens = 0;
             rexEditBox_BEL.MinTokens = 0;
             rexEditBox_BEL.Name = "rexEditBox_BEL";
-            rexEditBox_BEL.OnDisableAction = REX.Controls.Common.EOnDisable.Cleared;
+            rexEditBox_BEL.OnDisableAction = REX.Controls.Common.EOnDisable.Clear;
             rexEditBox_BEL.OriginalTextOnEnter = false;
             rexEditBox_BEL.RangeMax = 0D;
             rexEditBox_BEL.RangeMin = 0D;
@@ -278,7 +278,7 @@ namespace REX.DalbeLia.Resources.Dialogs
             rexEditBox_HEL.MaxTokens = 0;
             rexEditBox_HEL.MinTokens = 0;
             rexEditBox_HEL.Name = "rexEditBox_HEL";
-            rexEditBox_HEL.OnDisableAction = REX.Controls.Common.EOnDisable.Cleared;
+            rexEditBox_HEL.OnDisableAction = REX.Controls.Common.EOnDisable.Clear;
             rexEditBox_HEL.OriginalTextOnEnter = false;
             rexEditBox_HEL.RangeMax = 0D;
             rexEditBox_HEL.RangeMin = 0D;
@@ -400,7 +400,7 @@ namespace REX.DalbeLia.Resources.Dialogs
             rexEditBox_HAR.MaxTokens = 0;
             rexEditBox_HAR.MinTokens = 0;
             rexEditBox_HAR.Name = "rexEditBox_HAR";
-            rexEditBox_HAR.OnDisableAction = REX.Controls.Common.EOnDisable.Cleared;
+            rexEditBox_HAR.OnDisableAction = REX.Controls.Common.EOnDisable.Clear;
             rexEditBox_HAR.OriginalTextOnEnter = false;
             rexEditBox_HAR.RangeMax = 0D;
             rexEditBox_HAR.RangeMin = 0D;
@@ -426,7 +426,7 @@ namespace REX.DalbeLia.Resources.Dialogs
             rexEditBox_HAL.MaxTokens = 0;
             rexEditBox_HAL.MinTokens = 0;
             rexEditBox_HAL.Name = "rexEditBox_HAL";
-            rexEditBox_HAL.OnDisableAction = REX.Controls.Common.EOnDisable.Cleared;
+            rexEditBox_HAL.OnDisableAction = REX.Controls.Common.EOnDisable.Clear;
             rexEditBox_HAL.OriginalTextOnEnter = false;
             rexEditBox_HAL.RangeMax = 0D;
             rexEditBox_HAL.RangeMin = 0D;
@@ -480,7 +480,7 @@ namespace REX.DalbeLia.Resources.Dialogs
             rexEditBox_FiEL.MaxTokens = 0;
             rexEditBox_FiEL.MinTokens = 0;
             rexEditBox_FiEL.Name = "rexEditBox_FiEL";
-            rexEditBox_FiEL.OnDisableAction = REX.Controls.Common.EOnDisable.Cleared;
+            rexEditBox_FiEL.OnDisableAction = REX.Controls.Common.EOnDisable.Clear;
             rexEditBox_FiEL.OriginalTextOnEnter = false;
             rexEditBox_FiEL.RangeMax = 0D;
             rexEditBox_FiEL.RangeMin = 0D;
@@ -506,7 +506,7 @@ namespace REX.DalbeLia.Resources.Dialogs
             rexEditBox_FiER.MaxTokens = 0;
             rexEditBox_FiER.MinTokens = 0;
             rexEditBox_FiER.Name = "rexEditBox_FiER";
-            rexEditBox_FiER.OnDisableAction = REX.Controls.Common.EOnDisable.Cleared;
+            rexEditBox_FiER.OnDisableAction = REX.Controls.Common.EOnDisable.Clear;
             rexEditBox_FiER.OriginalTextOnEnter = false;
             rexEditBox_FiER.RangeMax = 0D;
             rexEditBox_FiER.RangeMin = 0D;

@@ -57,10 +57,10 @@ internal class DialogProjectOptions : DialogBase
 	{
 		base.OnCreateDialog();
 		// These keys must match those used in OnSettingDialog and OnSetttingData.
-		ThisExtension.DFM.AddUnitObject(rexEditBox_InsertionPointX, "InsPointX", EUnitType.LENGTH, 1);
-		ThisExtension.DFM.AddUnitObject(rexEditBox_InsertionPointY, "InsPointY", EUnitType.LENGTH, 1);
-		ThisExtension.DFM.AddUnitObject(rexEditBox_InsertionPointZ, "InsPointZ", EUnitType.LENGTH, 1);
-		ThisExtension.DFM.AddUnitObject(rexEditBox_Rotation, "InsRotation", EUnitType.ANGLE, 1);
+		ThisExtension.DFM.AddUnitObject(rexEditBox_InsertionPointX, "InsPointX", EUnitType.Length, 1);
+		ThisExtension.DFM.AddUnitObject(rexEditBox_InsertionPointY, "InsPointY", EUnitType.Length, 1);
+		ThisExtension.DFM.AddUnitObject(rexEditBox_InsertionPointZ, "InsPointZ", EUnitType.Length, 1);
+		ThisExtension.DFM.AddUnitObject(rexEditBox_Rotation, "InsRotation", EUnitType.Angle, 1);
 		ConnectControlValidatedHandlers();
 	}
 
@@ -307,7 +307,7 @@ internal class DialogProjectOptions : DialogBase
 		rexEditBox_InsertionPointX.ComplexSpaceSeparator = false;
 		rexEditBox_InsertionPointX.ComplexUnitOnEnd = false;
 		rexEditBox_InsertionPointX.CorrectValue = "";
-		rexEditBox_InsertionPointX.DataType = global::REX.Controls.Common.EControlType.Real;
+		rexEditBox_InsertionPointX.DataType = global::REX.Controls.Common.EControlType.Double;
 		rexEditBox_InsertionPointX.Epsilon = 0D;
 		rexEditBox_InsertionPointX.InvalidCharacters = "";
 		resources.ApplyResources(rexEditBox_InsertionPointX, "rexEditBox_InsertionPointX");
@@ -338,7 +338,7 @@ internal class DialogProjectOptions : DialogBase
 		rexEditBox_InsertionPointZ.ComplexSpaceSeparator = false;
 		rexEditBox_InsertionPointZ.ComplexUnitOnEnd = false;
 		rexEditBox_InsertionPointZ.CorrectValue = "";
-		rexEditBox_InsertionPointZ.DataType = global::REX.Controls.Common.EControlType.Real;
+		rexEditBox_InsertionPointZ.DataType = global::REX.Controls.Common.EControlType.Double;
 		rexEditBox_InsertionPointZ.Epsilon = 0D;
 		rexEditBox_InsertionPointZ.InvalidCharacters = "";
 		resources.ApplyResources(rexEditBox_InsertionPointZ, "rexEditBox_InsertionPointZ");
@@ -369,7 +369,7 @@ internal class DialogProjectOptions : DialogBase
 		rexEditBox_InsertionPointY.ComplexSpaceSeparator = false;
 		rexEditBox_InsertionPointY.ComplexUnitOnEnd = false;
 		rexEditBox_InsertionPointY.CorrectValue = "";
-		rexEditBox_InsertionPointY.DataType = global::REX.Controls.Common.EControlType.Real;
+		rexEditBox_InsertionPointY.DataType = global::REX.Controls.Common.EControlType.Double;
 		rexEditBox_InsertionPointY.Epsilon = 0D;
 		rexEditBox_InsertionPointY.InvalidCharacters = "";
 		resources.ApplyResources(rexEditBox_InsertionPointY, "rexEditBox_InsertionPointY");
@@ -447,7 +447,7 @@ internal class DialogProjectOptions : DialogBase
 		rexEditBox_Rotation.ComplexSpaceSeparator = false;
 		rexEditBox_Rotation.ComplexUnitOnEnd = false;
 		rexEditBox_Rotation.CorrectValue = "";
-		rexEditBox_Rotation.DataType = global::REX.Controls.Common.EControlType.Real;
+		rexEditBox_Rotation.DataType = global::REX.Controls.Common.EControlType.Double;
 		rexEditBox_Rotation.Epsilon = 0D;
 		rexEditBox_Rotation.InvalidCharacters = "";
 		resources.ApplyResources(rexEditBox_Rotation, "rexEditBox_Rotation");

@@ -145,8 +145,8 @@ internal partial class DialogPurlins : DialogForBayBase
         base.OnCreateDialog();
 
         // Counts are registered as unitless, and the distances use the default unit type.
-        ThisExtension.DFM.AddUnitObject(rexEditBox_NPL, "NPL", EUnitType.General);
-        ThisExtension.DFM.AddUnitObject(rexEditBox_NPR, "NPR", EUnitType.General);
+        ThisExtension.DFM.AddUnitObject(rexEditBox_NPL, "NPL", EUnitType.Number);
+        ThisExtension.DFM.AddUnitObject(rexEditBox_NPR, "NPR", EUnitType.Number);
         ThisExtension.DFM.AddUnitObject(rexEditBox_DPL, "DPL");
         ThisExtension.DFM.AddUnitObject(rexEditBox_DPR, "DPR");
         ThisExtension.DFM.AddUnitObject(rexEditBox_DPRL, "DPRL");

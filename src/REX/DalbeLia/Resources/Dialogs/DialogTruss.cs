@@ -150,10 +150,10 @@ namespace REX.DalbeLia.Resources.Dialogs
         {
             base.OnCreateDialog();
 
-            ThisExtension.DFM.AddUnitObject(rexEditBox_HT, "HT", Autodesk.REX.Framework.EUnitType.UT_Length);
-            ThisExtension.DFM.AddUnitObject(rexEditBox_HTD, "HTD", Autodesk.REX.Framework.EUnitType.UT_Length);
-            ThisExtension.DFM.AddUnitObject(rexEditBox_HTL, "HTL", Autodesk.REX.Framework.EUnitType.UT_Length);
-            ThisExtension.DFM.AddUnitObject(rexEditBox_HTR, "HTR", Autodesk.REX.Framework.EUnitType.UT_Length);
+            ThisExtension.DFM.AddUnitObject(rexEditBox_HT, "HT", Autodesk.REX.Framework.EUnitType.Length);
+            ThisExtension.DFM.AddUnitObject(rexEditBox_HTD, "HTD", Autodesk.REX.Framework.EUnitType.Length);
+            ThisExtension.DFM.AddUnitObject(rexEditBox_HTL, "HTL", Autodesk.REX.Framework.EUnitType.Length);
+            ThisExtension.DFM.AddUnitObject(rexEditBox_HTR, "HTR", Autodesk.REX.Framework.EUnitType.Length);
             ThisExtension.DFM.AddUnitObject(rexEditBox_LpL, "LpL");
             // The LpP box is bound to the LpR value.
             ThisExtension.DFM.AddUnitObject(rexEditBox_LpP, "LpR");
@@ -287,12 +287,12 @@ namespace REX.DalbeLia.Resources.Dialogs
             this.rexEditBox_LpP.MaxTokens = 0;
             this.rexEditBox_LpP.MinTokens = 0;
             this.rexEditBox_LpP.Name = "rexEditBox_LpP";
-            this.rexEditBox_LpP.OnDisableAction = REX.Controls.Common.EOnDisable.ClearText;
+            this.rexEditBox_LpP.OnDisableAction = REX.Controls.Common.EOnDisable.Clear;
             this.rexEditBox_LpP.OriginalTextOnEnter = false;
             this.rexEditBox_LpP.RangeMax = 0D;
             this.rexEditBox_LpP.RangeMin = 0D;
             this.rexEditBox_LpP.RememberCorrect = true;
-            this.rexEditBox_LpP.RoundingFractional = REX.Controls.Common.EFractialRound.basic;
+            this.rexEditBox_LpP.RoundingFractional = REX.Controls.Common.EFractialRound.Round;
             this.rexEditBox_LpP.RoundingIncrement = 1E-08D;
             this.rexEditBox_LpP.Separator = ".";
             // 
@@ -313,12 +313,12 @@ namespace REX.DalbeLia.Resources.Dialogs
             this.rexEditBox_LpL.MaxTokens = 0;
             this.rexEditBox_LpL.MinTokens = 0;
             this.rexEditBox_LpL.Name = "rexEditBox_LpL";
-            this.rexEditBox_LpL.OnDisableAction = REX.Controls.Common.EOnDisable.ClearText;
+            this.rexEditBox_LpL.OnDisableAction = REX.Controls.Common.EOnDisable.Clear;
             this.rexEditBox_LpL.OriginalTextOnEnter = false;
             this.rexEditBox_LpL.RangeMax = 0D;
             this.rexEditBox_LpL.RangeMin = 0D;
             this.rexEditBox_LpL.RememberCorrect = true;
-            this.rexEditBox_LpL.RoundingFractional = REX.Controls.Common.EFractialRound.basic;
+            this.rexEditBox_LpL.RoundingFractional = REX.Controls.Common.EFractialRound.Round;
             this.rexEditBox_LpL.RoundingIncrement = 1E-08D;
             this.rexEditBox_LpL.Separator = ".";
             // 
@@ -371,12 +371,12 @@ namespace REX.DalbeLia.Resources.Dialogs
             this.rexEditBox_HTR.MaxTokens = 0;
             this.rexEditBox_HTR.MinTokens = 0;
             this.rexEditBox_HTR.Name = "rexEditBox_HTR";
-            this.rexEditBox_HTR.OnDisableAction = REX.Controls.Common.EOnDisable.ClearText;
+            this.rexEditBox_HTR.OnDisableAction = REX.Controls.Common.EOnDisable.Clear;
             this.rexEditBox_HTR.OriginalTextOnEnter = false;
             this.rexEditBox_HTR.RangeMax = 0D;
             this.rexEditBox_HTR.RangeMin = 0D;
             this.rexEditBox_HTR.RememberCorrect = true;
-            this.rexEditBox_HTR.RoundingFractional = REX.Controls.Common.EFractialRound.basic;
+            this.rexEditBox_HTR.RoundingFractional = REX.Controls.Common.EFractialRound.Round;
             this.rexEditBox_HTR.RoundingIncrement = 1E-08D;
             this.rexEditBox_HTR.Separator = ".";
             // 
@@ -397,12 +397,12 @@ namespace REX.DalbeLia.Resources.Dialogs
             this.rexEditBox_HTD.MaxTokens = 0;
             this.rexEditBox_HTD.MinTokens = 0;
             this.rexEditBox_HTD.Name = "rexEditBox_HTD";
-            this.rexEditBox_HTD.OnDisableAction = REX.Controls.Common.EOnDisable.ClearText;
+            this.rexEditBox_HTD.OnDisableAction = REX.Controls.Common.EOnDisable.Clear;
             this.rexEditBox_HTD.OriginalTextOnEnter = false;
             this.rexEditBox_HTD.RangeMax = 0D;
             this.rexEditBox_HTD.RangeMin = 0D;
             this.rexEditBox_HTD.RememberCorrect = true;
-            this.rexEditBox_HTD.RoundingFractional = REX.Controls.Common.EFractialRound.basic;
+            this.rexEditBox_HTD.RoundingFractional = REX.Controls.Common.EFractialRound.Round;
             this.rexEditBox_HTD.RoundingIncrement = 1E-08D;
             this.rexEditBox_HTD.Separator = ".";
             // 
@@ -423,12 +423,12 @@ namespace REX.DalbeLia.Resources.Dialogs
             this.rexEditBox_HTL.MaxTokens = 0;
             this.rexEditBox_HTL.MinTokens = 0;
             this.rexEditBox_HTL.Name = "rexEditBox_HTL";
-            this.rexEditBox_HTL.OnDisableAction = REX.Controls.Common.EOnDisable.ClearText;
+            this.rexEditBox_HTL.OnDisableAction = REX.Controls.Common.EOnDisable.Clear;
             this.rexEditBox_HTL.OriginalTextOnEnter = false;
             this.rexEditBox_HTL.RangeMax = 0D;
             this.rexEditBox_HTL.RangeMin = 0D;
             this.rexEditBox_HTL.RememberCorrect = true;
-            this.rexEditBox_HTL.RoundingFractional = REX.Controls.Common.EFractialRound.basic;
+            this.rexEditBox_HTL.RoundingFractional = REX.Controls.Common.EFractialRound.Round;
             this.rexEditBox_HTL.RoundingIncrement = 1E-08D;
             this.rexEditBox_HTL.Separator = ".";
             // 
@@ -449,12 +449,12 @@ namespace REX.DalbeLia.Resources.Dialogs
             this.rexEditBox_HT.MaxTokens = 0;
             this.rexEditBox_HT.MinTokens = 0;
             this.rexEditBox_HT.Name = "rexEditBox_HT";
-            this.rexEditBox_HT.OnDisableAction = REX.Controls.Common.EOnDisable.ClearText;
+            this.rexEditBox_HT.OnDisableAction = REX.Controls.Common.EOnDisable.Clear;
             this.rexEditBox_HT.OriginalTextOnEnter = false;
             this.rexEditBox_HT.RangeMax = 0D;
             this.rexEditBox_HT.RangeMin = 0D;
             this.rexEditBox_HT.RememberCorrect = true;
-            this.rexEditBox_HT.RoundingFractional = REX.Controls.Common.EFractialRound.basic;
+            this.rexEditBox_HT.RoundingFractional = REX.Controls.Common.EFractialRound.Round;
             this.rexEditBox_HT.RoundingIncrement = 1E-08D;
             this.rexEditBox_HT.Separator = ".";
             // 

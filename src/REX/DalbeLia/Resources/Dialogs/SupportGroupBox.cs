@@ -20,7 +20,7 @@ namespace REX.DalbeLia.Resources.Dialogs
         void IContextSpecificControl.SetupContextSpecificControl(REX.Common.REXExtension Ext)
         {
             // IsRAC stays false until this setup runs, so the box can be enabled before then.
-            this.IsRAC = Ext.Context.Product.Type == Autodesk.REX.Framework.REXInterfaceType.Revit && Ext.Revit.IsArchitecture;
+            this.IsRAC = Ext.Context.Product.Type == Autodesk.REX.Framework.REXInterfaceType.REXInterfaceType_Revit && Ext.Revit.IsArchitecture;
             UpdateEnabled();
         }
 
