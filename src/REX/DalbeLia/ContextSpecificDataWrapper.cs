@@ -1,4 +1,3 @@
-using REX.Geometry.Structure;
 using System;
 using System.Text.Json;
 using System.Text.Json.Serialization;
@@ -21,7 +20,7 @@ namespace REX.DalbeLia
         {
             get
             {
-                DataFactory df = DataFactory.Factory;
+                IDataFactory df = DataFactory.Factory;
                 return df.ThisExtension.Context.Product.Type;
             }
         }

@@ -1,15 +1,14 @@
 using REX.DalbeLia.Main;
-using REX.DalbeLia.Main.Bar;
+using static REX.DalbeLia.Main.Bar;
 using System;
 using System.Collections.Generic;
 using System.Windows.Media.Media3D;
-using REX.Foundation.Math;
 using REX.DalbeLia.Resources.Dialogs;
 using System.Text.Json.Serialization;
 using System.Runtime.Serialization;
 using Autodesk.REX.Framework;
 using Application = Autodesk.REX.Framework.Application;
-using REX.DalbeLia.Main.OuterFrames;
+using static REX.DalbeLia.Main.OuterFrames;
 
 namespace REX.DalbeLia
 {
@@ -418,7 +417,7 @@ namespace REX.DalbeLia
         {
             for (int bOrder = 0; bOrder < Bays.Count; bOrder++)
             {
-                Bay bay = Bays.GetByOrder(bOrder);
+                GeneralBay bay = Bays.GetByOrder(bOrder);
                 if (bay.Brackets.BBCx || bay.Brackets.BBEx || bay.Brackets.BBRx || bay.Brackets.BBSx)
                     return true;
             }
@@ -429,7 +428,7 @@ namespace REX.DalbeLia
         {
             for (int bOrder = 0; bOrder < Bays.Count; bOrder++)
             {
-                if (Bays.GetByOrder(bOrder).Truss.Truss != Main.Truss.TrussType.noneTruss)
+                if (Bays.GetByOrder(bOrder).Truss.Truss != TrussParams.TrussType.none)
                     return true;
             }
             return false;
@@ -504,7 +503,7 @@ namespace REX.DalbeLia
         {
             for (int bOrder = 0; bOrder < Bays.Count; bOrder++)
             {
-                if (Bays.GetByOrder(bOrder).Slab.slabKind != Slab.SlabKind.none)
+                if (Bays.GetByOrder(bOrder).Slab.slabKind != SlabParams.SlabKind.none)
                     return true;
             }
             return false;
@@ -630,7 +629,7 @@ namespace REX.DalbeLia
         {
             for (int bOrder = 0; bOrder < Bays.Count; bOrder++)
             {
-                Bay bay = Bays.GetByOrder(bOrder);
+                GeneralBay bay = Bays.GetByOrder(bOrder);
                 if (bay.Loads.CraneEnabled)
                     return true;
             }

@@ -1,10 +1,7 @@
 using System;
-using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.Attributes;
 using Autodesk.REX.Framework;
-using Autodesk.REX.Controls;
 
 namespace REX.DalbeLia
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Autodesk.REX.Framework;
-using REX.DalbeLia.Main.Bar;
+using static REX.DalbeLia.Main.Bar;
 using System.Text.Json.Serialization;
 
 namespace REX.DalbeLia

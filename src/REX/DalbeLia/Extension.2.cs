@@ -7,13 +7,9 @@ using REX.Common;
 using REX.Controls;
 using System.Windows.Forms;
 
-using REX.Foundation.Forms;
-using REX.Foundation.Controls;
 using System.IO;
-using REX.Foundation;
 
 
-using REX.Geometry.Structure;
 using REX.DalbeLia.Resources.Dialogs;
 using REX.DalbeLia.Resources.Other;
 using REX.DalbeLia.Resources.Strings;

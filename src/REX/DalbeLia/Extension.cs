@@ -3,7 +3,6 @@ using Autodesk.REX.Framework;
 using REX.Common;
 using REX.Controls.Forms;
 using REX.Controls.Common;
-using REX.Controls.Main;
 using System.Windows.Forms;
 using System.Windows;
 

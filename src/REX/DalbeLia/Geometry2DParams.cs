@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Autodesk.REX.Framework;
-using REX.DalbeLia.Main.Bar;
+using static REX.DalbeLia.Main.Bar;
 using System.Text.Json.Serialization;
 
 namespace REX.DalbeLia
@@ -13,7 +13,7 @@ namespace REX.DalbeLia
     public class Geometry2DParams : REX.DalbeLia.DataBase
     {
         /// <summary>
-        /// Roof shape; only singleAsymetricalIn is treated as a single-slope roof by the angle
+        /// Roof shape; only singleRoof is treated as a single-slope roof by the angle
         /// getters, and every other value as a double roof.
         /// </summary>
         public RoofType Roof;
@@ -251,11 +251,11 @@ namespace REX.DalbeLia
         {
             // Note the argument order: the right top comes before the left top, matching the
             // parameter list.
-            return GetLeftRoofAngleFromOthers(Roof != RoofType.singleAsymetricalIn, HR, BT, TopColRight, TopColLeft, B);
+            return GetLeftRoofAngleFromOthers(Roof != RoofType.singleRoof, HR, BT, TopColRight, TopColLeft, B);
         }
         internal double GetRightRoofAngle()
         {
-            return GetRightRoofAngleFromOthers(Roof != RoofType.singleAsymetricalIn, HR, BT, TopColRight, TopColLeft, B);
+            return GetRightRoofAngleFromOthers(Roof != RoofType.singleRoof, HR, BT, TopColRight, TopColLeft, B);
         }
 
         internal void SetGlobalMaterials(GlobalMaterials globalMaterialsTool, Dictionary<ProjectOptions.ElemType, string> globalMaterials)

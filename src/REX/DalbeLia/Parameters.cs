@@ -1,9 +1,8 @@
+using System;
+using System.Collections.Generic;
 using Autodesk.REX.Framework;
-using DLUBaseLib;
-using REX.DalbeLia.DLU;
 using REX.DalbeLia.Main;
-using REX.DalbeLia.Main.Bar;
-using REX.DalbeLia.Misc;
+using static REX.DalbeLia.Main.Bar;
 using System.Diagnostics.CodeAnalysis;
 using System.Text.Json;
 using System.Text.Json.Serialization;

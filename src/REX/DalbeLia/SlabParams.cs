@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Autodesk.REX.Framework;
-using REX.DalbeLia.Main.Bar;
+using static REX.DalbeLia.Main.Bar;
 using System.Text.Json.Serialization;
 
 namespace REX.DalbeLia

@@ -664,7 +664,7 @@ namespace REX.DalbeLia.Main
       // The "no" and "noneTruss" types add nothing. Type1 and type2 add two beam levels with
       // posts. Type3 adds evenly spaced posts. Type3Truss adds a post under every lower truss
       // node.
-      if (bayParams.OuterFrame.FrameType != OuterFrames.OuterFrameType.no && bayParams.OuterFrame.FrameType != OuterFrames.OuterFrameType.noneTruss)
+      if (bayParams.OuterFrame.FrameType != OuterFrames.OuterFrameType.none && bayParams.OuterFrame.FrameType != OuterFrames.OuterFrameType.noneTruss)
       {
         if (bayParams.OuterFrame.FrameType == OuterFrames.OuterFrameType.type1 || bayParams.OuterFrame.FrameType == OuterFrames.OuterFrameType.type2)
         {
@@ -928,10 +928,10 @@ namespace REX.DalbeLia.Main
         foreach (int iPurlin in purlinsNumbersWithBracings)
         {
           CreateRoofBracing(frames[iPurlin].bayInteriorsElems[iBay].GetLeftBracingNodes(iBay), frames[iPurlin + 1].bayInteriorsElems[iBay].GetLeftBracingNodes(iBay), bay.Bracings.Purlins[iPurlin].Roof, bay.Bracings.RoofBracingSectMat.Value,
-          bay.Bracings.Bracing == BracingParams.BracingKind.focal ? bay.Bracings.NBR : -bay.Bracings.NJP, iBay, iPurlin);
+          bay.Bracings.Bracing == BracingsParams.BracingDef.number ? bay.Bracings.NBR : -bay.Bracings.NJP, iBay, iPurlin);
 
           CreateRoofBracing(frames[iPurlin].bayInteriorsElems[iBay].GetRightBracingNodes(iBay), frames[iPurlin + 1].bayInteriorsElems[iBay].GetRightBracingNodes(iBay), bay.Bracings.Purlins[iPurlin].Roof, bay.Bracings.RoofBracingSectMat.Value,
-            bay.Bracings.Bracing == BracingParams.BracingKind.focal ? bay.Bracings.NBR : -bay.Bracings.NJP, iBay, iPurlin);
+            bay.Bracings.Bracing == BracingsParams.BracingDef.number ? bay.Bracings.NBR : -bay.Bracings.NJP, iBay, iPurlin);
         }
       }
     }
@@ -953,7 +953,7 @@ namespace REX.DalbeLia.Main
             bayInterior.GetLeftPurlinsNodes(iBay).ForEach(node => node.AddUsage(new TmpSemiPurlinsNode.Usage(TmpSemiPurlinsNode.BarType.lBracing, iBay)));
             bayInterior.GetRightPurlinsNodes(iBay).ForEach(node => node.AddUsage(new TmpSemiPurlinsNode.Usage(TmpSemiPurlinsNode.BarType.rBracing, iBay)));
           }
-          else if (bay.Truss.Truss != TrussParams.TrussType.noneRafter)
+          else if (bay.Truss.Truss != TrussParams.TrussType.none)
           {
             bayInterior.GetLeftTrussNodes(iBay).ForEach(node => node.AddUsage(new TmpSemiPurlinsNode.Usage(TmpSemiPurlinsNode.BarType.lBracing, iBay)));
             bayInterior.GetRightTrussNodes(iBay).ForEach(node => node.AddUsage(new TmpSemiPurlinsNode.Usage(TmpSemiPurlinsNode.BarType.rBracing, iBay)));
@@ -1196,7 +1196,7 @@ namespace REX.DalbeLia.Main
           double nStartOffsetUp = bay.Purlins.DPCR;
           double nEndOffsetUp = bay.Purlins.DPRR;
 
-          if (bay.Truss.Truss != TrussParams.TrussType.noneRafter)
+          if (bay.Truss.Truss != TrussParams.TrussType.none)
           {
             for (int iFrame = 0; iFrame < frames.Count; iFrame++)
             {
@@ -1883,7 +1883,7 @@ namespace REX.DalbeLia.Main
       columnRight.SetNode(this, TmpFrameWallColumn.NodeType.upperNodeFromLeft, new Point3D(xCoordRight, yCoord, bay.Geometry2D.TopColRight));
       columnRight.Support = bay.Geometry2D.PbSupp.Value;
 
-      if (bay.Truss.Truss != TrussParams.TrussType.noneRafter)
+      if (bay.Truss.Truss != TrussParams.TrussType.none)
       {
         // Truss types above type4 have their lower chord starting at the column head (offset 0).
         // The others start HTL or HTR below it.
@@ -2010,7 +2010,7 @@ namespace REX.DalbeLia.Main
       bayInterior.semiPurlinsNodes.AddExistingNode(this, columnLeft.GetNode(TmpFrameWallColumn.NodeType.upperNodeFromRight), TmpSemiPurlinsNode.BarType.none, nBayOrder);
       bayInterior.semiPurlinsNodes.AddExistingNode(this, columnRight.GetNode(TmpFrameWallColumn.NodeType.upperNodeFromLeft), TmpSemiPurlinsNode.BarType.none, nBayOrder);
 
-      if (bay.Truss.Truss == TrussParams.TrussType.noneRafter)
+      if (bay.Truss.Truss == TrussParams.TrussType.none)
       {
         if (bay.Geometry2D.Roof == RoofType.singleRoof)
         {
@@ -2066,7 +2066,7 @@ namespace REX.DalbeLia.Main
       }
 
 
-      if (bay.Truss.Truss != TrussParams.TrussType.noneRafter)
+      if (bay.Truss.Truss != TrussParams.TrussType.none)
       {
         // Full truss members (diagonals, posts, lower chord) are built on inner frames, and on end
         // frames only when the outer frame type includes a truss. Otherwise only the upper chord

@@ -1,4 +1,3 @@
-using REX.DalbeLia.Spatial;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,7 +2,6 @@ using Autodesk.REX.Framework;
 using REX.Controls.Common;
 using REX.Controls.Forms;
 using REX.Geometry;
-using REX.Geometry.Structure;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -279,7 +279,7 @@ namespace REX.Common.Robot.Tools{
         public static bool IsIsoscelesProfile(SectionParams m_Section){
             // Compares h and b within 1e-12 in base units, so only dimensions that are practically
             // identical count as equal.
-            return Math.Abs(m_Section.Dimens.h - m_Section.Dimens.b) < 1e-12;
+            return System.Math.Abs(m_Section.Dimens.h - m_Section.Dimens.b) < 1e-12;
         }
         
         enum MaterType{

@@ -15,7 +15,6 @@ using REX.ContentGenerator.Families;
 using REX.ContentGenerator.Converters;
 using REX.ContentGenerator.Dialog;
 using Material = Autodesk.Revit.DB.Material;
-using Application = Autodesk.Revit.ApplicationServices.Application;
 
 namespace REX.DalbeLia.Main.Revit
 {
@@ -30,7 +29,7 @@ namespace REX.DalbeLia.Main.Revit
 		const String FamilyVariable = "Boundary Condition-Variable";
 		IREXProgress progress = null;
 		Structure structure = null;
-		Application app = null;
+		Autodesk.Revit.ApplicationServices.Application app = null;
 		Autodesk.Revit.DB.Document doc = null;
 		Level level = null;
 		bool boundaryConditionChecked = false;

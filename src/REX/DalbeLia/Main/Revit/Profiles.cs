@@ -331,7 +331,7 @@ namespace REX.DalbeLia.Main.Revit
 			rex_fam.Parameters.CalculataMainAxisAndCharacteristics();
 			rex_fam.TypeName = DEFAULT_COLUMN;
 			FamilySymbol fs = familyConverter.GetElement(rex_fam) as FamilySymbol;
-			FamiliesDict.Add(DEFAULT_COLUMN, fs);
+			FamiliesDict[DEFAULT_COLUMN] = fs;
 		}
 		internal void CreateDefaultBeamFamily()
 		{
@@ -346,7 +346,7 @@ namespace REX.DalbeLia.Main.Revit
 			rex_fam.Parameters.CalculataMainAxisAndCharacteristics();
 			rex_fam.TypeName = DEFAULT_BEAM;
 			FamilySymbol fs = familyConverter.GetElement(rex_fam) as FamilySymbol;
-			FamiliesDict.Add(DEFAULT_COLUMN, fs);
+			FamiliesDict[DEFAULT_BEAM] = fs;
 		}
 
 		internal Dictionary<string, REXFamilyType_DBSection> DBSectionsDict

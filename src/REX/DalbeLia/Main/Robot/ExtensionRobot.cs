@@ -8,7 +8,6 @@ namespace REX.DalbeLia.Main.Robot
     using Autodesk.REX.Framework;
     using RobotOM;
     using System.Windows.Forms;
-    using REX.Geometry.Structure;
     using REX.DalbeLia.Resources.Strings;
 
     /// <summary>
@@ -2214,7 +2213,7 @@ namespace REX.DalbeLia.Main.Robot
                 {
                     IRobotLoadRecord rec = null;
 
-                    if (value.Nature == LoadContour.LoadContourPlaneNature.Dead)
+                    if (value.Nature == LoadContour.LoadNature.dead)
                     {
                         int recordNum;
                         if ( dcase is null )

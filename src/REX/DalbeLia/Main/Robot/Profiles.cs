@@ -1,6 +1,5 @@
 using RobotOM;
 using System.Collections.Generic;
-using REX.DalbeLia.Utils;
 using System;
 
 namespace REX.DalbeLia.Main.Robot
@@ -70,9 +69,9 @@ namespace REX.DalbeLia.Main.Robot
             supportTypes.Clear();
             cachedSupportCommonRepresentation.Clear();
             // Robot name arrays are 1-based.
-            for (int i = 1; i <= labels.GetAvailableNames(IRobotLabelType.I_LT_NODE_SUPPORT).Count; i++)
+            for (int i = 1; i <= labels.GetAvailableNames(IRobotLabelType.I_LT_NODAL_SUPPORT).Count; i++)
             {
-                string labelName = labels.GetAvailableNames(IRobotLabelType.I_LT_NODE_SUPPORT).Get(i).ToString();
+                string labelName = labels.GetAvailableNames(IRobotLabelType.I_LT_NODAL_SUPPORT).Get(i).ToString();
                 supportTypes.Add(labelName);
 
                 SupportTypeParamsCommon commonRepr = GetSupportCommonRepresentation(robot, labelName);
@@ -332,7 +331,7 @@ namespace REX.DalbeLia.Main.Robot
         internal string FindLeastRigidSupport(RobotApplication robot)
         {
             RobotLabelServer labels = robot.Project.Structure.Labels;
-            RobotNamesArray namesArr = labels.GetAvailableNames(IRobotLabelType.I_LT_NODE_SUPPORT);
+            RobotNamesArray namesArr = labels.GetAvailableNames(IRobotLabelType.I_LT_NODAL_SUPPORT);
 
             // The start value only has to exceed any rigidity count. Among equal counts, the first
             // name in Robot's order wins because the comparison is strict.
@@ -341,7 +340,7 @@ namespace REX.DalbeLia.Main.Robot
             for (int i = 1; i <= namesArr.Count; i++)
             {
                 string supportName = namesArr.Get(i).ToString();
-                IRobotLabel label = labels.Create(IRobotLabelType.I_LT_NODE_SUPPORT, supportName);
+                IRobotLabel label = labels.Create(IRobotLabelType.I_LT_NODAL_SUPPORT, supportName);
                 IRobotNodeSupportData supportData = label == null ? null : (IRobotNodeSupportData)label.Data;
                 int rigidity = GetSupportDataCommonRepresentation(supportData).GetRigidityCount();
                 if (rigidity < minRigidity)
@@ -351,8 +350,8 @@ namespace REX.DalbeLia.Main.Robot
                 }
             }
 
-            string defaultSupportName = labels.GetDefault(IRobotLabelType.I_LT_NODE_SUPPORT);
-            IRobotLabel defSupportLabel = labels.Create(IRobotLabelType.I_LT_NODE_SUPPORT, defaultSupportName);
+            string defaultSupportName = labels.GetDefault(IRobotLabelType.I_LT_NODAL_SUPPORT);
+            IRobotLabel defSupportLabel = labels.Create(IRobotLabelType.I_LT_NODAL_SUPPORT, defaultSupportName);
             IRobotNodeSupportData defSupportData = defSupportLabel == null ? null : (IRobotNodeSupportData)defSupportLabel.Data;
             int defRigidity = GetSupportDataCommonRepresentation(defSupportData).GetRigidityCount();
             // Robot's default support wins ties, so it is chosen whenever it is among the least
@@ -377,11 +376,11 @@ namespace REX.DalbeLia.Main.Robot
             if (supportType == null)
             {
                 RobotLabelServer labels = robot.Project.Structure.Labels;
-                RobotNamesArray namesArr = labels.GetAvailableNames(IRobotLabelType.I_LT_NODE_SUPPORT);
+                RobotNamesArray namesArr = labels.GetAvailableNames(IRobotLabelType.I_LT_NODAL_SUPPORT);
                 for (int i = 1; i <= namesArr.Count; i++)
                 {
                     string supportName = namesArr.Get(i).ToString();
-                    IRobotLabel label = labels.Create(IRobotLabelType.I_LT_NODE_SUPPORT, supportName);
+                    IRobotLabel label = labels.Create(IRobotLabelType.I_LT_NODAL_SUPPORT, supportName);
                     IRobotNodeSupportData supportData = label == null ? null : (IRobotNodeSupportData)label.Data;
                     if (GetSupportDataCommonRepresentation(supportData).Equals(commonRepresentation))
                     {
@@ -400,12 +399,12 @@ namespace REX.DalbeLia.Main.Robot
                     // the new label is prefix3.
                     int i = 1;
                     string newLabelName = newLabelNamePrefix + i;
-                    while (labels.Exist(IRobotLabelType.I_LT_NODE_SUPPORT, newLabelName) != 0)
+                    while (labels.Exist(IRobotLabelType.I_LT_NODAL_SUPPORT, newLabelName) != 0)
                     {
                         i++;
                         newLabelName = newLabelNamePrefix + i;
                     }
-                    IRobotLabel label = labels.Create(IRobotLabelType.I_LT_NODE_SUPPORT, newLabelName);
+                    IRobotLabel label = labels.Create(IRobotLabelType.I_LT_NODAL_SUPPORT, newLabelName);
                     if (label == null)
                         return false;
                     IRobotNodeSupportData labelData = (IRobotNodeSupportData)label.Data;
@@ -480,7 +479,7 @@ namespace REX.DalbeLia.Main.Robot
 
         internal SupportTypeParamsCommon GetSupportCommonRepresentation(RobotApplication robot, string supportLabel)
         {
-            IRobotLabel label = robot.Project.Structure.Labels.Create(IRobotLabelType.I_LT_NODE_SUPPORT, supportLabel);
+            IRobotLabel label = robot.Project.Structure.Labels.Create(IRobotLabelType.I_LT_NODAL_SUPPORT, supportLabel);
             IRobotNodeSupportData data = label == null ? null : (IRobotNodeSupportData)label.Data;
             return GetSupportDataCommonRepresentation(data);
         }

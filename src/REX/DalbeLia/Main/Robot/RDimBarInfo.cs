@@ -1,4 +1,3 @@
-using REX.Common.Robot.Tools;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media.Media3D;
@@ -141,10 +140,10 @@ namespace REX.DalbeLia.Main.Robot
 
                 // A position reached from both sides of the shared joint appears only once.
                 // Example: a superbar end at 4 and a bar start at 0 appended as 4.
-                bucklingsGlobalX.RemoveDuplicates();
-                bucklingsGlobalY.RemoveDuplicates();
-                latBucklingsLower.RemoveDuplicates();
-                latBucklingsUpper.RemoveDuplicates();
+                ExtensionRobot.RemoveDuplicates(bucklingsGlobalX);
+                ExtensionRobot.RemoveDuplicates(bucklingsGlobalY);
+                ExtensionRobot.RemoveDuplicates(latBucklingsLower);
+                ExtensionRobot.RemoveDuplicates(latBucklingsUpper);
 
                 return true;
             }

@@ -1,8 +1,5 @@
-using REX.Foundation.Client.Extension;
-using REX.Foundation.Object;
 using RobotOM;
 using Autodesk.REX.Framework;
-using Autodesk.REX.Framework.Commands.Common;
 using System.Collections.Generic;
 
 namespace REX.DalbeLia.Main.Robot

@@ -91,6 +91,18 @@ namespace REX.DalbeLia.Resources.Dialogs
             
         }
 
+        /// <summary>
+        /// Turns the oblique one-bay view towards the side whose control is being edited.
+        /// </summary>
+        internal void LookFromSide(bool right)
+        {
+            if (this.defaultLookDirection != Direction.dir3D || this.ThisData == null)
+                return;
+            this.controlView_OneBay.LookAtDirection(new Vector3D(right ? -0.5 : 0.5, 1, -0.7));
+            this.controlView_OneBay.ZoomExtentsBay(this.ThisData.Bays.CurrentBayOrder);
+            this.controlView_OneBay.Invalidate();
+        }
+
         public event BayEventHandler BayClicked;
 
         #region Mouse Operations

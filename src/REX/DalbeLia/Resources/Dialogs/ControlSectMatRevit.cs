@@ -1,9 +1,6 @@
 using System;
 using System.ComponentModel;
-using System.Windows.Forms;
 using REX.Common;
-using Autodesk.Revit.DB;
-using REX.Controls.Forms;
 using REX.DalbeLia.Main.Revit;
 
 namespace REX.DalbeLia.Resources.Dialogs
@@ -32,7 +29,7 @@ namespace REX.DalbeLia.Resources.Dialogs
             // Column lists column names; a null or any other hint lists beam names.
             switch (this.familyType)
             {
-                case SectionMaterialUsageHint.Column:
+                case SectionMaterialUsageHint.column:
                     Profiles.Instance.ColumnNames.ForEach(name => comboBox_Section.Items.Add(name));
                     break;
                 default:

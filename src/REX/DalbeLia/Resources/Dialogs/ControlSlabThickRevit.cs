@@ -1,7 +1,5 @@
 using System;
-using System.ComponentModel;
 using System.Windows.Forms;
-using REX.DalbeLia.Main.Revit;
 
 namespace REX.DalbeLia.Resources.Dialogs
 {

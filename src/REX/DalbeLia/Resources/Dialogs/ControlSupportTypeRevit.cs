@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using REX.DalbeLia.Main.Revit;

@@ -4,11 +4,9 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Autodesk.Common;
 using REX.Common;
 using Rx = REX.DalbeLia.Resources.Strings;
 using REX.DalbeLia.Resources.Strings;
-using REX.DalbeLia.Resources.Images;
 
 namespace REX.DalbeLia.Resources.Dialogs
 {

@@ -12,9 +12,9 @@ namespace REX.DalbeLia.Resources.Dialogs {
         private System.Windows.Forms.Button button_AddBay;
         private ControlPresentation controlPresentation;
         private System.Windows.Forms.GroupBox groupBox_Dimensions;
-        private REX.Controls.Forms.REXIndexLabel label_DB;
-        private REX.Controls.Forms.REXIndexLabel label_n;
-        private REX.Controls.Forms.REXIndexLabel label_D;
+        private REX.Common.Engine.Controls.REXIndexLabel label_DB;
+        private REX.Common.Engine.Controls.REXIndexLabel label_n;
+        private REX.Common.Engine.Controls.REXIndexLabel label_D;
         private REX.Controls.Forms.REXEditBox rexEditBox_DB;
         private REX.Controls.Forms.REXEditBox rexEditBox_n;
         private REX.Controls.Forms.REXEditBox rexEditBox_D;
@@ -54,9 +54,9 @@ namespace REX.DalbeLia.Resources.Dialogs {
             Column_SpanNumber = new System.Windows.Forms.DataGridViewTextBoxColumn();
             radioButton_definedSpan = new System.Windows.Forms.RadioButton();
             radioButton_equalSpan = new System.Windows.Forms.RadioButton();
-            label_DB = new REX.Controls.Forms.REXIndexLabel();
-            label_n = new REX.Controls.Forms.REXIndexLabel();
-            label_D = new REX.Controls.Forms.REXIndexLabel();
+            label_DB = new REX.Common.Engine.Controls.REXIndexLabel();
+            label_n = new REX.Common.Engine.Controls.REXIndexLabel();
+            label_D = new REX.Common.Engine.Controls.REXIndexLabel();
             rexEditBox_DB = new REX.Controls.Forms.REXEditBox();
             rexEditBox_n = new REX.Controls.Forms.REXEditBox();
             rexEditBox_D = new REX.Controls.Forms.REXEditBox();

@@ -4,13 +4,10 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using REX.DalbeLia.Main;
-using REX.DalbeLia.DataClasses;
 using REX.Common.Engine;
-using REX.Common.Engine.Classes;
 using REX.Common.Engine.Controls;
 using REX.Controls;
 using RE = REX.DalbeLia.Resources.Strings.Texts;
-using RED = REX.DalbeLia.Resources.Strings.DescTexts;
 using REI = REX.DalbeLia.Resources.Other.Images;
 
 namespace REX.DalbeLia.Resources.Dialogs {

@@ -2,15 +2,10 @@ using Autodesk.REX.Framework;
 using REX.Common;
 using REX.Controls;
 using REX.Controls.Forms;
+using REXIndexLabel = REX.Common.Engine.Controls.REXIndexLabel;
 using REX.DalbeLia.Main;
-using REX.DalbeLia.Main.Definition.Basic;
 using REX.DalbeLia.Resources;
 using REX.DalbeLia.Resources.Other;
-using REX.Foundation;
-using REX.Foundation.Forms;
-using REX.Geometry;
-using REX.Geometry.Common;
-using REX.Geometry.Structure;
 using System.Windows.Forms;
 
 namespace REX.DalbeLia.Resources.Dialogs;
@@ -263,8 +258,8 @@ internal class DialogBracings : DialogForBayBase
       this.rexEditBox_NJP = new REX.Controls.Forms.REXEditBox();
       this.rexEditBox_NBR = new REX.Controls.Forms.REXEditBox();
       this.groupBox_Dimmennsions = new System.Windows.Forms.GroupBox();
-      this.label_HWR = new REX.Controls.Forms.REXIndexLabel();
-      this.label_HWL = new REX.Controls.Forms.REXIndexLabel();
+      this.label_HWR = new REX.Common.Engine.Controls.REXIndexLabel();
+      this.label_HWL = new REX.Common.Engine.Controls.REXIndexLabel();
       this.rexEditBox_HWR = new REX.Controls.Forms.REXEditBox();
       this.rexEditBox_HWL = new REX.Controls.Forms.REXEditBox();
       this.groupBox_WallBracing = new System.Windows.Forms.GroupBox();

@@ -3,8 +3,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Autodesk.REX.Framework;
 using REX.Controls.Forms;
+using REXIndexLabel = REX.Common.Engine.Controls.REXIndexLabel;
 using REX.DalbeLia.Main;
-using REX.Geometry.Structure;
 using REX.Controls.Common;
 
 
@@ -104,16 +104,16 @@ namespace REX.DalbeLia.Resources.Dialogs
             // A beam bracket is offered when the bay has no truss or its outer frame type has
             // none.
             checkBox_BracketBeam.Enabled =
-                ThisBay.Truss.Truss == ETruss.NoTruss ||
+                ThisBay.Truss.Truss == TrussParams.TrussType.none ||
                 !OuterFrames.HasTruss(ThisBay.OuterFrame.FrameType);
             checkBox_BracketEaves.Enabled =
                 ThisBay.Eaves.LEaveEnabled || ThisBay.Eaves.REaveEnabled;
             // A crane bracket uses the same truss rule as the beam bracket and also needs a roof.
             checkBox_BracketCrane.Enabled =
-                ThisBay.Geometry2D.Roof != ERoof.NoRoof &&
-                (ThisBay.Truss.Truss == ETruss.NoTruss ||
+                ThisBay.Geometry2D.Roof != RoofType.singleRoof &&
+                (ThisBay.Truss.Truss == TrussParams.TrussType.none ||
                 !OuterFrames.HasTruss(ThisBay.OuterFrame.FrameType));
-            checkBox_BracketSlab.Enabled = ThisBay.Slab.slabKind != ESlab.NoSlab;
+            checkBox_BracketSlab.Enabled = ThisBay.Slab.slabKind != SlabParams.SlabKind.none;
 
             // Size inputs are open only when their bracket is both checked and applicable. Greying
             // a checkbox does not clear its Checked state.
@@ -198,23 +198,23 @@ namespace REX.DalbeLia.Resources.Dialogs
             this.checkBox_BracketCrane = new System.Windows.Forms.CheckBox();
             this.checkBox_BracketBeam = new System.Windows.Forms.CheckBox();
             this.groupBox_BracketBeam = new System.Windows.Forms.GroupBox();
-            this.label_BBC = new REX.Controls.Forms.REXIndexLabel();
-            this.label_HBC = new REX.Controls.Forms.REXIndexLabel();
+            this.label_BBC = new REX.Common.Engine.Controls.REXIndexLabel();
+            this.label_HBC = new REX.Common.Engine.Controls.REXIndexLabel();
             this.rexEditBox_BBC = new REX.Controls.Forms.REXEditBox();
             this.rexEditBox_HBC = new REX.Controls.Forms.REXEditBox();
             this.groupBox_Crane = new System.Windows.Forms.GroupBox();
-            this.label_BBR = new REX.Controls.Forms.REXIndexLabel();
-            this.label_HBR = new REX.Controls.Forms.REXIndexLabel();
+            this.label_BBR = new REX.Common.Engine.Controls.REXIndexLabel();
+            this.label_HBR = new REX.Common.Engine.Controls.REXIndexLabel();
             this.rexEditBox_BBR = new REX.Controls.Forms.REXEditBox();
             this.rexEditBox_HBR = new REX.Controls.Forms.REXEditBox();
             this.groupBox_BracketSlab = new System.Windows.Forms.GroupBox();
-            this.label_BBS = new REX.Controls.Forms.REXIndexLabel();
-            this.label_HBS = new REX.Controls.Forms.REXIndexLabel();
+            this.label_BBS = new REX.Common.Engine.Controls.REXIndexLabel();
+            this.label_HBS = new REX.Common.Engine.Controls.REXIndexLabel();
             this.rexEditBox_BBS = new REX.Controls.Forms.REXEditBox();
             this.rexEditBox_HBS = new REX.Controls.Forms.REXEditBox();
             this.groupBox_BracketEaves = new System.Windows.Forms.GroupBox();
-            this.label_BBE = new REX.Controls.Forms.REXIndexLabel();
-            this.label_HBE = new REX.Controls.Forms.REXIndexLabel();
+            this.label_BBE = new REX.Common.Engine.Controls.REXIndexLabel();
+            this.label_HBE = new REX.Common.Engine.Controls.REXIndexLabel();
             this.rexEditBox_BBE = new REX.Controls.Forms.REXEditBox();
             this.rexEditBox_HBE = new REX.Controls.Forms.REXEditBox();
             this.groupBox_BracketType.SuspendLayout();

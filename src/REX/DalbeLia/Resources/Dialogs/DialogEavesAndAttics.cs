@@ -3,7 +3,6 @@ using Autodesk.REX.Framework;
 using REX.Common;
 using REX.Controls.Common;
 using REX.DalbeLia.Resources.Other;
-using REX.Geometry;
 
 namespace REX.DalbeLia.Resources.Dialogs
 {

@@ -4,8 +4,7 @@ using Autodesk.REX.Framework;
 using REX.DalbeLia.Resources.Other;
 using REX.Controls;
 using REX.Controls.Forms;
-using REX.ContentGeneratorLT.Loads;
-using REX.Foundation.Forms;
+using REXIndexLabel = REX.Common.Engine.Controls.REXIndexLabel;
 using REX.Controls.Common;
 
 namespace REX.DalbeLia.Resources.Dialogs
@@ -299,8 +298,8 @@ namespace REX.DalbeLia.Resources.Dialogs
 			this.rexEditBox_DirYMin = new REX.Controls.Forms.REXEditBox();
 			this.rexEditBox_DirXMin = new REX.Controls.Forms.REXEditBox();
 			this.groupBox_Dimmension = new System.Windows.Forms.GroupBox();
-			this.label_lc = new REX.Controls.Forms.REXIndexLabel();
-			this.label_hc = new REX.Controls.Forms.REXIndexLabel();
+			this.label_lc = new REX.Common.Engine.Controls.REXIndexLabel();
+			this.label_hc = new REX.Common.Engine.Controls.REXIndexLabel();
 			this.rexEditBox_lc = new REX.Controls.Forms.REXEditBox();
 			this.rexEditBox_hc = new REX.Controls.Forms.REXEditBox();
 			this.checkBox_Crane = new System.Windows.Forms.CheckBox();

@@ -69,7 +69,7 @@ namespace REX.DalbeLia.Resources.Dialogs
 			// Truss bays get a different list from non-truss bays. This loop is the only place
 			// that selects an item, so the stored FrameType should be in the offered list, because
 			// OnSetttingData reads SelectedItem.
-			foreach (OuterFrameType ct in ThisBay.Truss.Truss == TrussType.noTruss ? OuterFrames.TypesForNonTruss : OuterFrames.TypesForTruss) {
+			foreach (OuterFrameType ct in ThisBay.Truss.Truss == TrussParams.TrussType.none ? OuterFrames.TypesForNonTruss : OuterFrames.TypesForTruss) {
 				// Tag keeps the enum value so it can be cast back directly. The list position does
 				// not match the enum value, because the list depends on the truss type.
 				var item = new ImageComboItem((int)ct) {
@@ -114,7 +114,7 @@ namespace REX.DalbeLia.Resources.Dialogs
 
 			// For these types the dimensions, beams and bracing are always off. Only type3Truss
 			// keeps the columns and supports.
-			if (ThisBay.OuterFrame.FrameType == OuterFrameType.noOuter || ThisBay.OuterFrame.FrameType == OuterFrameType.noneTruss || ThisBay.OuterFrame.FrameType == OuterFrameType.type3Truss) {
+			if (ThisBay.OuterFrame.FrameType == OuterFrameType.none || ThisBay.OuterFrame.FrameType == OuterFrameType.noneTruss || ThisBay.OuterFrame.FrameType == OuterFrameType.type3Truss) {
 				groupBox_Dimmensions.Enabled = groupBox_Beams.Enabled = groupBox_Bracing.Enabled = false;
 				groupBox_Columns.Enabled = groupBox_Supports.Enabled = ThisBay.OuterFrame.FrameType == OuterFrameType.type3Truss;
 			}
@@ -129,7 +129,7 @@ namespace REX.DalbeLia.Resources.Dialogs
 				rexEditBox_HOB.Enabled = rexEditBox_HOF.Enabled = rexEditBox_HOT.Enabled = rexEditBox_BOCL.Enabled = rexEditBox_BOCR.Enabled = ThisBay.OuterFrame.FrameType == OuterFrameType.type1 || ThisBay.OuterFrame.FrameType == OuterFrameType.type2;
 				rexEditBox_NOCL.Enabled = ThisBay.OuterFrame.FrameType == OuterFrameType.type3 || ThisBay.OuterFrame.FrameType == OuterFrameType.type3Truss;
 				// A mono roof has no right-hand side, so its column count stays off.
-				rexEditBox_NOCR.Enabled = (ThisBay.OuterFrame.FrameType == OuterFrameType.type3 || ThisBay.OuterFrame.FrameType == OuterFrameType.type3Truss) && ThisBay.Geometry2D.Roof != RoofType.mono;
+				rexEditBox_NOCR.Enabled = (ThisBay.OuterFrame.FrameType == OuterFrameType.type3 || ThisBay.OuterFrame.FrameType == OuterFrameType.type3Truss) && ThisBay.Geometry2D.Roof != RoofType.singleRoof;
 			}
 
 			// This runs last so a referencing bay ends fully disabled, whatever its frame type.

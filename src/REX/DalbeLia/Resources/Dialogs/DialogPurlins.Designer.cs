@@ -1,4 +1,5 @@
 using REX.Controls.Forms;
+using REXIndexLabel = REX.Common.Engine.Controls.REXIndexLabel;
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -63,10 +64,10 @@ internal partial class DialogPurlins
     {
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DialogPurlins));
         this.groupBox_Definition = new System.Windows.Forms.GroupBox();
-        this.label_DPR = new REX.Controls.Forms.REXIndexLabel();
-        this.label_NPR = new REX.Controls.Forms.REXIndexLabel();
-        this.label_DPL = new REX.Controls.Forms.REXIndexLabel();
-        this.label_NPL = new REX.Controls.Forms.REXIndexLabel();
+        this.label_DPR = new REX.Common.Engine.Controls.REXIndexLabel();
+        this.label_NPR = new REX.Common.Engine.Controls.REXIndexLabel();
+        this.label_DPL = new REX.Common.Engine.Controls.REXIndexLabel();
+        this.label_NPL = new REX.Common.Engine.Controls.REXIndexLabel();
         this.rexEditBox_DPR = new REX.Controls.Forms.REXEditBox();
         this.rexEditBox_NPR = new REX.Controls.Forms.REXEditBox();
         this.rexEditBox_DPL = new REX.Controls.Forms.REXEditBox();
@@ -78,10 +79,10 @@ internal partial class DialogPurlins
         this.rexEditBox_DPRR = new REX.Controls.Forms.REXEditBox();
         this.rexEditBox_DPCL = new REX.Controls.Forms.REXEditBox();
         this.rexEditBox_DPRL = new REX.Controls.Forms.REXEditBox();
-        this.label_DPCR = new REX.Controls.Forms.REXIndexLabel();
-        this.label_DPRR = new REX.Controls.Forms.REXIndexLabel();
-        this.label_DPCL = new REX.Controls.Forms.REXIndexLabel();
-        this.label_DPRL = new REX.Controls.Forms.REXIndexLabel();
+        this.label_DPCR = new REX.Common.Engine.Controls.REXIndexLabel();
+        this.label_DPRR = new REX.Common.Engine.Controls.REXIndexLabel();
+        this.label_DPCL = new REX.Common.Engine.Controls.REXIndexLabel();
+        this.label_DPRL = new REX.Common.Engine.Controls.REXIndexLabel();
         this.groupBox_PurlinsType = new System.Windows.Forms.GroupBox();
         this.radioButton_ContinousPurlins = new System.Windows.Forms.RadioButton();
         this.radioButton_SinglePurlins = new System.Windows.Forms.RadioButton();

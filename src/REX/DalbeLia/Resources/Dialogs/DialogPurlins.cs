@@ -127,7 +127,7 @@ internal partial class DialogPurlins : DialogForBayBase
         checkBox_BeamRight.Checked = ThisBay.Purlins.RBeamEnabled;
         controlSectMat_BeamRight.SectMaterData = ThisBay.Purlins.RBeamSectMat.Value;
 
-        if (ThisBay.Geometry2D.Roof == Geometry2DPar.RoofType.monopitch)
+        if (ThisBay.Geometry2D.Roof == RoofType.singleRoof)
         {
             PresentationControl.Image = Images.LayoutPurlins_1;
         }
@@ -178,12 +178,12 @@ internal partial class DialogPurlins : DialogForBayBase
         }
         rexEditBox_NPL.Enabled = radioButton_NumberOfPurlins.Checked;
         // A monopitch roof has no right slope, so the right-side inputs stay grey.
-        rexEditBox_NPR.Enabled = radioButton_NumberOfPurlins.Checked && ThisBay.Geometry2D.Roof != Geometry2DPar.RoofType.monopitch;
+        rexEditBox_NPR.Enabled = radioButton_NumberOfPurlins.Checked && ThisBay.Geometry2D.Roof != RoofType.singleRoof;
 
         rexEditBox_DPL.Enabled = radioButton_PurlinsSpacing.Checked;
-        rexEditBox_DPR.Enabled = radioButton_PurlinsSpacing.Checked && ThisBay.Geometry2D.Roof != Geometry2DPar.RoofType.monopitch;
-        rexEditBox_DPRL.Enabled = ThisBay.Geometry2D.Roof != Geometry2DPar.RoofType.monopitch;
-        rexEditBox_DPRR.Enabled = ThisBay.Geometry2D.Roof != Geometry2DPar.RoofType.monopitch;
+        rexEditBox_DPR.Enabled = radioButton_PurlinsSpacing.Checked && ThisBay.Geometry2D.Roof != RoofType.singleRoof;
+        rexEditBox_DPRL.Enabled = ThisBay.Geometry2D.Roof != RoofType.singleRoof;
+        rexEditBox_DPRR.Enabled = ThisBay.Geometry2D.Roof != RoofType.singleRoof;
 
         controlSectMat_CrestBeam.Enabled = checkBox_CrestBeam.Checked;
         controlSectMat_BeamLeft.Enabled = checkBox_BeamLeft.Checked;

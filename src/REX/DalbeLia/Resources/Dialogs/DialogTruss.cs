@@ -1,10 +1,7 @@
-using REX.DalbeLia.Main.Params;
-using REX.DalbeLia.Resources.Dialogs.Dummy;
 using REX.DalbeLia.Resources.Other;
 using System;
 using System.Windows.Forms;
 using REX.Common.Engine.Controls;
-using static REX.Common.Engine.Resources.BaseUI;
 
 namespace REX.DalbeLia.Resources.Dialogs
 {
@@ -66,7 +63,7 @@ namespace REX.DalbeLia.Resources.Dialogs
             foreach (TrussParams.TrussType type in Enum.GetValues(typeof(TrussParams.TrussType)))
             {
                 // Without a roof, triangle truss types are left out of the list.
-                if (ThisBay.Geometry2D.Roof == Main.Params.Geometry2D2.RoofType.none && Main.Truss.IsTrussTrialnge(type)) continue;
+                if (ThisBay.Geometry2D.Roof == RoofType.singleRoof && Main.Truss.IsTrussTrialnge(type)) continue;
 
                 ImageComboItem item = new ImageComboItem((int)type);
                 item.Tag = type;
@@ -132,7 +129,7 @@ namespace REX.DalbeLia.Resources.Dialogs
                 if (control != comboBoxImage_Truss) control.Enabled = (comboBoxImage_Truss.SelectedIndex > 0);
             }
 
-            rexEditBox_LpP.Enabled = comboBoxImage_Truss.SelectedIndex > 0 && ThisBay.Geometry2D.Roof != Geometry2D2.RoofType.none;
+            rexEditBox_LpP.Enabled = comboBoxImage_Truss.SelectedIndex > 0 && ThisBay.Geometry2D.Roof != RoofType.singleRoof;
 
             // HTL and HTR follow the stored truss type, not the combo's current item, and are off
             // for triangle types.
@@ -140,8 +137,8 @@ namespace REX.DalbeLia.Resources.Dialogs
             rexEditBox_HTR.Enabled = !Main.Truss.IsTrussTrialnge(ThisBay.Truss.Truss);
 
             // HT and HTD can be edited only when the bay has a roof.
-            rexEditBox_HT.Enabled = ThisBay.Geometry2D.Roof != Geometry2D2.RoofType.none;
-            rexEditBox_HTD.Enabled = ThisBay.Geometry2D.Roof != Geometry2D2.RoofType.none;
+            rexEditBox_HT.Enabled = ThisBay.Geometry2D.Roof != RoofType.singleRoof;
+            rexEditBox_HTD.Enabled = ThisBay.Geometry2D.Roof != RoofType.singleRoof;
 
             if (ThisBay.IsReferencing) DisableDialog();
         }
@@ -204,16 +201,16 @@ namespace REX.DalbeLia.Resources.Dialogs
             this.rexEditBox_LpP = new REX.Controls.Forms.REXEditBox();
             this.rexEditBox_LpL = new REX.Controls.Forms.REXEditBox();
             this.groupBox_Dimensions = new System.Windows.Forms.GroupBox();
-            this.label_NTR = new REX.Controls.Forms.REXIndexLabel();
-            this.label_NTL = new REX.Controls.Forms.REXIndexLabel();
+            this.label_NTR = new REX.Common.Engine.Controls.REXIndexLabel();
+            this.label_NTL = new REX.Common.Engine.Controls.REXIndexLabel();
             this.rexEditBox_HTR = new REX.Controls.Forms.REXEditBox();
             this.rexEditBox_HTD = new REX.Controls.Forms.REXEditBox();
             this.rexEditBox_HTL = new REX.Controls.Forms.REXEditBox();
             this.rexEditBox_HT = new REX.Controls.Forms.REXEditBox();
-            this.label_HTR = new REX.Controls.Forms.REXIndexLabel();
-            this.label_HTD = new REX.Controls.Forms.REXIndexLabel();
-            this.label_HTL = new REX.Controls.Forms.REXIndexLabel();
-            this.label_HT = new REX.Controls.Forms.REXIndexLabel();
+            this.label_HTR = new REX.Common.Engine.Controls.REXIndexLabel();
+            this.label_HTD = new REX.Common.Engine.Controls.REXIndexLabel();
+            this.label_HTL = new REX.Common.Engine.Controls.REXIndexLabel();
+            this.label_HT = new REX.Common.Engine.Controls.REXIndexLabel();
             this.groupBox_Chords = new System.Windows.Forms.GroupBox();
             this.controlSectMat_ChordsLower = new ControlSectMatPlaceholder();
             this.controlSectMat_ChordsUpper = new ControlSectMatPlaceholder();
@@ -626,10 +623,10 @@ namespace REX.DalbeLia.Resources.Dialogs
         REX.Controls.Forms.REXEditBox rexEditBox_LpL;
         REX.Controls.Forms.REXEditBox rexEditBox_HTL;
         REX.Controls.Forms.REXEditBox rexEditBox_HT;
-        REX.Controls.Forms.REXIndexLabel label_HTR;
-        REX.Controls.Forms.REXIndexLabel label_HTD;
-        REX.Controls.Forms.REXIndexLabel label_HTL;
-        REX.Controls.Forms.REXIndexLabel label_HT;
+        REX.Common.Engine.Controls.REXIndexLabel label_HTR;
+        REX.Common.Engine.Controls.REXIndexLabel label_HTD;
+        REX.Common.Engine.Controls.REXIndexLabel label_HTL;
+        REX.Common.Engine.Controls.REXIndexLabel label_HT;
         ControlSectMatPlaceholder controlSectMat_ChordsLower;
         ControlSectMatPlaceholder controlSectMat_ChordsUpper;
         ControlSectMatDescPlaceholder controlSectMatDesc_Chords;
@@ -642,8 +639,8 @@ namespace REX.DalbeLia.Resources.Dialogs
         System.Windows.Forms.RadioButton radioButton_LowerLeft;
         System.Windows.Forms.RadioButton radioButton_UpperLeft;
         System.Windows.Forms.Label label_Begin;
-        REX.Controls.Forms.REXIndexLabel label_NTR;
-        REX.Controls.Forms.REXIndexLabel label_NTL;
+        REX.Common.Engine.Controls.REXIndexLabel label_NTR;
+        REX.Common.Engine.Controls.REXIndexLabel label_NTL;
 
     }
 }

@@ -6,6 +6,19 @@ namespace REX.DalbeLia.Resources.Dialogs
 {
 	public delegate void BayEventHandler(object sender, BayEventArgs e);
 
+	/// <summary>
+	/// BayOrder is the bay's position; -1 means no particular bay.
+	/// </summary>
+	public class BayEventArgs : EventArgs
+	{
+		public BayEventArgs(int bayOrder)
+		{
+			BayOrder = bayOrder;
+		}
+
+		public int BayOrder { get; }
+	}
+
 	public interface IContextSpecificControl
 	{
 		void SetupContextSpecificControl(REXExtension Ext);

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using REX.DalbeLia.Resources.Dialogs;
-using REX.DalbeLia.Resources.Dialogs.UIVersion;
 
 namespace REX.DalbeLia.Resources.Dialogs
 {

@@ -1,6 +1,4 @@
-using System.Windows.Forms;
 using REX.Common;
-using REX.DalbeLia;
 
 namespace REX.DalbeLia.Resources.Dialogs
 {

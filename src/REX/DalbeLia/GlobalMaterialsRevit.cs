@@ -1,16 +1,16 @@
 using System.Collections.Generic;
 
-namespace App.Materials
+namespace REX.DalbeLia
 {
     /// <summary>
     /// Serves materials from the Revit profile list and writes the chosen one into Revit section
     /// parameters.
     /// </summary>
-    internal class RevitMaterialProvider : GY0js0jMSo7a0xR5Cc.MaterialProviderBase
+    internal class GlobalMaterialsRevit : GlobalMaterials
     {
-        public override string DefaultMaterial => REX.DalbeLia.Main.Revit.Profiles.Instance.LTOMEmqMh();
+        public override string DefaultMaterial => REX.DalbeLia.Main.Revit.Profiles.Instance.DefaultMaterialName;
 
-        public override IEnumerable<string> AllMaterials => REX.DalbeLia.Main.Revit.Profiles.Instance.TYanGiuNS();
+        public override IEnumerable<string> AllMaterials => REX.DalbeLia.Main.Revit.Profiles.Instance.MaterialNames;
 
         /// <summary>
         /// The cast throws InvalidCastException for any parameter type other than

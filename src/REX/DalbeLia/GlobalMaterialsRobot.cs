@@ -1,23 +1,20 @@
 using System.Collections.Generic;
-using System.Windows.Media.Media3D;
-using GY0js0jMSo7a0xR5Cc;
-using REX.DalbeLia;
-using RobotDataSync;
+using REX.DalbeLia.Main.Robot;
 
-namespace RobotMaterials {
+namespace REX.DalbeLia {
     /// <summary>
-    /// Supplies material names from the Robot label sync singleton.
+    /// Supplies material names from the Robot profiles singleton.
     /// </summary>
-    class RobotMaterialProvider : MaterialProviderBase {
+    class GlobalMaterialsRobot : GlobalMaterials {
         public override string DefaultMaterial {
             get {
-                return RobotLabelSync.GetInstance().GetDefaultMaterialName();
+                return Profiles.Instance.BarMaterialsDefault;
             }
         }
 
         public override IEnumerable<string> AllMaterials {
             get {
-                return RobotLabelSync.GetInstance().GetSteelMaterialNames();
+                return Profiles.Instance.BarMaterials;
             }
         }
 

@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Structure;
+using Autodesk.Revit.UI;
+using Autodesk.REX.Framework;
+using REX.Common;
+using REX.ContentGenerator.Dialog;
+using REX.ContentGenerator.Families;
+using REX.DalbeLia.Main;
+using REX.DalbeLia.Main.Revit;
+using REX.DalbeLia.Resources.Dialogs;
+using REX.DalbeLia.Resources.Strings;
+using Xunit;
+
+namespace REX.DalbeLia.Tests
+{
+    /// <summary>
+    /// J04, J20, J26-J28 under Revit: the external command and its transaction, the pickers filled from the
+    /// document, generating columns and beams, re-opening and clearing them, and catalogue sections.
+    /// </summary>
+    public class RevitTests
+    {
+        static Document NewDocument(bool materials = true, bool families = true)
+        {
+            var doc = new Document();
+            if (materials)
+            {
+                doc.AddMaterial("Steel", StructuralAssetClass.Metal);
+                doc.AddMaterial("C30", StructuralAssetClass.Concrete);
+                doc.AddMaterial("Pine", StructuralAssetClass.Wood);
+            }
+            if (families)
+            {
+                doc.AddFamily("W-Column", BuiltInCategory.OST_StructuralColumns, "W10x33");
+                doc.AddFamily("W-Beam", BuiltInCategory.OST_StructuralFraming, "W12x26");
+            }
+            return doc;
+        }
+
+        static Extension Start(Document doc, params ElementId[] selection)
+        {
+            var cmd = new ExternalCommandData(doc);
+            cmd.Application.ActiveUIDocument.Selection.SetElementIds(selection);
+            var context = new REXContext();
+            context.Product.Type = REXInterfaceType.REXInterfaceType_Revit;
+            context.RevitCommandData = cmd;
+            var app = new Autodesk.REX.Framework.Application();
+            Assert.True(app.Create(ref context));
+            return (Extension)app.Extension;
+        }
+
+        static List<FamilyInstance> Instances(Document doc) => doc.Elements.OfType<FamilyInstance>().ToList();
+        static XYZ Feet(System.Windows.Media.Media3D.Point3D p) => new XYZ(p.X / 0.3048, p.Y / 0.3048, p.Z / 0.3048);
+        static void Same(XYZ expected, XYZ actual) => Assert.True(Math.Abs(expected.X - actual.X) + Math.Abs(expected.Y - actual.Y) + Math.Abs(expected.Z - actual.Z) < 1e-9, expected + " != " + actual);
+
+        [Theory]
+        [InlineData(REXResultType.REXResultType_OK, TransactionStatus.Committed, Result.Succeeded)]
+        [InlineData(REXResultType.REXResultType_UserCanceled, TransactionStatus.Committed, Result.Succeeded)]
+        [InlineData(REXResultType.REXResultType_UserFailed, TransactionStatus.RolledBack, Result.Cancelled)]
+        public void CommandCommitsOrRollsBackByTheResult(REXResultType userResult, TransactionStatus status, Result result)
+        {
+            Document doc = NewDocument();
+            string message = "";
+            REXExtensionForm.UserActs = form => { form.ThisExtension.Result = userResult; form.BeginInvoke((Action)form.Close); };
+            try
+            {
+                Assert.Equal(result, new DirectRevitAccess().Execute(new ExternalCommandData(doc), ref message, new ElementSet()));
+            }
+            finally { REXExtensionForm.UserActs = null; }
+            Assert.Equal(status, doc.Transactions.Single().GetStatus());
+        }
+
+        /// <summary>A family type without a category makes reading the families throw: the message comes back.</summary>
+        [Fact]
+        public void CommandRollsBackWithTheMessageOnAnException()
+        {
+            Document doc = NewDocument();
+            doc.AddFamily("Loaded", null, "Any");
+            string message = "";
+            Assert.Equal(Result.Failed, new DirectRevitAccess().Execute(new ExternalCommandData(doc), ref message, new ElementSet()));
+            Assert.Equal(TransactionStatus.RolledBack, doc.Transactions.Single().GetStatus());
+            Assert.NotEmpty(message);
+        }
+
+        [Fact]
+        public void OpenFillsThePickersFromTheDocument()
+        {
+            Extension ext = Start(NewDocument());
+            Assert.Equal(new[] { "Steel", "C30", "Pine" }, Profiles.Instance.MaterialNames);
+            Assert.Equal("Steel", Profiles.Instance.DefaultMaterialName);
+            var picker = new ControlSectMatPlaceholder();
+            picker.SetupContextSpecificControl(ext);
+            picker.SectMaterData = new SectionMaterialParamsRevit { FamilyType = SectionMaterialUsageHint.column, Family = "HEB 300 (x)", Material = "S999" };
+            var section = (System.Windows.Forms.ComboBox)picker.Controls.Find("comboBox_Section", true).Single();
+            var material = (System.Windows.Forms.ComboBox)picker.Controls.Find("comboBox_Material", true).Single();
+            Assert.Equal(new[] { "W-Column:W10x33" }.Concat(Profiles.Instance.DBSectionNames), section.Items.Cast<string>());
+            Assert.Equal(new object[] { "Steel", "C30", "Pine" }, material.Items.Cast<object>());
+            var chosen = (SectionMaterialParamsRevit)picker.SectMaterData;
+            Assert.Equal(("W-Column:W10x33", "Steel"), (chosen.Family, chosen.Material));
+        }
+
+        [Theory]
+        [InlineData(false, true)]
+        [InlineData(true, false)]
+        public void OpenWithoutMaterialsOrFamiliesGivesThePageError(bool materials, bool families)
+        {
+            Extension ext = Start(NewDocument(materials, families));
+            Assert.Contains(ext.System.SystemBase.Errors.Items, e => e.Description == (materials ? Texts.NoFamilies : Texts.NoMaterials));
+        }
+
+        [Fact]
+        public void RunGeneratesColumnsAndBeamsAndSavesTheDataInTheHost()
+        {
+            Document doc = NewDocument();
+            Extension ext = Start(doc);
+            var structure = new Structure();
+            structure.FillFromParams(ext.DataFrame3D, out IntermediateStructure frames);
+            ext.Run();
+
+            Level level = doc.Elements.OfType<Level>().Single();
+            Assert.Equal((double)ext.DataFrame3D.ProjectOptions.InsertionPointZ / 0.3048, level.Elevation, 6);
+            List<FamilyInstance> all = Instances(doc);
+            Assert.Equal(structure.Bars.Count, all.Count);
+            Material steel = doc.Elements.OfType<Material>().First(m => m.Name == "Steel");
+            for (int i = 0; i < all.Count; i++)
+            {
+                Bar bar = structure.Bars[i];
+                FamilyInstance fi = all[i];
+                var sm = (SectionMaterialParamsRevit)bar.SectionMaterial;
+                Assert.Equal(sm.FamilyType == SectionMaterialUsageHint.column ? StructuralType.Column : StructuralType.Beam, fi.StructuralType);
+                Assert.Equal(sm.FamilyType == SectionMaterialUsageHint.column ? "W-Column:W10x33" : "W-Beam:W12x26", fi.Symbol.Family.Name + ":" + fi.Symbol.Name);
+                Assert.Equal(steel.Id, fi.Parameters.Single(p => p.Definition.GetDataType() == SpecTypeId.Reference.Material).Value);
+                XYZ start = Feet(structure.Nodes[bar.N0].Point), end = Feet(structure.Nodes[bar.N1].Point);
+                if (fi.StructuralType == StructuralType.Column)
+                {
+                    Same(start, ((LocationPoint)fi.Location).Point);
+                    Assert.Equal(end.Z - level.Elevation, fi.get_Parameter(BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM).AsDouble(), 6);
+                    Assert.Equal(bar.Gamma + Math.PI / 2, fi.Rotations.Single().Angle, 9);
+                }
+                else
+                {
+                    Curve c = ((LocationCurve)fi.Location).Curve;
+                    Same(end, c.GetEndPoint(0));
+                    Same(start, c.GetEndPoint(1));
+                    Assert.Equal(3, fi.get_Parameter(BuiltInParameter.STRUCTURAL_START_RELEASE_TYPE).Value);
+                    Assert.Equal(bar.Releases.endRz ? 1 : 0, fi.get_Parameter(BuiltInParameter.STRUCTURAL_END_RELEASE_MZ).Value);
+                }
+            }
+            Dictionary<long, List<long>> ids = ((Data)ext.GetData()).ObjectIdDict;
+            Assert.Equal(all[0].Id.Value, ids.Keys.Single());
+            Assert.Equal(all.Select(f => f.Id.Value), ids[all[0].Id.Value]);
+            Assert.All(all, f => Assert.Equal(all[0].Id.Value, ext.Revit.Parameters.GetHostId(f)));
+            Assert.True(all[0].ExtensionStorage.Keys.Any(k => k.EndsWith(":Data")));
+        }
+
+        [Fact]
+        public void WithoutFamiliesRunCreatesTheDefaultConcreteFamilies()
+        {
+            Document doc = NewDocument(families: false);
+            Extension ext = Start(doc);
+            ext.Run();
+            Assert.Equal(new[] { (long)BuiltInCategory.OST_StructuralColumns, (long)BuiltInCategory.OST_StructuralFraming },
+                doc.Elements.OfType<FamilySymbol>().Where(s => s.Family.Name == "Concrete Rectangle").Select(s => s.Category.Id.Value));
+            Assert.NotEmpty(Instances(doc));
+            Assert.All(Instances(doc), f => Assert.Equal("Concrete Rectangle", f.Symbol.Family.Name));
+        }
+
+        [Fact]
+        public void SelectingAGeneratedElementReopensItsDataRunReplacesAndClearDeletes()
+        {
+            Document doc = NewDocument();
+            Extension ext = Start(doc);
+            ext.DataFrame3D.Bays.GetByOrder(0).Geometry2D.B = 12;
+            ext.Run();
+            List<FamilyInstance> first = Instances(doc);
+
+            Extension again = Start(doc, first[3].Id);
+            Assert.Equal(12, again.DataFrame3D.Bays.GetByOrder(0).Geometry2D.B);
+            Assert.Equal(first.Select(f => f.Id.Value), ((Data)again.GetData()).ObjectIdDict[first[0].Id.Value]);
+
+            again.Run();
+            List<FamilyInstance> second = Instances(doc);
+            Assert.Equal(first.Count, second.Count);
+            Assert.Empty(second.Select(f => f.Id.Value).Intersect(first.Select(f => f.Id.Value)));
+
+            Extension third = Start(doc, second[1].Id);
+            Assert.True(third.Clear());
+            Assert.Empty(Instances(doc));
+            Assert.Empty(((Data)third.GetData()).ObjectIdDict);
+        }
+
+        [Fact]
+        public void CatalogueSectionsChosenInTheContentDialogArePickedAndGenerated()
+        {
+            Document doc = NewDocument();
+            Extension ext = Start(doc);
+            ext.GetForm();
+            REXContentDialogManager.User = s => s.SectionDBSettings.SelectedElements.Add(
+                new REXFamilyType_DBSection { Parameters = { Name = "HEA 200", DBName = "EURO" } });
+            try { ext.ShowContentGeneratorDialog(); }
+            finally { REXContentDialogManager.User = null; }
+            Assert.Equal(new[] { "HEA 200 (EURO)" }, Profiles.Instance.DBSectionNames);
+
+            ((SectionMaterialParamsRevit)ext.DataFrame3D.Bays.GetByOrder(0).Geometry2D.LColumnSectMat.Value).Family = "HEA 200 (EURO)";
+            ext.Run();
+            FamilyInstance column = Instances(doc).First(f => f.Symbol.Name == "HEA 200");
+            Assert.Equal(StructuralType.Column, column.StructuralType);
+            Assert.Equal(("EURO", (long)BuiltInCategory.OST_StructuralColumns), (column.Symbol.Family.Name, column.Symbol.Category.Id.Value));
+        }
+    }
+}

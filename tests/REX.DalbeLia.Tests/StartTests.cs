@@ -1,0 +1,131 @@
+using System;
+using System.IO;
+using System.Linq;
+using Autodesk.Revit.DB;
+using Autodesk.REX.Framework;
+using REX.Common;
+using REX.DalbeLia.Resources.Strings;
+using Xunit;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace REX.DalbeLia.Tests
+{
+    /// <summary>
+    /// The plug-in as a host starts it through the framework: identity, layout per host, the bundled
+    /// defaults per unit system, and saving/opening its data. Needs Defaults/*.rxd next to REX.DalbeLia.dll
+    /// and MONO_IOMAP=all (the module builds its paths with backslashes).
+    /// </summary>
+    public class StartTests
+    {
+        static Extension Start(REXInterfaceType host, REXUnitsSystemType units = REXUnitsSystemType.Metric, string contextName = "")
+        {
+            var context = new REXContext { Name = contextName };
+            context.Product.Type = host;
+            context.Engine.Units.UnitsSystem = units;
+            if (host == REXInterfaceType.REXInterfaceType_Robot)
+                context.RobotApplication = new RobotOM.RobotApplication(units == REXUnitsSystemType.Imperial);
+            else
+            {
+                var doc = new Document();
+                doc.AddMaterial("Steel", StructuralAssetClass.Metal);
+                doc.AddFamily("W-Column", BuiltInCategory.OST_StructuralColumns, "W10x33");
+                doc.AddFamily("W-Beam", BuiltInCategory.OST_StructuralFraming, "W12x26");
+                context.RevitCommandData = new Autodesk.Revit.UI.ExternalCommandData(doc);
+            }
+            var app = new Autodesk.REX.Framework.Application();
+            Assert.True(app.Create(ref context));
+            return (Extension)app.Extension;
+        }
+
+        [Fact]
+        public void ModuleReportsItsVersionsIdentityAndTexts()
+        {
+            var app = new FoundationApplication();
+            Assert.Equal("1.1", app.GetVersion(REXVersionType.UPDATE));
+            Assert.Equal("1.5", app.GetVersion(REXVersionType.FRAMEWORK));
+            Assert.Equal(new Guid("00000000-813b-4964-bfb5-3237386540d6"), app.GetUniqueId());
+            Assert.Equal(Texts.REX_ModuleDescription, app.GetText("REX_ModuleDescription"));
+            Assert.Equal(Texts.Bay, app.GetText("Bay"));
+        }
+
+        [Fact]
+        public void RobotGetsThirteenPagesInFourGroups()
+        {
+            Extension ext = Start(REXInterfaceType.REXInterfaceType_Robot);
+            Assert.Equal(new[] { "_GeneralGroup", "_GeometryGroup", "_LoadsGroup", "_ResultsGroup" }, ext.Layout.Groups.Select(g => g.Name));
+            Assert.Equal(new[] { "_BaysCollectionParams", "_ProjectOptions", "_Geometry2D", "_Truss", "_Slab", "_EavesAndAttics", "_Brackets",
+                "_Purlins", "_Bracings", "_OuterFrame", "_Loads", "_Documentation", "_Calculations" }, ext.Layout.Pages.Select(p => p.Name));
+            Assert.Equal(30787L, ext.Layout.ConstOptions);
+            Assert.Equal("_BaysCollectionParams", ext.Layout.Current.Name);
+            Assert.Contains("ToolStripButtonContentGenerator", ext.UI.HiddenCommands);
+            Assert.DoesNotContain("MenuItemCalculations", ext.UI.HiddenCommands);
+        }
+
+        [Fact]
+        public void RevitGetsNinePagesInTwoGroups()
+        {
+            Extension ext = Start(REXInterfaceType.REXInterfaceType_Revit);
+            Assert.Equal(new[] { "_GeneralGroup", "_GeometryGroup" }, ext.Layout.Groups.Select(g => g.Name));
+            Assert.Equal(9, ext.Layout.Pages.Count());
+            Assert.DoesNotContain(ext.Layout.Pages, p => p.Name == "_Brackets" || p.Name == "_Loads");
+            Assert.Contains("MenuItemCalculations", ext.UI.HiddenCommands);
+        }
+
+        /// <summary>A module folder holding only the imperial defaults: imperial Robot units start, metric
+        /// ones look for the metric file and fail.</summary>
+        [Fact]
+        public void RobotLengthUnitPicksTheDefaultsFile()
+        {
+            string module = Path.Combine(Path.GetTempPath(), "ImperialOnly" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(module, "Defaults"));
+            File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(Extension).Assembly.CodeBase).LocalPath), "Defaults", "RobotImperial.rxd"),
+                Path.Combine(module, "Defaults", "RobotImperial.rxd"));
+            string name = Path.GetFileName(module);
+            REXEnvironment.RegisterModule(name, module);
+
+            Extension ext = Start(REXInterfaceType.REXInterfaceType_Robot, REXUnitsSystemType.Imperial, name);
+            Assert.Equal("ft", ext.Units.DisplayName(EUnitType.Length));
+            Assert.Equal(REXExtensionData.DataMode.ModeFile, ext.GetData().Mode);
+            Assert.ThrowsAny<IOException>(() => Start(REXInterfaceType.REXInterfaceType_Robot, REXUnitsSystemType.Metric, name));
+        }
+
+        [Fact]
+        public void SavedDataOpensAgainAfterClear()
+        {
+            Extension ext = Start(REXInterfaceType.REXInterfaceType_Robot);
+            ext.Layout.Activate(LayoutInternalNames.Geometry2D);
+            ext.DFM.SetDataBase("B", 12);
+            ext.OnSetData();
+            ext.OnSetDialogs();
+            string first = Path.GetTempFileName(), second = Path.GetTempFileName(), third = Path.GetTempFileName();
+            Assert.True(ext.Save(first));
+            Assert.Equal(12, ext.DataFrame3D.Bays.GetByOrder(0).Geometry2D.B);
+
+            Assert.True(ext.Clear());
+            Assert.Equal(10, ext.DataFrame3D.Bays.GetByOrder(0).Geometry2D.B);
+
+            Assert.True(ext.Open(first));
+            Assert.Equal(12, ext.DataFrame3D.Bays.GetByOrder(0).Geometry2D.B);
+            Assert.Equal(12, ext.DFM.GetDataBase("B"));
+            Assert.True(ext.Save(second));
+            Assert.True(ext.Open(second));
+            Assert.True(ext.Save(third));
+            Assert.Equal(File.ReadAllBytes(second), File.ReadAllBytes(third));
+        }
+
+        [Fact]
+        public void UnitsChangeShowsTheSameValueInOtherUnits()
+        {
+            Extension ext = Start(REXInterfaceType.REXInterfaceType_Robot);
+            ext.Layout.Activate(LayoutInternalNames.Geometry2D);
+            ext.DFM.SetDataBase("B", 3.048);
+            ext.ChangeUnits(REXUnitsSystemType.Imperial);
+            string shown = ext.Layout.Current.Dialog.Controls.Find("rexEditBox_B", true).Single().Text;
+            Assert.StartsWith("10", shown);
+            Assert.EndsWith("ft", shown);
+            ext.OnSetData();
+            Assert.Equal(3.048, ext.DataFrame3D.Bays.GetByOrder(0).Geometry2D.B, 6);
+        }
+    }
+}
