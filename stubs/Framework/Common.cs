@@ -416,12 +416,12 @@ namespace REX.Common
 
         public event ControlUnitObjectOkHandler ControlUnitObjectOk;
 
-        public void AddUnitObject(IUnitObject Box, string Id, EUnitType Unit = EUnitType.Number, int Decimals = 2)
+        public void AddUnitObject(IUnitObject Box, string Id, EUnitType Unit = EUnitType.Length, int Decimals = 2)
         {
             entries[Id] = new Entry { Box = Box, Unit = Unit, Decimals = Decimals };
             if (Box is REXEditBox edit) edit.Manager = this;
         }
-        public void AddUnitObject(REXEditBox Box, string Id, EUnitType Unit = EUnitType.Number, int Decimals = 2) { AddUnitObject((IUnitObject)Box, Id, Unit, Decimals); }
+        public void AddUnitObject(REXEditBox Box, string Id, EUnitType Unit = EUnitType.Length, int Decimals = 2) { AddUnitObject((IUnitObject)Box, Id, Unit, Decimals); }
 
         public void RemoveUnitObject(string Id) { entries.Remove(Id); }
         public void SetBaseMinValue(string Id, bool Use, double Value) { entries[Id].Min = Use ? Value : (double?)null; }

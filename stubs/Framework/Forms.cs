@@ -1,6 +1,7 @@
 // Stand-in for the host framework's windows (REX.Common): the extension control base and the main
-// window with the layout's groups and pages on the left, the current page (and its presentation) on the
-// right, and the host's commands (Run, Open, Save, Clear, Close, content generator, units preference).
+// window with the layout's groups and pages on the left, the current page on the right (the window sized so
+// the largest page fits; the layout's presentation is held, the pages here show their own preview), and
+// the host's commands (Run, Open, Save, Clear, Close, content generator, units preference) and OK/Cancel.
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -19,14 +20,13 @@ namespace REX.Common
     public class REXExtensionForm : Form
     {
         readonly TreeView tree = new TreeView { Dock = DockStyle.Left, Width = 220, HideSelection = false };
-        readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill };
+        readonly Panel pageArea = new Panel { Dock = DockStyle.Fill };
 
         public REXExtensionForm() { }
 
         public REXExtensionForm(REXExtension Ext)
         {
             ThisExtension = Ext;
-            Width = 1100; Height = 750;
             var menu = new MenuStrip();
             menu.Items.Add(Menu("File", Item("MenuItemOpen", "Open...", OpenCommand), Item("MenuItemSave", "Save...", SaveCommand),
                 Item("MenuItemClear", "Clear", () => ThisExtension.Clear()), new ToolStripSeparator { Name = "toolStripSeparator7" },
@@ -41,11 +41,20 @@ namespace REX.Common
             tools.Items.AddRange(new ToolStripItem[] { Button("ToolStripButtonOpen", "Open", OpenCommand), Button("ToolStripButtonSave", "Save", SaveCommand),
                 new ToolStripSeparator { Name = "ToolStripSeparatorBPrint" }, Button("ToolStripMenuItemPrint", "Print", () => { }),
                 Button("ToolStripButtonContentGenerator", "Content generator", OnContentGenerator), calc });
-            Controls.Add(split);
+            // The host dialog's own buttons: OK runs the module and closes, Cancel closes.
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 34 };
+            buttons.Controls.Add(new Button { Name = "ButtonCancel", Text = "Cancel" });
+            buttons.Controls.Add(new Button { Name = "ButtonOK", Text = "OK" });
+            buttons.Controls[0].Click += (s, e) => Close();
+            buttons.Controls[1].Click += (s, e) => { ThisExtension.Run(); Close(); };
+            Controls.Add(pageArea);
+            Controls.Add(buttons);
             Controls.Add(tree);
             Controls.Add(tools);
             Controls.Add(menu);
             MainMenuStrip = menu;
+            var pages = ThisExtension.Layout.Pages.Where(p => p.Dialog != null).Select(p => p.Dialog.Size).DefaultIfEmpty(new System.Drawing.Size(800, 600)).ToList();
+            ClientSize = new System.Drawing.Size(tree.Width + pages.Max(s => s.Width), menu.Height + tools.Height + buttons.Height + pages.Max(s => s.Height));
             tree.AfterSelect += (s, e) => { if (e.Node.Tag is string page) ThisExtension.Layout.Activate(page); };
             ThisExtension.Layout.CurrentChanged += (s, e) => ShowCurrent();
         }
@@ -59,7 +68,7 @@ namespace REX.Common
         public bool PerformCommand(string Name)
         {
             ToolStripItem item = Controls.OfType<ToolStrip>().Select(t => t.Items.Find(Name, true).FirstOrDefault()).FirstOrDefault(i => i != null);
-            if (item == null || !item.Available) return false;
+            if (item == null || ThisExtension.UI.HiddenCommands.Contains(Name)) return false;
             item.PerformClick();
             return true;
         }
@@ -70,11 +79,15 @@ namespace REX.Common
         protected override void OnLoad(EventArgs e)
         {
             Text = ThisExtension.System.Caption;
+            tree.ImageList = new ImageList { ColorDepth = ColorDepth.Depth32Bit };
             foreach (REXLayoutItem group in ThisExtension.Layout.Groups)
             {
                 TreeNode node = tree.Nodes.Add(group.Caption);
                 foreach (REXLayoutItem page in ThisExtension.Layout.Pages.Where(p => p.Group == group.Name))
-                    node.Nodes.Add(new TreeNode(page.Caption) { Tag = page.Name });
+                {
+                    if (page.Icon != null) tree.ImageList.Images.Add(page.Name, page.Icon);
+                    node.Nodes.Add(new TreeNode(page.Caption) { Tag = page.Name, ImageKey = page.Name, SelectedImageKey = page.Name });
+                }
             }
             tree.ExpandAll();
             foreach (ToolStrip strip in Controls.OfType<ToolStrip>()) HideCommands(strip.Items);
@@ -106,10 +119,8 @@ namespace REX.Common
         void ShowCurrent()
         {
             REXLayoutItem current = ThisExtension.Layout.Current;
-            split.Panel1.Controls.Clear();
-            split.Panel2.Controls.Clear();
-            if (current?.Presentation != null) { current.Presentation.Dock = DockStyle.Fill; split.Panel2.Controls.Add(current.Presentation); }
-            if (current?.Dialog != null) { current.Dialog.Dock = DockStyle.Fill; split.Panel1.Controls.Add(current.Dialog); }
+            pageArea.Controls.Clear();
+            if (current?.Dialog != null) { current.Dialog.Dock = DockStyle.Fill; pageArea.Controls.Add(current.Dialog); }
         }
 
         void OpenCommand()

@@ -275,7 +275,7 @@ namespace Autodesk.Revit.DB
         }
 
         public Element GetElement(ElementId id) => elements.TryGetValue(id.Value, out Element e) ? e : null;
-        public void Delete(ElementId elementId) { elements.Remove(elementId.Value); }
+        public void Delete(ElementId elementId) { elements.Remove(elementId.Value); selection.Remove(elementId); }
 
         /// <summary>Loads the family file: the family takes the file's name and gets one type of that name.</summary>
         public bool LoadFamily(string filename, out Family family)
@@ -416,9 +416,9 @@ namespace Autodesk.Revit.Attributes
     public enum JournalingMode { NoCommandData }
 
     [AttributeUsage(AttributeTargets.Class)]
-    public class TransactionAttribute : Attribute { public TransactionAttribute(TransactionMode mode) { Mode = mode; } public TransactionMode Mode { get; } }
+    public class TransactionAttribute : Attribute { public TransactionAttribute(TransactionMode mode) { } }
     [AttributeUsage(AttributeTargets.Class)]
-    public class RegenerationAttribute : Attribute { public RegenerationAttribute(RegenerationOption option) { Option = option; } public RegenerationOption Option { get; } }
+    public class RegenerationAttribute : Attribute { public RegenerationAttribute(RegenerationOption option) { } }
     [AttributeUsage(AttributeTargets.Class)]
-    public class JournalingAttribute : Attribute { public JournalingAttribute(JournalingMode mode) { Mode = mode; } public JournalingMode Mode { get; } }
+    public class JournalingAttribute : Attribute { public JournalingAttribute(JournalingMode mode) { } }
 }

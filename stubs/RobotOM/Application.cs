@@ -101,7 +101,7 @@ namespace RobotOM
                 case RobotNodeSupportData d: return "UX" + d.UX + " UY" + d.UY + " UZ" + d.UZ + " RX" + d.RX + " RY" + d.RY + " RZ" + d.RZ;
                 case RobotBarReleaseData d: return "start " + d.StartNode + " end " + d.EndNode;
                 case RDimMembDefData d: return d.Type + " " + string.Join(" ", d.settings.Select(v => v.Key + "=" + v.Value));
-                default: return "";
+                default: return data?.ToString() ?? "";
             }
         }
     }

@@ -124,8 +124,40 @@ namespace RobotOM
     {
         readonly RobotApplication app;
         internal RDimCalcResults(RobotApplication app) { this.app = app; }
-        public void ReplaceAllProfiles() { app.Calls.Add("RDim.ReplaceAllProfiles"); }
-        public void MakeNote(RDimStream stream, string a, string b) { app.Project.PrintEngine.Printouts.Add("design note for '" + stream.Text + "'"); }
+        /// <summary>
+        /// No forces are computed, so every section passes: each group's bars (a design member's bars included) get
+        /// the lightest section (least area) of the group's families in the databases; a changed section voids the results.
+        /// </summary>
+        public void ReplaceAllProfiles()
+        {
+            app.Calls.Add("RDim.ReplaceAllProfiles");
+            RobotStructure str = app.Project.Structure;
+            foreach (RDimGroup g in app.Project.RDim.groups.saved.Values)
+            {
+                string lightest = g.Families.Where(f => RobotSectionCatalog.Databases.ContainsKey(f.Key))
+                    .SelectMany(f => RobotSectionCatalog.Databases[f.Key].Where(s => s.Key.StartsWith(f.Value.Trim() + " ")))
+                    .OrderBy(s => 2 * s.Value[1] * s.Value[3] + (s.Value[0] - 2 * s.Value[3]) * s.Value[2]).Select(s => s.Key).FirstOrDefault();
+                if (lightest == null) continue;
+                if (str.Labels.Exist(IRobotLabelType.I_LT_BAR_SECTION, lightest) == 0)
+                    str.Labels.Store(str.Labels.Create(IRobotLabelType.I_LT_BAR_SECTION, lightest));
+                foreach (int n in Numbers(g.MembList))
+                    foreach (int b in app.Project.RDim.MembersService.saved.TryGetValue(n, out RDimMember m) ? Numbers(m.ComplexList) : new[] { n })
+                    {
+                        RobotBar bar = str.Bars.Get(b);
+                        if (bar == null || bar.GetLabelName(IRobotLabelType.I_LT_BAR_SECTION) == lightest) continue;
+                        bar.SetLabelName(IRobotLabelType.I_LT_BAR_SECTION, lightest);
+                        str.Results.Available = 0;
+                    }
+            }
+        }
+        static IEnumerable<int> Numbers(string list) { return list.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse); }
+        /// <summary>Writes the design note, rd_res.rtf in the project directory: the objects and each group's families and material.</summary>
+        public void MakeNote(RDimStream stream, string a, string b)
+        {
+            string note = "design of '" + stream.Text + "'" + string.Concat(app.Project.RDim.groups.saved.Values.Select(g =>
+                @"\par " + g.Name + ": " + string.Join(", ", g.Families.Values.Select(f => f.Trim())) + " " + g.Material));
+            System.IO.File.WriteAllText(app.Preferences.GetDirectory(IRobotDirectory.I_DT_PROJECT) + "rd_res.rtf", @"{\rtf1\ansi " + note + "}");
+        }
     }
 
     public partial interface IRDimCalcParam

@@ -161,10 +161,12 @@ namespace REX.DalbeLia.Tests
             Document doc = NewDocument(families: false);
             Extension ext = Start(doc);
             ext.Run();
+            ext.Run();
             Assert.Equal(new[] { (long)BuiltInCategory.OST_StructuralColumns, (long)BuiltInCategory.OST_StructuralFraming },
                 doc.Elements.OfType<FamilySymbol>().Where(s => s.Family.Name == "Concrete Rectangle").Select(s => s.Category.Id.Value));
-            Assert.NotEmpty(Instances(doc));
-            Assert.All(Instances(doc), f => Assert.Equal("Concrete Rectangle", f.Symbol.Family.Name));
+            Assert.Contains(Instances(doc), f => f.StructuralType == StructuralType.Column);
+            Assert.All(Instances(doc), f => Assert.Equal(("Concrete Rectangle", (long)(f.StructuralType == StructuralType.Column ? BuiltInCategory.OST_StructuralColumns : BuiltInCategory.OST_StructuralFraming)),
+                (f.Symbol.Family.Name, f.Symbol.Category.Id.Value)));
         }
 
         [Fact]

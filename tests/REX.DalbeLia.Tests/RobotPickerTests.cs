@@ -10,7 +10,8 @@ namespace REX.DalbeLia.Tests
 {
     /// <summary>
     /// J20: the Robot section/material and support pickers on the Geometry page list the labels the Robot host
-    /// holds; "More..." asks the host to open its manager and keeps the previous choice.
+    /// holds; "More..." asks the host to open its manager and keeps the previous choice; the Loads page's
+    /// climatic loads button opens the host's snow/wind dialog.
     /// </summary>
     public class RobotPickerTests
     {
@@ -66,6 +67,20 @@ namespace REX.DalbeLia.Tests
 
             Assert.Equal("Fixed", support.SelectedItem);
             Assert.Contains("ShowDialog " + (int)IRobotDialogId.I_DID_NODE_MANAGER, robot.Calls);
+        }
+
+        [Fact]
+        public void ClimaticLoadsButtonOpensTheSnowWindDialogOnceTheLoadsAreOn()
+        {
+            ext.Layout.Activate(LayoutInternalNames.Loads);
+            Control page = ext.Layout.Current.Dialog;
+            var button = (Button)page.Controls.Find("button_ClimaticLoads", true).First();
+            Assert.False(button.Enabled);
+
+            ((CheckBox)page.Controls.Find("checkBox_ClimaticLoads", true).First()).Checked = true;
+            button.PerformClick();
+
+            Assert.Contains("SnowWind.ShowParamsDlg", robot.Calls);
         }
     }
 }

@@ -106,15 +106,20 @@ namespace REX.DalbeLia.Tests
         {
             robot.SetIs360(false);
             data.Analysis.Calculations = data.Analysis.DimensionalVerification = data.Analysis.Optimalisation = true;
+            ext.Layout.Activate(LayoutInternalNames.Geometry2D);
+            var section = (ComboBox)ext.Layout.Current.Dialog.Controls.Find("controlSectMat_ColumnsLeft", true)[0].Controls.Find("comboBox_Section", true)[0];
+            section.SelectedItem = "IPE 300";
 
             ext.Run();
 
             var steps = robot.Calls.Where(c => c == "GenerateModel" || c.StartsWith("CalculateEx") || c.StartsWith("RDim.")).ToList();
-            Assert.Equal("CalculateEx I_CM_FILE_CORE", steps[steps.LastIndexOf("GenerateModel") + 1]);
-            Assert.StartsWith("RDim.Solve I_DCPVT_OPTIM_VERIF", steps[steps.LastIndexOf("GenerateModel") + 2]);
-            Assert.Equal("RDim.ReplaceAllProfiles", steps.Last());
-            Assert.Equal(robot.Project.Structure.Bars.Get(1).GetLabelName(IRobotLabelType.I_LT_BAR_SECTION),
-                ((SectionMaterialParamsRobot)data.Bays.GetByOrder(0).Geometry2D.LColumnSectMat.Value).Section);
+            steps = steps.Skip(steps.LastIndexOf("GenerateModel") + 1).Select(c => string.Join(" ", c.Split(' ').Take(2))).ToList();
+            // The stand-in's optimisation gives the lightest IPE, which voids the results: calculated and verified again.
+            Assert.Equal(new[] { "CalculateEx I_CM_FILE_CORE", "RDim.Solve I_DCPVT_OPTIM_VERIF", "RDim.ReplaceAllProfiles",
+                "CalculateEx I_CM_FILE_CORE", "RDim.Solve I_DCPVT_VERIF" }, steps);
+            Assert.Equal("IPE 200", robot.Project.Structure.Bars.Get(1).GetLabelName(IRobotLabelType.I_LT_BAR_SECTION));
+            Assert.Equal("IPE 200", ((SectionMaterialParamsRobot)data.Bays.GetByOrder(0).Geometry2D.LColumnSectMat.Value).Section);
+            Assert.Equal("IPE 200", section.SelectedItem);
         }
 
         [Fact]
@@ -176,7 +181,7 @@ namespace REX.DalbeLia.Tests
         public void SimplifiedNoteDescribesTheHallWithTheViewAndIsPreviewed()
         {
             robot.SetIs360(false);
-            data.Analysis.Calculations = true;
+            data.Analysis.Calculations = data.Analysis.DimensionalVerification = true;
             data.Documentation.NoteEnabled = true;
 
             ext.Run();
@@ -186,6 +191,8 @@ namespace REX.DalbeLia.Tests
             Assert.Contains(Texts.DocBayBreadth + ": " + width + " " + ext.Units.DisplayName(EUnitType.Inclination), printout);
             Assert.Contains("capture '" + Texts.DocView + "' [", printout);
             Assert.Contains(IRobotViewDisplayAttributes.I_VDA_SECTIONS_SHAPE.ToString(), printout);
+            // The design note that Calculate had the design server write (rd_res.rtf) closes the note.
+            Assert.Contains("; file 'design of '" + Texts.SelectionAll + "'; Column: HEA S235;", printout);
             Assert.False(robot.Project.ViewMngr.GetView(1).ParamsDisplay.IsOn(IRobotViewDisplayAttributes.I_VDA_SECTIONS_SHAPE));
         }
 

@@ -62,6 +62,29 @@ namespace REX.DalbeLia.Tests
             Assert.DoesNotContain("MenuItemCalculations", ext.UI.HiddenCommands);
         }
 
+        /// <summary>The shown window: every page fits whole, and its preview's viewers get a size.</summary>
+        [Fact]
+        public void ShownWindowShowsEveryPageWholeWithItsPreview()
+        {
+            Extension ext = Start(REXInterfaceType.REXInterfaceType_Robot);
+            var sizes = ext.Layout.Pages.ToDictionary(p => p.Name, p => p.Dialog.Size);
+            var faults = new System.Collections.Generic.List<string>();
+            REXExtensionForm.UserActs = form =>
+            {
+                foreach (REXLayoutItem page in ext.Layout.Pages)
+                {
+                    ext.Layout.Activate(page.Name);
+                    if (page.Dialog.Width < sizes[page.Name].Width || page.Dialog.Height < sizes[page.Name].Height) faults.Add(page.Name);
+                    foreach (var viewer in page.Dialog.Controls.Find("controlView_OneBay", true))
+                        if (viewer.Width <= 0 || viewer.Height <= 0) faults.Add(page.Name + " preview");
+                }
+                form.BeginInvoke((Action)form.Close);
+            };
+            try { ext.GetForm().ShowDialog(); }
+            finally { REXExtensionForm.UserActs = null; }
+            Assert.Empty(faults);
+        }
+
         [Fact]
         public void RevitGetsNinePagesInTwoGroups()
         {

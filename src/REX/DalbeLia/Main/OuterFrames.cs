@@ -37,10 +37,11 @@ public class OuterFrames
         }
 
         /// <summary>
-        /// The types a bay without a truss can take, and those a bay with a truss can take.
+        /// The types a bay without a truss can take, and those a bay with a truss can take (with or
+        /// without the truss kept in the end frame).
         /// </summary>
         internal static IEnumerable<OuterFrameType> TypesForNonTruss { get; } = new[] { OuterFrameType.none, OuterFrameType.type1, OuterFrameType.type2, OuterFrameType.type3 };
-        internal static IEnumerable<OuterFrameType> TypesForTruss { get; } = new[] { OuterFrameType.noneTruss, OuterFrameType.type3Truss };
+        internal static IEnumerable<OuterFrameType> TypesForTruss { get; } = new[] { OuterFrameType.none, OuterFrameType.noneTruss, OuterFrameType.type1, OuterFrameType.type2, OuterFrameType.type3, OuterFrameType.type3Truss };
 
         /// <summary>
         /// Only noneTruss and type3Truss keep the bay's truss in the outer frame.

@@ -20,7 +20,7 @@ namespace REX.DalbeLia.Main.Revit
 	public class Profiles
 	{
 		private const string NONE = "None";
-		private const string DEFAULT_COLUMN = "Concrete Rectangle";
+		private const string DEFAULT_COLUMN = "Concrete Rectangle Column";
 		private const string DEFAULT_BEAM = "Concrete Rectangle";
 
 		private bool defaultBeamAdded = false;
