@@ -134,11 +134,11 @@ namespace Frame3DExtensions
 
 			// Only Revit and Robot get a product extension; in any other host productExtension
 			// stays null and every forwarding call below is skipped.
-			if (ThisApplication.Context2.Product.Type == REXInterfaceType.REXInterfaceType_Revit)
+			if (ThisApplication.Context2.Product.Type == REXInterfaceType.REX_IT_REVIT)
 			{
 				productExtension = new RevitExtension(this);
 			}
-            if (ThisApplication.Context2.Product.Type == REXInterfaceType.REXInterfaceType_Robot)
+            if (ThisApplication.Context2.Product.Type == REXInterfaceType.REX_IT_ROBOT)
             {
                 productExtension = new RobotExtension(this);
             }
@@ -167,11 +167,11 @@ namespace Frame3DExtensions
 
             switch (Context.Product.Type)
             {
-	            case REXInterfaceType.REXInterfaceType_Robot:
+	            case REXInterfaceType.REX_IT_ROBOT:
                     // Robot picks metric or imperial defaults from the display name of the length
                     // unit; any name other than the five listed metric ones, including a custom or
                     // empty name, selects the imperial file.
-                    switch (this.Units.DisplayName(EUnitType.Length))
+                    switch (this.Units.DisplayName(EUnitType.UT_Length))
                     {
                         case "mm":
                         case "cm":
@@ -187,7 +187,7 @@ namespace Frame3DExtensions
                     }
 		            break;
 
-	            case REXInterfaceType.REXInterfaceType_Revit:
+	            case REXInterfaceType.REX_IT_REVIT:
                     fileName = tModulePath + "\\Revit.rxd";
 		            break;
             }
@@ -211,7 +211,7 @@ namespace Frame3DExtensions
                     // Only the Robot side needs its defaults, data and dialogs brought in line
                     // after the file load; the cast relies on OnInitialize having created a
                     // RobotExtension for this host type.
-                    case REXInterfaceType.REXInterfaceType_Robot:
+                    case REXInterfaceType.REX_IT_ROBOT:
                         ((RobotExtension)productExtension).InitializeRobotDefaults();
                         ((RobotExtension)productExtension).UpdateData();
                         ((RobotExtension)productExtension).UpdateDialogs();
@@ -232,12 +232,12 @@ namespace Frame3DExtensions
 		{
 			switch (ThisApplication.Context2.Product.Type)
 			{
-				case REXInterfaceType.REXInterfaceType_Robot:
+				case REXInterfaceType.REX_IT_ROBOT:
 					ProductServiceLocator.RegisterService(new RobotUiHost(this));
 					REX.DalbeLia.Resources.Dialogs.UIFactory.Factory = new REX.DalbeLia.Resources.Dialogs.UIFactoryRobot();
 					break;
 
-				case REXInterfaceType.REXInterfaceType_Revit:
+				case REXInterfaceType.REX_IT_REVIT:
 					ProductServiceLocator.RegisterService(new RevitUiHost(this));
 					REX.DalbeLia.Resources.Dialogs.UIFactory.Factory = new REX.DalbeLia.Resources.Dialogs.UIFactoryRevit();
 					break;
@@ -268,7 +268,7 @@ namespace Frame3DExtensions
 
 			// Brackets, loads, documentation and calculations dialogs exist only in Robot, so the
 			// dialog list and the layout differ per host.
-			bool isRSA = ThisApplication.Context2.Product.Type == REXInterfaceType.REXInterfaceType_Robot;
+			bool isRSA = ThisApplication.Context2.Product.Type == REXInterfaceType.REX_IT_ROBOT;
 
             // The order of the items here is the order of the dialogs in the layout; the group
             // name of each item must be one of the keys added in OnCreateLayout.
@@ -850,7 +850,7 @@ namespace Frame3DExtensions
 		{
 			// Only the Revit side refreshes here; the cast relies on a RevitExtension having been
 			// created for this host type, and mainForm must already exist.
-			if (ThisContext.Product.Type == REXInterfaceType.REXInterfaceType_Revit)
+			if (ThisContext.Product.Type == REXInterfaceType.REX_IT_REVIT)
 			{
 				((RevitExtension)productExtension).UpdateData();
 				mainForm.RefreshDialogs();
@@ -876,7 +876,7 @@ namespace Frame3DExtensions
         {
             // False in any host other than Robot, and in Robot when the Robot application is not
             // valid.
-            return ThisContext.Product.Type == REXInterfaceType.REXInterfaceType_Robot && RobotExtension.IsRobotApplicationValid((RobotApplication)Robot.RobotApplication);
+            return ThisContext.Product.Type == REXInterfaceType.REX_IT_ROBOT && RobotExtension.IsRobotApplicationValid((RobotApplication)Robot.RobotApplication);
         }
 
 
@@ -884,7 +884,7 @@ namespace Frame3DExtensions
         {
             // The host type is checked first so the cast to RobotExtension is reached only in
             // Robot.
-            return ThisContext.Product.Type == REXInterfaceType.REXInterfaceType_Robot && ((RobotExtension)productExtension).HasDialogOption();
+            return ThisContext.Product.Type == REXInterfaceType.REX_IT_ROBOT && ((RobotExtension)productExtension).HasDialogOption();
         }
 
         #endregion

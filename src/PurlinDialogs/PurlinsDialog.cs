@@ -721,14 +721,14 @@ namespace PurlinDialogs
 			// Binds each edit box to a database key with its unit kind; OnSettingDialog and
 			// OnSetttingData exchange values through these keys, so the key strings must match in
 			// all three methods.
-			ThisExtension.DFM.AddUnitObject(rexEditBox_NPL, "NPL", RH.EUnitType.Number, 1);
-			ThisExtension.DFM.AddUnitObject(rexEditBox_NPR, "NPR", RH.EUnitType.Number, 1);
-			ThisExtension.DFM.AddUnitObject(rexEditBox_DPL, "DPL", RH.EUnitType.Length, 1);
-			ThisExtension.DFM.AddUnitObject(rexEditBox_DPR, "DPR", RH.EUnitType.Length, 1);
-			ThisExtension.DFM.AddUnitObject(rexEditBox_DPRL, "DPRL", RH.EUnitType.Length, 1);
-			ThisExtension.DFM.AddUnitObject(rexEditBox_DPRR, "DPRR", RH.EUnitType.Length, 1);
-			ThisExtension.DFM.AddUnitObject(rexEditBox_DPCL, "DPCL", RH.EUnitType.Length, 1);
-			ThisExtension.DFM.AddUnitObject(rexEditBox_DPCR, "DPCR", RH.EUnitType.Length, 1);
+			ThisExtension.DFM.AddUnitObject(rexEditBox_NPL, "NPL", RH.EUnitType.UT_Number, 1);
+			ThisExtension.DFM.AddUnitObject(rexEditBox_NPR, "NPR", RH.EUnitType.UT_Number, 1);
+			ThisExtension.DFM.AddUnitObject(rexEditBox_DPL, "DPL", RH.EUnitType.UT_Length, 1);
+			ThisExtension.DFM.AddUnitObject(rexEditBox_DPR, "DPR", RH.EUnitType.UT_Length, 1);
+			ThisExtension.DFM.AddUnitObject(rexEditBox_DPRL, "DPRL", RH.EUnitType.UT_Length, 1);
+			ThisExtension.DFM.AddUnitObject(rexEditBox_DPRR, "DPRR", RH.EUnitType.UT_Length, 1);
+			ThisExtension.DFM.AddUnitObject(rexEditBox_DPCL, "DPCL", RH.EUnitType.UT_Length, 1);
+			ThisExtension.DFM.AddUnitObject(rexEditBox_DPCR, "DPCR", RH.EUnitType.UT_Length, 1);
 			
 			// Counts may be zero, but spacings must be at least 0.1 in base units so a zero
 			// spacing cannot yield an endless purlin layout; edge distances may be zero.

@@ -179,7 +179,7 @@ namespace Autodesk.REX.Framework
             return withUnit && DisplayName(t) != "" ? text + " " + DisplayName(t) : text;
         }
 
-        public string FormatDisplayValue(EUnitType t, double baseValue) { return DisplayTextFromBase(baseValue, t, 2, false); }
+        public string FormatDisplayValue(EUnitType t, double baseValue) { return DisplayTextFromBase(baseValue, t, t == EUnitType.Number ? 0 : 2, false); }
 
         /// <summary>Reads the leading number of a display text (the unit after it is ignored) into base units.</summary>
         public bool TryParseDisplay(string text, EUnitType t, out double baseValue)
