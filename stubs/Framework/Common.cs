@@ -13,9 +13,9 @@ using REX.Controls.Forms;
 namespace REX.Common
 {
     public enum REXCanCloseType { Close }
-    public struct REXCommand { public string Name; }
-    public struct REXEvent { public string Name; }
-    public class REXErrorsEventArgs : EventArgs { public string Name; }
+    public struct REXCommand { }
+    public struct REXEvent { }
+    public class REXErrorsEventArgs : EventArgs { }
     public static class REXVersionControl { public const string ENG_DedicatedVersionName = REXConst.ENG_DedicatedVersionName; }
 
     public abstract class REXFoundationApplication
@@ -272,21 +272,18 @@ namespace REX.Common
     {
         public enum LayoutType { Group, Page }
 
-        public REXLayoutItem(LayoutType Type, string Name, string Group, string Caption) : this(Type, Name, Group, Caption, 0) { }
-        public REXLayoutItem(LayoutType Type, string Name, string Group, string Caption, long Options) : this(Type, Name, Group, Caption, Options, null, null, null) { }
+        public REXLayoutItem(LayoutType Type, string Name, string Group, string Caption) : this(Type, Name, Group, Caption, 0, null, null, null) { }
         public REXLayoutItem(LayoutType Type, string Name, string Group, string Caption, long Options, Control Dialog, Control Presentation, global::System.Drawing.Image Icon)
         {
-            this.Type = Type; this.Name = Name; this.Group = Group; this.Caption = Caption; this.Options = Options;
-            this.Dialog = Dialog; this.Presentation = Presentation; this.Icon = Icon;
+            this.Type = Type; this.Name = Name; this.Group = Group; this.Caption = Caption;
+            this.Dialog = Dialog; this.Icon = Icon;
         }
 
         public LayoutType Type { get; }
         public string Name { get; }
         public string Group { get; }
         public string Caption { get; }
-        public long Options { get; }
         public Control Dialog { get; }
-        public Control Presentation { get; }
         public global::System.Drawing.Image Icon { get; }
     }
 
@@ -349,16 +346,15 @@ namespace REX.Common
         public string Text { get; set; }
         public int Steps { get; set; }
         public int Position { get; set; }
-        public bool Visible { get; private set; }
         public void Step() { Position++; }
-        public void Show(IWin32Window owner) { Visible = true; Position = 0; }
+        public void Show(IWin32Window owner) { Position = 0; }
         public void Show(IWin32Window owner, int steps) { Show(owner); Steps = steps; }
-        public void Hide() { Visible = false; }
+        public void Hide() { }
     }
 
     public class REXErrors
     {
-        public class Item { public string Name, Description; public object Data; public REXErrorLevel Level; }
+        public class Item { public string Name, Description; }
         readonly REXExtension ext;
         internal REXErrors(REXExtension ext) { this.ext = ext; }
 
@@ -367,7 +363,7 @@ namespace REX.Common
 
         public void AddError(string Name, string Description, object Data, REXErrorLevel Level = REXErrorLevel.Error)
         {
-            Items.Add(new Item { Name = Name, Description = Description, Data = Data, Level = Level });
+            Items.Add(new Item { Name = Name, Description = Description });
         }
         public void AddError(string Name, string Description, REXErrorLevel Level) { AddError(Name, Description, null, Level); }
         public void Clear() { Items.Clear(); }

@@ -1,6 +1,6 @@
 // Stand-in for the host framework's windows (REX.Common): the extension control base and the main
 // window with the layout's groups and pages on the left, the current page on the right (the window sized so
-// the largest page fits; the layout's presentation is held, the pages here show their own preview), and
+// the largest page fits; the pages here show their own preview), and
 // the host's commands (Run, Open, Save, Clear, Close, content generator, units preference) and OK/Cancel.
 using System;
 using System.Linq;
@@ -21,8 +21,6 @@ namespace REX.Common
     {
         readonly TreeView tree = new TreeView { Dock = DockStyle.Left, Width = 220, HideSelection = false };
         readonly Panel pageArea = new Panel { Dock = DockStyle.Fill };
-
-        public REXExtensionForm() { }
 
         public REXExtensionForm(REXExtension Ext)
         {
@@ -63,15 +61,6 @@ namespace REX.Common
 
         /// <summary>Called once the window is shown: lets a test act as the user (then close the window).</summary>
         public static Action<REXExtensionForm> UserActs;
-
-        /// <summary>Presses the command (menu or tool item) with this name, as the user would; false if absent or hidden.</summary>
-        public bool PerformCommand(string Name)
-        {
-            ToolStripItem item = Controls.OfType<ToolStrip>().Select(t => t.Items.Find(Name, true).FirstOrDefault()).FirstOrDefault(i => i != null);
-            if (item == null || ThisExtension.UI.HiddenCommands.Contains(Name)) return false;
-            item.PerformClick();
-            return true;
-        }
 
         /// <summary>The content-generator command; the module's form reaches its own dialog from here.</summary>
         protected virtual void OnContentGenerator() { }

@@ -71,9 +71,7 @@ namespace Autodesk.REX.Framework
     public class Application
     {
         public REXContext Context { get; private set; }
-        public REXApplication ModuleApplication { get; private set; }
         public REXExtension Extension { get; private set; }
-        public REXExtensionForm Form { get; private set; }
 
         /// <summary>Runs the lifecycle up to the layout (OnInitialize, Create, OnCreate, OnCreateDialogs,
         /// OnCreateLayout, Setup) and activates the first page; shows no window.</summary>
@@ -81,6 +79,8 @@ namespace Autodesk.REX.Framework
         {
             Context = context;
             new REXEnvironment(REXConst.ENG_DedicatedVersionName).LoadEngine(ref context);
+            if (context.RobotApplication != null)   // the Robot host's length unit decides metric or imperial
+                context.Engine.Units.UnitsSystem = context.RobotApplication.ImperialUnits ? REXUnitsSystemType.Imperial : REXUnitsSystemType.Metric;
             Type entry = FindModule(context);
             if (string.IsNullOrEmpty(context.Extension.Name))
                 context.Extension.Name = entry.Assembly.GetName().Name.Replace("REX.", "");
@@ -89,17 +89,16 @@ namespace Autodesk.REX.Framework
 
             var foundation = (REXFoundationApplication)Activator.CreateInstance(entry);
             foundation.CreateApplication();
-            ModuleApplication = foundation.ApplicationRef;
-            ModuleApplication.Context = ModuleApplication.Context2 = context;
-            Extension = ModuleApplication.GetExtension();
+            REXApplication module = foundation.ApplicationRef;
+            module.Context = module.Context2 = context;
+            Extension = module.GetExtension();
             return Extension.Start();
         }
 
         /// <summary>Shows the module's main window modally; the result goes to Context.Extension.Result.</summary>
         public void Show()
         {
-            Form = Extension.GetForm();
-            Form.ShowDialog();
+            Extension.GetForm().ShowDialog();
             Context.Extension.Result = Extension.Result;
         }
 
@@ -171,7 +170,6 @@ namespace Autodesk.REX.Framework
         public double Interface(double value, EUnitType t, REXInterfaceType host) { return value / InterfaceFactor(t, host); }
         public double Interface(double value, EUnitType t, int power, REXInterfaceType host) { return value / Math.Pow(InterfaceFactor(t, host), power); }
         public double Display(double baseValue, EUnitType t) { return baseValue / DisplayFactor(t); }
-        public double BaseFromDisplay(double displayValue, EUnitType t) { return displayValue * DisplayFactor(t); }
 
         public string DisplayTextFromBase(double baseValue, EUnitType t, int decimals, bool withUnit)
         {
@@ -186,7 +184,7 @@ namespace Autodesk.REX.Framework
         {
             string number = new string((text ?? "").Trim().TakeWhile(c => !char.IsLetter(c) && c != ' ').ToArray());
             bool ok = double.TryParse(number, NumberStyles.Float, CultureInfo.CurrentCulture, out baseValue);
-            baseValue = BaseFromDisplay(baseValue, t);
+            baseValue *= DisplayFactor(t);
             return ok;
         }
     }

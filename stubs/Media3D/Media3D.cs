@@ -15,12 +15,6 @@ namespace System.Windows.Media.Media3D
         public static Point3D operator +(Point3D p, Vector3D v) => new Point3D(p.X + v.X, p.Y + v.Y, p.Z + v.Z);
         public static Point3D operator -(Point3D p, Vector3D v) => new Point3D(p.X - v.X, p.Y - v.Y, p.Z - v.Z);
         public static Point3D operator *(Point3D p, Matrix3D m) => m.Transform(p);
-        public static bool operator ==(Point3D a, Point3D b) => a.X == b.X && a.Y == b.Y && a.Z == b.Z;
-        public static bool operator !=(Point3D a, Point3D b) => !(a == b);
-        public static explicit operator Vector3D(Point3D p) => new Vector3D(p.X, p.Y, p.Z);
-        public override bool Equals(object o) => o is Point3D p && this == p;
-        public override int GetHashCode() => X.GetHashCode() ^ Y.GetHashCode() ^ Z.GetHashCode();
-        public override string ToString() => string.Format(Globalization.CultureInfo.InvariantCulture, "{0},{1},{2}", X, Y, Z);
     }
 
     public struct Vector3D
@@ -30,7 +24,6 @@ namespace System.Windows.Media.Media3D
         public Vector3D(double x, double y, double z) { X = x; Y = y; Z = z; }
 
         public double Length => Math.Sqrt(X * X + Y * Y + Z * Z);
-        public double LengthSquared => X * X + Y * Y + Z * Z;
 
         public void Normalize()
         {
@@ -59,12 +52,6 @@ namespace System.Windows.Media.Media3D
         public static Vector3D operator /(Vector3D a, double s) => new Vector3D(a.X / s, a.Y / s, a.Z / s);
         public static Vector3D operator *(Vector3D v, Matrix3D m) => m.Transform(v);
         public static Point3D operator +(Vector3D v, Point3D p) => p + v;
-        public static bool operator ==(Vector3D a, Vector3D b) => a.X == b.X && a.Y == b.Y && a.Z == b.Z;
-        public static bool operator !=(Vector3D a, Vector3D b) => !(a == b);
-        public static explicit operator Point3D(Vector3D v) => new Point3D(v.X, v.Y, v.Z);
-        public override bool Equals(object o) => o is Vector3D v && this == v;
-        public override int GetHashCode() => X.GetHashCode() ^ Y.GetHashCode() ^ Z.GetHashCode();
-        public override string ToString() => string.Format(Globalization.CultureInfo.InvariantCulture, "{0},{1},{2}", X, Y, Z);
     }
 
     public struct Quaternion
@@ -101,8 +88,6 @@ namespace System.Windows.Media.Media3D
         public double M33 { get => d33 + 1; set => d33 = value - 1; }
         public double M44 { get => d44 + 1; set => d44 = value - 1; }
 
-        public static Matrix3D Identity => new Matrix3D();
-        public bool IsIdentity => this == Identity;
         public void SetIdentity() => this = new Matrix3D();
 
         double[] ToArray() => new[] { M11, M12, M13, M14, M21, M22, M23, M24, M31, M32, M33, M34, OffsetX, OffsetY, OffsetZ, M44 };
@@ -118,18 +103,8 @@ namespace System.Windows.Media.Media3D
             return FromArray(r);
         }
 
-        public static bool operator ==(Matrix3D a, Matrix3D b)
-        {
-            double[] x = a.ToArray(), y = b.ToArray();
-            for (int i = 0; i < 16; i++) if (x[i] != y[i]) return false;
-            return true;
-        }
-        public static bool operator !=(Matrix3D a, Matrix3D b) => !(a == b);
-        public override bool Equals(object o) => o is Matrix3D m && this == m;
-        public override int GetHashCode() => M11.GetHashCode() ^ OffsetX.GetHashCode();
 
-        public void Append(Matrix3D m) => this = this * m;
-        public void Prepend(Matrix3D m) => this = m * this;
+        void Append(Matrix3D m) => this = this * m;
 
         public void Rotate(Quaternion q) => Append(RotationMatrix(q));
 
@@ -178,22 +153,8 @@ namespace System.Windows.Media.Media3D
         public Vector3D Transform(Vector3D v) =>
             new Vector3D(v.X * M11 + v.Y * M21 + v.Z * M31, v.X * M12 + v.Y * M22 + v.Z * M32, v.X * M13 + v.Y * M23 + v.Z * M33);
 
-        public double Determinant
-        {
-            get
-            {
-                double[] a = ToArray();
-                return Det(a);
-            }
-        }
 
-        public bool HasInverse => Determinant != 0;
 
-        static double Det(double[] m)
-        {
-            double[] inv = Cofactors(m);
-            return m[0] * inv[0] + m[1] * inv[4] + m[2] * inv[8] + m[3] * inv[12];
-        }
 
         // Adjugate (transposed cofactor matrix) of a 4x4 matrix stored row by row.
         static double[] Cofactors(double[] m)

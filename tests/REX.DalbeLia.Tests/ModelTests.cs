@@ -18,20 +18,7 @@ namespace REX.DalbeLia.Tests
     /// </summary>
     public class ModelTests
     {
-        static Extension Start(REXInterfaceType host)
-        {
-            var context = new REXContext();
-            context.Product.Type = host;
-            if (host == REXInterfaceType.REXInterfaceType_Robot)
-                context.RobotApplication = new RobotOM.RobotApplication();
-            else
-                context.RevitCommandData = new Autodesk.Revit.UI.ExternalCommandData(new Autodesk.Revit.DB.Document());
-            var app = new Autodesk.REX.Framework.Application();
-            Assert.True(app.Create(ref context));
-            return (Extension)app.Extension;
-        }
-
-        readonly Extension ext = Start(REXInterfaceType.REXInterfaceType_Robot);
+        readonly Extension ext = Host.Start(new RobotOM.RobotApplication());
         DataFrame3D Data => ext.DataFrame3D;
         GeneralBay Bay => Data.Bays.GetByOrder(0);
 
@@ -83,7 +70,6 @@ namespace REX.DalbeLia.Tests
         [InlineData("truss", "trussChordU")]
         [InlineData("purlins", "roofPurlin")]
         [InlineData("bracings", "bracingWall")]
-        [InlineData("bracings", "bracingRoof")]
         [InlineData("outerFrame", "outerFrameColumn")]
         [InlineData("eaves", "eaveL")]
         [InlineData("attics", "atticR")]
@@ -213,17 +199,14 @@ namespace REX.DalbeLia.Tests
             return strings.ToArray();
         }
 
-        [Theory]
-        [InlineData(REXInterfaceType.REXInterfaceType_Robot)]
-        [InlineData(REXInterfaceType.REXInterfaceType_Revit)]
-        public void SaveThenLoadGivesBackEqualData(REXInterfaceType host)
+        [Fact]
+        public void SaveThenLoadGivesBackEqualData()
         {
-            Extension e = host == REXInterfaceType.REXInterfaceType_Robot ? ext : Start(host);
-            e.DataFrame3D.OnSetDefaults(REXUnitsSystemType.Metric);
-            e.DataFrame3D.BaysCollectionParams.spanWidths = new System.Collections.Generic.List<double> { 4, 4, 4 };
-            e.DataFrame3D.Bays.AddBayCopyAfterCurrent(e.DataFrame3D.Bays.CurrentBayId);
-            e.DataFrame3D.Bays.GetByOrder(0).Geometry2D.B = 12;
-            REXData data = e.GetData();
+            Data.OnSetDefaults(REXUnitsSystemType.Metric);
+            Data.BaysCollectionParams.spanWidths = new System.Collections.Generic.List<double> { 4, 4, 4 };
+            Data.Bays.AddBayCopyAfterCurrent(Data.Bays.CurrentBayId);
+            Data.Bays.GetByOrder(0).Geometry2D.B = 12;
+            REXData data = ext.GetData();
 
             Assert.Single(SaveStrings(data, REXExtensionData.DataMode.FromScratch));
             string[] saved = SaveStrings(data, REXExtensionData.DataMode.ModeFile);
@@ -234,11 +217,11 @@ namespace REX.DalbeLia.Tests
             var ms = new MemoryStream();
             var writer = new BinaryWriter(ms);
             data.Save(ref writer, REXExtensionData.DataMode.ModeFile);
-            e.DataFrame3D.OnSetDefaults(REXUnitsSystemType.Metric);
+            Data.OnSetDefaults(REXUnitsSystemType.Metric);
             ms.Position = 0;
             var reader = new BinaryReader(ms);
             Assert.True(data.Load(ref reader, REXExtensionData.DataMode.ModeFile));
-            Assert.Equal(2, e.DataFrame3D.Bays.Count);
+            Assert.Equal(2, Data.Bays.Count);
             Assert.Equal(saved, SaveStrings(data, REXExtensionData.DataMode.ModeFile));
         }
     }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Media.Media3D;
-using Autodesk.REX.Framework;
 using REX.Controls.Forms;
 using REX.DalbeLia.Main;
 using REX.DalbeLia.Resources.Dialogs;
@@ -23,12 +22,7 @@ namespace REX.DalbeLia.Tests
 
         public PageTests()
         {
-            var context = new REXContext();
-            context.Product.Type = REXInterfaceType.REXInterfaceType_Robot;
-            context.RobotApplication = robot;
-            var app = new Autodesk.REX.Framework.Application();
-            Assert.True(app.Create(ref context));
-            ext = (Extension)app.Extension;
+            ext = Host.Start(robot);
         }
 
         DataFrame3D Data => ext.DataFrame3D;

@@ -39,18 +39,6 @@ namespace REX.DalbeLia.Tests
             return doc;
         }
 
-        static Extension Start(Document doc, params ElementId[] selection)
-        {
-            var cmd = new ExternalCommandData(doc);
-            cmd.Application.ActiveUIDocument.Selection.SetElementIds(selection);
-            var context = new REXContext();
-            context.Product.Type = REXInterfaceType.REXInterfaceType_Revit;
-            context.RevitCommandData = cmd;
-            var app = new Autodesk.REX.Framework.Application();
-            Assert.True(app.Create(ref context));
-            return (Extension)app.Extension;
-        }
-
         static List<FamilyInstance> Instances(Document doc) => doc.Elements.OfType<FamilyInstance>().ToList();
         static XYZ Feet(System.Windows.Media.Media3D.Point3D p) => new XYZ(p.X / 0.3048, p.Y / 0.3048, p.Z / 0.3048);
         static void Same(XYZ expected, XYZ actual) => Assert.True(Math.Abs(expected.X - actual.X) + Math.Abs(expected.Y - actual.Y) + Math.Abs(expected.Z - actual.Z) < 1e-9, expected + " != " + actual);
@@ -87,7 +75,7 @@ namespace REX.DalbeLia.Tests
         [Fact]
         public void OpenFillsThePickersFromTheDocument()
         {
-            Extension ext = Start(NewDocument());
+            Extension ext = Host.Start(NewDocument());
             Assert.Equal(new[] { "Steel", "C30", "Pine" }, Profiles.Instance.MaterialNames);
             Assert.Equal("Steel", Profiles.Instance.DefaultMaterialName);
             var picker = new ControlSectMatPlaceholder();
@@ -106,7 +94,7 @@ namespace REX.DalbeLia.Tests
         [InlineData(true, false)]
         public void OpenWithoutMaterialsOrFamiliesGivesThePageError(bool materials, bool families)
         {
-            Extension ext = Start(NewDocument(materials, families));
+            Extension ext = Host.Start(NewDocument(materials, families));
             Assert.Contains(ext.System.SystemBase.Errors.Items, e => e.Description == (materials ? Texts.NoFamilies : Texts.NoMaterials));
         }
 
@@ -114,7 +102,7 @@ namespace REX.DalbeLia.Tests
         public void RunGeneratesColumnsAndBeamsAndSavesTheDataInTheHost()
         {
             Document doc = NewDocument();
-            Extension ext = Start(doc);
+            Extension ext = Host.Start(doc);
             var structure = new Structure();
             structure.FillFromParams(ext.DataFrame3D, out IntermediateStructure frames);
             ext.Run();
@@ -152,14 +140,14 @@ namespace REX.DalbeLia.Tests
             Assert.Equal(all[0].Id.Value, ids.Keys.Single());
             Assert.Equal(all.Select(f => f.Id.Value), ids[all[0].Id.Value]);
             Assert.All(all, f => Assert.Equal(all[0].Id.Value, ext.Revit.Parameters.GetHostId(f)));
-            Assert.True(all[0].ExtensionStorage.Keys.Any(k => k.EndsWith(":Data")));
+            Assert.Contains(all[0].ExtensionStorage.Keys, k => k.EndsWith(":Data"));
         }
 
         [Fact]
         public void WithoutFamiliesRunCreatesTheDefaultConcreteFamilies()
         {
             Document doc = NewDocument(families: false);
-            Extension ext = Start(doc);
+            Extension ext = Host.Start(doc);
             ext.Run();
             ext.Run();
             Assert.Equal(new[] { (long)BuiltInCategory.OST_StructuralColumns, (long)BuiltInCategory.OST_StructuralFraming },
@@ -173,12 +161,12 @@ namespace REX.DalbeLia.Tests
         public void SelectingAGeneratedElementReopensItsDataRunReplacesAndClearDeletes()
         {
             Document doc = NewDocument();
-            Extension ext = Start(doc);
+            Extension ext = Host.Start(doc);
             ext.DataFrame3D.Bays.GetByOrder(0).Geometry2D.B = 12;
             ext.Run();
             List<FamilyInstance> first = Instances(doc);
 
-            Extension again = Start(doc, first[3].Id);
+            Extension again = Host.Start(doc, first[3].Id);
             Assert.Equal(12, again.DataFrame3D.Bays.GetByOrder(0).Geometry2D.B);
             Assert.Equal(first.Select(f => f.Id.Value), ((Data)again.GetData()).ObjectIdDict[first[0].Id.Value]);
 
@@ -187,7 +175,7 @@ namespace REX.DalbeLia.Tests
             Assert.Equal(first.Count, second.Count);
             Assert.Empty(second.Select(f => f.Id.Value).Intersect(first.Select(f => f.Id.Value)));
 
-            Extension third = Start(doc, second[1].Id);
+            Extension third = Host.Start(doc, second[1].Id);
             Assert.True(third.Clear());
             Assert.Empty(Instances(doc));
             Assert.Empty(((Data)third.GetData()).ObjectIdDict);
@@ -197,7 +185,7 @@ namespace REX.DalbeLia.Tests
         public void CatalogueSectionsChosenInTheContentDialogArePickedAndGenerated()
         {
             Document doc = NewDocument();
-            Extension ext = Start(doc);
+            Extension ext = Host.Start(doc);
             ext.GetForm();
             REXContentDialogManager.User = s => s.SectionDBSettings.SelectedElements.Add(
                 new REXFamilyType_DBSection { Parameters = { Name = "HEA 200", DBName = "EURO" } });

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Windows.Forms;
-using Autodesk.REX.Framework;
 using REX.DalbeLia.Main;
 using REX.DalbeLia.Main.Robot;
 using RobotOM;
@@ -23,12 +22,7 @@ namespace REX.DalbeLia.Tests
             // A section the host's database has, added to the project as a label before the plug-in starts.
             RobotLabelServer labels = robot.Project.Structure.Labels;
             labels.Store(labels.Create(IRobotLabelType.I_LT_BAR_SECTION, "IPE 400"));
-            var context = new REXContext();
-            context.Product.Type = REXInterfaceType.REXInterfaceType_Robot;
-            context.RobotApplication = robot;
-            var app = new Autodesk.REX.Framework.Application();
-            Assert.True(app.Create(ref context));
-            ext = (Extension)app.Extension;
+            ext = Host.Start(robot);
             ext.Layout.Activate(LayoutInternalNames.Geometry2D);
         }
 

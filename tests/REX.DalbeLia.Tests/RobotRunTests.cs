@@ -23,12 +23,7 @@ namespace REX.DalbeLia.Tests
 
         public RobotRunTests()
         {
-            var context = new REXContext();
-            context.Product.Type = REXInterfaceType.REXInterfaceType_Robot;
-            context.RobotApplication = robot;
-            var app = new Autodesk.REX.Framework.Application();
-            Assert.True(app.Create(ref context));
-            ext = (Extension)app.Extension;
+            ext = Host.Start(robot);
             data = ext.DataFrame3D;
             data.ProjectOptions.bNewStructure = true;
             data.Analysis.Calculations = false;

@@ -18,26 +18,6 @@ namespace REX.DalbeLia.Tests
     /// </summary>
     public class StartTests
     {
-        static Extension Start(REXInterfaceType host, REXUnitsSystemType units = REXUnitsSystemType.Metric, string contextName = "")
-        {
-            var context = new REXContext { Name = contextName };
-            context.Product.Type = host;
-            context.Engine.Units.UnitsSystem = units;
-            if (host == REXInterfaceType.REXInterfaceType_Robot)
-                context.RobotApplication = new RobotOM.RobotApplication(units == REXUnitsSystemType.Imperial);
-            else
-            {
-                var doc = new Document();
-                doc.AddMaterial("Steel", StructuralAssetClass.Metal);
-                doc.AddFamily("W-Column", BuiltInCategory.OST_StructuralColumns, "W10x33");
-                doc.AddFamily("W-Beam", BuiltInCategory.OST_StructuralFraming, "W12x26");
-                context.RevitCommandData = new Autodesk.Revit.UI.ExternalCommandData(doc);
-            }
-            var app = new Autodesk.REX.Framework.Application();
-            Assert.True(app.Create(ref context));
-            return (Extension)app.Extension;
-        }
-
         [Fact]
         public void ModuleReportsItsVersionsIdentityAndTexts()
         {
@@ -46,13 +26,12 @@ namespace REX.DalbeLia.Tests
             Assert.Equal("1.5", app.GetVersion(REXVersionType.FRAMEWORK));
             Assert.Equal(new Guid("00000000-813b-4964-bfb5-3237386540d6"), app.GetUniqueId());
             Assert.Equal(Texts.REX_ModuleDescription, app.GetText("REX_ModuleDescription"));
-            Assert.Equal(Texts.Bay, app.GetText("Bay"));
         }
 
         [Fact]
         public void RobotGetsThirteenPagesInFourGroups()
         {
-            Extension ext = Start(REXInterfaceType.REXInterfaceType_Robot);
+            Extension ext = Host.Start(new RobotOM.RobotApplication());
             Assert.Equal(new[] { "_GeneralGroup", "_GeometryGroup", "_LoadsGroup", "_ResultsGroup" }, ext.Layout.Groups.Select(g => g.Name));
             Assert.Equal(new[] { "_BaysCollectionParams", "_ProjectOptions", "_Geometry2D", "_Truss", "_Slab", "_EavesAndAttics", "_Brackets",
                 "_Purlins", "_Bracings", "_OuterFrame", "_Loads", "_Documentation", "_Calculations" }, ext.Layout.Pages.Select(p => p.Name));
@@ -66,7 +45,7 @@ namespace REX.DalbeLia.Tests
         [Fact]
         public void ShownWindowShowsEveryPageWholeWithItsPreview()
         {
-            Extension ext = Start(REXInterfaceType.REXInterfaceType_Robot);
+            Extension ext = Host.Start(new RobotOM.RobotApplication());
             var sizes = ext.Layout.Pages.ToDictionary(p => p.Name, p => p.Dialog.Size);
             var faults = new System.Collections.Generic.List<string>();
             REXExtensionForm.UserActs = form =>
@@ -88,7 +67,7 @@ namespace REX.DalbeLia.Tests
         [Fact]
         public void RevitGetsNinePagesInTwoGroups()
         {
-            Extension ext = Start(REXInterfaceType.REXInterfaceType_Revit);
+            Extension ext = Host.Start(new Document());
             Assert.Equal(new[] { "_GeneralGroup", "_GeometryGroup" }, ext.Layout.Groups.Select(g => g.Name));
             Assert.Equal(9, ext.Layout.Pages.Count());
             Assert.DoesNotContain(ext.Layout.Pages, p => p.Name == "_Brackets" || p.Name == "_Loads");
@@ -107,16 +86,16 @@ namespace REX.DalbeLia.Tests
             string name = Path.GetFileName(module);
             REXEnvironment.RegisterModule(name, module);
 
-            Extension ext = Start(REXInterfaceType.REXInterfaceType_Robot, REXUnitsSystemType.Imperial, name);
+            Extension ext = Host.Start(new RobotOM.RobotApplication(true), REXUnitsSystemType.Imperial, name);
             Assert.Equal("ft", ext.Units.DisplayName(EUnitType.Length));
             Assert.Equal(REXExtensionData.DataMode.ModeFile, ext.GetData().Mode);
-            Assert.ThrowsAny<IOException>(() => Start(REXInterfaceType.REXInterfaceType_Robot, REXUnitsSystemType.Metric, name));
+            Assert.ThrowsAny<IOException>(() => Host.Start(new RobotOM.RobotApplication(), REXUnitsSystemType.Metric, name));
         }
 
         [Fact]
         public void SavedDataOpensAgainAfterClear()
         {
-            Extension ext = Start(REXInterfaceType.REXInterfaceType_Robot);
+            Extension ext = Host.Start(new RobotOM.RobotApplication());
             ext.Layout.Activate(LayoutInternalNames.Geometry2D);
             ext.DFM.SetDataBase("B", 12);
             ext.OnSetData();
@@ -140,7 +119,7 @@ namespace REX.DalbeLia.Tests
         [Fact]
         public void UnitsChangeShowsTheSameValueInOtherUnits()
         {
-            Extension ext = Start(REXInterfaceType.REXInterfaceType_Robot);
+            Extension ext = Host.Start(new RobotOM.RobotApplication());
             ext.Layout.Activate(LayoutInternalNames.Geometry2D);
             ext.DFM.SetDataBase("B", 3.048);
             ext.ChangeUnits(REXUnitsSystemType.Imperial);

@@ -86,9 +86,7 @@ namespace REX.DalbeLia
 
         public void AddBayCopyAfterCurrent(int id)
         {
-            GeneralBay copy = (GeneralBay)GetById(id).Clone();
-            copy.Name = Texts.Bay + " " + (Bays.Count + 1);
-            CurrentBayId = Insert(GetOrderById(id) + 1, copy);
+            CurrentBayId = Insert(GetOrderById(id) + 1, (GeneralBay)GetById(id).Clone());
         }
 
         /// <summary>
@@ -115,25 +113,17 @@ namespace REX.DalbeLia
             }
         }
 
-        public void MoveBayLeft(int id)
-        {
-            int order = GetOrderById(id);
-            if (order > 0)
-            {
-                GeneralBay bay = Bays[order];
-                Bays.RemoveAt(order);
-                Bays.Insert(order - 1, bay);
-            }
-        }
+        public void MoveBayLeft(int id) { MoveBay(id, -1); }
+        public void MoveBayRight(int id) { MoveBay(id, 1); }
 
-        public void MoveBayRight(int id)
+        private void MoveBay(int id, int step)
         {
             int order = GetOrderById(id);
-            if (order >= 0 && order < Bays.Count - 1)
+            if (order >= 0 && order + step >= 0 && order + step < Bays.Count)
             {
                 GeneralBay bay = Bays[order];
                 Bays.RemoveAt(order);
-                Bays.Insert(order + 1, bay);
+                Bays.Insert(order + step, bay);
             }
         }
 
@@ -242,14 +232,17 @@ namespace REX.DalbeLia
         {
             GeneralBay bay = new GeneralBay();
             bay.OnSetDefaults(UnitsSystem, projectParams);
-            bay.Name = Texts.Bay + " " + (Bays.Count + 1);
             bay.Description = "";
             return bay;
         }
 
+        /// <summary>
+        /// Gives the bay a new id and the name of a new last bay.
+        /// </summary>
         private int Insert(int order, GeneralBay bay)
         {
             bay.Id = NextBayId++;
+            bay.Name = Texts.Bay + " " + (Bays.Count + 1);
             Bays.Insert(order, bay);
             return bay.Id;
         }

@@ -49,11 +49,9 @@ namespace REX.DalbeLia.Main {
     class BarReference {
         public enum Orientation { normal, reversed }
         public Bar Bar { get; }
-        public Orientation Direction { get; }
 
         public BarReference(Bar bar, Orientation direction) {
             Bar = bar;
-            Direction = direction;
         }
     }
 }
