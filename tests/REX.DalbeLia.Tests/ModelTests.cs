@@ -199,14 +199,19 @@ namespace REX.DalbeLia.Tests
             return strings.ToArray();
         }
 
-        [Fact]
-        public void SaveThenLoadGivesBackEqualData()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void SaveThenLoadGivesBackEqualData(bool revit)
         {
-            Data.OnSetDefaults(REXUnitsSystemType.Metric);
-            Data.BaysCollectionParams.spanWidths = new System.Collections.Generic.List<double> { 4, 4, 4 };
-            Data.Bays.AddBayCopyAfterCurrent(Data.Bays.CurrentBayId);
-            Data.Bays.GetByOrder(0).Geometry2D.B = 12;
-            REXData data = ext.GetData();
+            // Each host's data factory writes and reads its own section, material and support classes.
+            Extension e = revit ? Host.Start(new Autodesk.Revit.DB.Document()) : ext;
+            DataFrame3D d = e.DataFrame3D;
+            d.OnSetDefaults(REXUnitsSystemType.Metric);
+            d.BaysCollectionParams.spanWidths = new System.Collections.Generic.List<double> { 4, 4, 4 };
+            d.Bays.AddBayCopyAfterCurrent(d.Bays.CurrentBayId);
+            d.Bays.GetByOrder(0).Geometry2D.B = 12;
+            REXData data = e.GetData();
 
             Assert.Single(SaveStrings(data, REXExtensionData.DataMode.FromScratch));
             string[] saved = SaveStrings(data, REXExtensionData.DataMode.ModeFile);
@@ -217,11 +222,11 @@ namespace REX.DalbeLia.Tests
             var ms = new MemoryStream();
             var writer = new BinaryWriter(ms);
             data.Save(ref writer, REXExtensionData.DataMode.ModeFile);
-            Data.OnSetDefaults(REXUnitsSystemType.Metric);
+            d.OnSetDefaults(REXUnitsSystemType.Metric);
             ms.Position = 0;
             var reader = new BinaryReader(ms);
             Assert.True(data.Load(ref reader, REXExtensionData.DataMode.ModeFile));
-            Assert.Equal(2, Data.Bays.Count);
+            Assert.Equal(2, e.DataFrame3D.Bays.Count); // the load replaces the data object
             Assert.Equal(saved, SaveStrings(data, REXExtensionData.DataMode.ModeFile));
         }
     }
