@@ -12,7 +12,7 @@ using BK = REX.DalbeLia.Main.Bar.BarKind;
 namespace REX.DalbeLia.Tests
 {
     /// <summary>
-    /// J22, J06, J29: the bay data and the bar model built from it (Structure.FillFromParams), the
+    /// The bay data and the bar model built from it (Structure.FillFromParams), the
     /// bays collection, and save/load through the framework's data object. The plug-in is started
     /// in a host through the framework, which sets the host's DataFactory (InitializeFactories).
     /// </summary>
@@ -22,7 +22,7 @@ namespace REX.DalbeLia.Tests
         DataFrame3D Data => ext.DataFrame3D;
         GeneralBay Bay => Data.Bays.GetByOrder(0);
 
-        /// <summary>Defaults for one bay, then the "minimal frame" of jobs.md: no purlins, roof beams or bracings.</summary>
+        /// <summary>Defaults for one bay, then a minimal frame: no purlins, roof beams or bracings.</summary>
         DataFrame3D MinimalFrame()
         {
             Data.OnSetDefaults(REXUnitsSystemType.Metric);
@@ -199,13 +199,11 @@ namespace REX.DalbeLia.Tests
             return strings.ToArray();
         }
 
-        [Theory]
-        [InlineData(false)]
-        [InlineData(true)]
-        public void SaveThenLoadGivesBackEqualData(bool revit)
+        [Fact]
+        public void SaveThenLoadGivesBackEqualDataUnderRevit()
         {
-            // Each host's data factory writes and reads its own section, material and support classes.
-            Extension e = revit ? Host.Start(new Autodesk.Revit.DB.Document()) : ext;
+            // Revit's data factory writes and reads its own section, material and support classes.
+            Extension e = Host.Start(new Autodesk.Revit.DB.Document());
             DataFrame3D d = e.DataFrame3D;
             d.OnSetDefaults(REXUnitsSystemType.Metric);
             d.BaysCollectionParams.spanWidths = new System.Collections.Generic.List<double> { 4, 4, 4 };

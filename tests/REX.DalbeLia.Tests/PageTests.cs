@@ -95,10 +95,10 @@ namespace REX.DalbeLia.Tests
         {
             Open(LayoutInternalNames.Truss);
             Select("comboBoxImage_Truss", TrussParams.TrussType.type1);
-            Type("rexEditBox_LpL", "4");
+            Type("rexEditBox_LpL", "6");
             Leave();
             Assert.Equal(TrussParams.TrussType.type1, Bay.Truss.Truss);
-            Assert.Equal(4, Bay.Truss.LpL);
+            Assert.Equal(6, Bay.Truss.LpL);
         }
 
         [Fact]
@@ -124,10 +124,10 @@ namespace REX.DalbeLia.Tests
         {
             Open(LayoutInternalNames.Eaves);
             Get<CheckBox>("checkBox_EavesLeft").Checked = true;
-            Type("rexEditBox_BEL", "1.5");
+            Type("rexEditBox_BEL", "2.5");
             Leave();
             Assert.True(Bay.Eaves.LEaveEnabled);
-            Assert.Equal(1.5, Bay.Eaves.BEL, 6);
+            Assert.Equal(2.5, Bay.Eaves.BEL, 6);
         }
 
         [Fact]
@@ -145,9 +145,9 @@ namespace REX.DalbeLia.Tests
         public void PurlinsPageSetsTheCrestBeam()
         {
             Open(LayoutInternalNames.Purlins);
-            Get<CheckBox>("checkBox_CrestBeam").Checked = true;
+            Get<CheckBox>("checkBox_CrestBeam").Checked = false;
             Leave();
-            Assert.True(Bay.Purlins.CrestBeamEnabled);
+            Assert.False(Bay.Purlins.CrestBeamEnabled);
         }
 
         [Fact]
@@ -169,10 +169,10 @@ namespace REX.DalbeLia.Tests
         {
             Open(LayoutInternalNames.OuterFrame);
             Select("comboBoxImage_Type", OuterFrames.OuterFrameType.type3);
-            Type("rexEditBox_NOCL", "1");
+            Type("rexEditBox_NOCL", "3");
             Leave();
             Assert.Equal(OuterFrames.OuterFrameType.type3, Bay.OuterFrame.FrameType);
-            Assert.Equal(1, Bay.OuterFrame.NOCL);
+            Assert.Equal(3, Bay.OuterFrame.NOCL);
         }
 
         [Fact]

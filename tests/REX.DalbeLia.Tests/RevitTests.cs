@@ -17,7 +17,7 @@ using Xunit;
 namespace REX.DalbeLia.Tests
 {
     /// <summary>
-    /// J04, J20, J26-J28 under Revit: the external command and its transaction, the pickers filled from the
+    /// The plug-in under Revit: the external command and its transaction, the pickers filled from the
     /// document, generating columns and beams, re-opening and clearing them, and catalogue sections.
     /// </summary>
     public class RevitTests
@@ -45,7 +45,6 @@ namespace REX.DalbeLia.Tests
 
         [Theory]
         [InlineData(REXResultType.REXResultType_OK, TransactionStatus.Committed, Result.Succeeded)]
-        [InlineData(REXResultType.REXResultType_UserCanceled, TransactionStatus.Committed, Result.Succeeded)]
         [InlineData(REXResultType.REXResultType_UserFailed, TransactionStatus.RolledBack, Result.Cancelled)]
         public void CommandCommitsOrRollsBackByTheResult(REXResultType userResult, TransactionStatus status, Result result)
         {

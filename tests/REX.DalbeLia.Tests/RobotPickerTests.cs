@@ -8,7 +8,7 @@ using Xunit;
 namespace REX.DalbeLia.Tests
 {
     /// <summary>
-    /// J20: the Robot section/material and support pickers on the Geometry page list the labels the Robot host
+    /// The Robot section/material and support pickers on the Geometry page list the labels the Robot host
     /// holds; "More..." asks the host to open its manager and keeps the previous choice; the Loads page's
     /// climatic loads button opens the host's snow/wind dialog.
     /// </summary>
@@ -22,6 +22,10 @@ namespace REX.DalbeLia.Tests
             // A section the host's database has, added to the project as a label before the plug-in starts.
             RobotLabelServer labels = robot.Project.Structure.Labels;
             labels.Store(labels.Create(IRobotLabelType.I_LT_BAR_SECTION, "IPE 400"));
+            // A support less rigid than the host's default one: held only vertically.
+            IRobotLabel roller = labels.Create(IRobotLabelType.I_LT_NODAL_SUPPORT, "Roller");
+            ((IRobotNodeSupportData)roller.Data).UZ = 1;
+            labels.Store(roller);
             ext = Host.Start(robot);
             ext.Layout.Activate(LayoutInternalNames.Geometry2D);
         }
@@ -53,8 +57,8 @@ namespace REX.DalbeLia.Tests
         {
             // The left support: the right one follows it while the page's symmetry is on.
             ComboBox support = Combo("comboBox_Support", "controlSupportType_Pa");
-            Assert.Equal(new[] { "Fixed", "Pinned", Profiles.ItemMore }, Items(support));
-            Assert.Equal("Pinned", Profiles.Instance.SupportTypesDefault);
+            Assert.Equal(new[] { "Fixed", "Pinned", "Roller", Profiles.ItemMore }, Items(support));
+            Assert.Equal("Roller", Profiles.Instance.SupportTypesDefault);
 
             support.SelectedItem = "Fixed";
             support.SelectedItem = Profiles.ItemMore;

@@ -12,7 +12,7 @@ using Xunit;
 namespace REX.DalbeLia.Tests
 {
     /// <summary>
-    /// J23-J25 and loading data: the plug-in started with the Robot host through the framework, run with the
+    /// Generating, designing and documenting in Robot, and loading data: the plug-in started with the Robot host through the framework, run with the
     /// framework's Run command; what the Robot stand-in holds afterwards is read through its public members and its dump.
     /// </summary>
     public class RobotRunTests

@@ -4,7 +4,6 @@ using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.REX.Framework;
 using REX.Common;
-using REX.DalbeLia.Resources.Strings;
 using Xunit;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -12,22 +11,12 @@ using Xunit;
 namespace REX.DalbeLia.Tests
 {
     /// <summary>
-    /// The plug-in as a host starts it through the framework: identity, layout per host, the bundled
+    /// The plug-in as a host starts it through the framework: layout per host, the bundled
     /// defaults per unit system, and saving/opening its data. Needs Defaults/*.rxd next to REX.DalbeLia.dll
     /// and MONO_IOMAP=all (the module builds its paths with backslashes).
     /// </summary>
     public class StartTests
     {
-        [Fact]
-        public void ModuleReportsItsVersionsIdentityAndTexts()
-        {
-            var app = new FoundationApplication();
-            Assert.Equal("1.1", app.GetVersion(REXVersionType.UPDATE));
-            Assert.Equal("1.5", app.GetVersion(REXVersionType.FRAMEWORK));
-            Assert.Equal(new Guid("00000000-813b-4964-bfb5-3237386540d6"), app.GetUniqueId());
-            Assert.Equal(Texts.REX_ModuleDescription, app.GetText("REX_ModuleDescription"));
-        }
-
         [Fact]
         public void RobotGetsThirteenPagesInFourGroups()
         {

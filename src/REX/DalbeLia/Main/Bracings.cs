@@ -2,13 +2,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using ResourceImages = REX.DalbeLia.Resources.Other.Images;
 
-namespace REX.DalbeLia.Main;
-
-/// <summary>
-/// Wall bracing types with their icons in WallBracingType order; Bracing0 is the shared "none"
-/// icon. ImagesRev holds the same icons mirrored, for the left wall.
-/// </summary>
-internal class WallBracings
+namespace REX.DalbeLia.Main
+{
+    /// <summary>
+    /// Wall bracing types with their icons in WallBracingType order; Bracing0 is the shared "none"
+    /// icon. ImagesRev holds the same icons mirrored, for the left wall.
+    /// </summary>
+    internal class WallBracings
     {
         private static WallBracings instance = new WallBracings();
 
@@ -37,10 +37,10 @@ internal class WallBracings
         internal static ImageList ImagesRev { get { return instance.imageListRev; } }
     }
 
-/// <summary>
-/// Roof bracing types with their icons in RoofBracingType order.
-/// </summary>
-internal class RoofBracings
+    /// <summary>
+    /// Roof bracing types with their icons in RoofBracingType order.
+    /// </summary>
+    internal class RoofBracings
     {
         private static RoofBracings instance = new RoofBracings();
 
@@ -60,3 +60,4 @@ internal class RoofBracings
         internal static int Count { get { return instance.imageList.Images.Count; } }
         internal static ImageList Images { get { return instance.imageList; } }
     }
+}

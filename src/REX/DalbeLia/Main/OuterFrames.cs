@@ -3,12 +3,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using ResourceImages = REX.DalbeLia.Resources.Other.Images;
 
-namespace REX.DalbeLia.Main;
-
-/// <summary>
-/// Outer (gable) frame types with their icons, keyed by the enum member's name in enum order.
-/// </summary>
-public class OuterFrames
+namespace REX.DalbeLia.Main
+{
+    /// <summary>
+    /// Outer (gable) frame types with their icons, keyed by the enum member's name in enum order.
+    /// </summary>
+    public class OuterFrames
     {
         public enum OuterFrameType { none = 0, noneTruss, type1, type2, type3, type3Truss }
 
@@ -51,3 +51,4 @@ public class OuterFrames
             return type == OuterFrameType.noneTruss || type == OuterFrameType.type3Truss;
         }
     }
+}

@@ -661,7 +661,7 @@ namespace REX.DalbeLia.Main
         pRoof = nodes[nRoofTopNode].Point;
       }
 
-      // The "no" and "noneTruss" types add nothing. Type1 and type2 add two beam levels with
+      // The none and noneTruss types add nothing. Type1 and type2 add two beam levels with
       // posts. Type3 adds evenly spaced posts. Type3Truss adds a post under every lower truss
       // node.
       if (bayParams.OuterFrame.FrameType != OuterFrames.OuterFrameType.none && bayParams.OuterFrame.FrameType != OuterFrames.OuterFrameType.noneTruss)

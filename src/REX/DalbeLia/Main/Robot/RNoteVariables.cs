@@ -629,7 +629,7 @@ namespace REX.DalbeLia.Main.Robot
       }
     case "OFTOPBEAM":
       {
-        // Formatted with no unit, unlike the other lengths, which use utInclination.
+        // Formatted with no unit, unlike the other lengths, which use EUnitType.Inclination.
         FormatValue(bay.OuterFrame.HOB + bay.OuterFrame.HOT, 
         EUnitType.Number, ref varValue, ref UnitName4LastParameter);
         break;

@@ -202,7 +202,7 @@ namespace REX.DalbeLia.Resources.Dialogs
 			this.ThisExtension.DFM.AddUnitObject(this.rexEditBox_EavesLiveLoad, "EavesLiveLoad", EUnitType.Coefficient, 1);
 			this.ThisExtension.DFM.AddUnitObject(this.rexEditBox_SlabDeadLoad, "SlabDeadLoad", EUnitType.Coefficient, 1);
 			this.ThisExtension.DFM.AddUnitObject(this.rexEditBox_SlabLiveLoad, "SlabLiveLoad", EUnitType.Coefficient, 1);
-			// Both crane dimensions use the column-height unit type.
+			// Both crane dimensions are lengths.
 			this.ThisExtension.DFM.AddUnitObject(this.rexEditBox_hc, "HM", EUnitType.Length, 1);
 			this.ThisExtension.DFM.AddUnitObject(this.rexEditBox_lc, "LM", EUnitType.Length, 1);
 			this.ThisExtension.DFM.AddUnitObject(this.rexEditBox_DirXMin, "DirXMin", EUnitType.Force, 1);

@@ -62,7 +62,7 @@ namespace REX.DalbeLia.Resources.Dialogs
             comboBoxImage_Truss.Items.Clear();
             foreach (TrussParams.TrussType type in Enum.GetValues(typeof(TrussParams.TrussType)))
             {
-                // Without a roof, triangle truss types are left out of the list.
+                // For a single roof, triangle truss types are left out of the list.
                 if (ThisBay.Geometry2D.Roof == RoofType.singleRoof && Main.Truss.IsTrussTrialnge(type)) continue;
 
                 ImageComboItem item = new ImageComboItem((int)type);
@@ -136,7 +136,7 @@ namespace REX.DalbeLia.Resources.Dialogs
             rexEditBox_HTL.Enabled = !Main.Truss.IsTrussTrialnge(ThisBay.Truss.Truss);
             rexEditBox_HTR.Enabled = !Main.Truss.IsTrussTrialnge(ThisBay.Truss.Truss);
 
-            // HT and HTD can be edited only when the bay has a roof.
+            // HT and HTD can be edited only when the roof is not a single roof.
             rexEditBox_HT.Enabled = ThisBay.Geometry2D.Roof != RoofType.singleRoof;
             rexEditBox_HTD.Enabled = ThisBay.Geometry2D.Roof != RoofType.singleRoof;
 
