@@ -1,6 +1,5 @@
 // Stand-in for the REX content generator (REX.ContentGenerator.Families / .Converters / .Dialog): section family
 // types, the converter that makes them Revit family types in the document, and the catalogue dialog.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -108,17 +107,41 @@ namespace REX.ContentGenerator.Dialog
         }
     }
 
+    /// <summary>The catalogue dialog: lists the catalogue's sections and those already selected, the selected ones
+    /// ticked; OK makes the ticked ones the selection, Cancel leaves it as it was.</summary>
     public class REXContentDialogManager
     {
-        /// <summary>Stand-in for the user working the catalogue dialog: changes the selected sections.
-        /// With none, the dialog closes leaving the preselection as it was.</summary>
-        public static Action<REXContentDialogSettings> User;
+        /// <summary>The stand-in's catalogue: (database, section).</summary>
+        static readonly (string DBName, string Name)[] catalogue =
+            { ("EURO", "HEA 200"), ("EURO", "HEB 300"), ("EURO", "IPE 300"), ("AISC", "W10x33"), ("AISC", "W12x26") };
 
         REXContentDialogSettings instance;
         /// <param name="context">the framework's REXContext (unused by the stand-in)</param>
         public REXContentDialogManager(object context) { }
         public void SetApplicationInstance(REXContentDialogSettings settings) { instance = settings; }
-        public void ShowContentDialog(REXContentDialogSettings settings, IWin32Window owner) { User?.Invoke(settings); }
+
+        public void ShowContentDialog(REXContentDialogSettings settings, IWin32Window owner)
+        {
+            List<REXFamilyType> selected = settings.SectionDBSettings.SelectedElements;
+            List<REXFamilyType_DBSection> offered = selected.OfType<REXFamilyType_DBSection>().ToList();
+            foreach (var (db, name) in catalogue)
+                if (!offered.Any(s => s.Parameters.DBName == db && s.Parameters.Name == name))
+                    offered.Add(new REXFamilyType_DBSection { Parameters = { Name = name, DBName = db } });
+            var list = new CheckedListBox { Name = "checkedListBox_Sections", Dock = DockStyle.Fill, CheckOnClick = true };
+            foreach (REXFamilyType_DBSection s in offered) list.Items.Add(s.Parameters.Name + " (" + s.Parameters.DBName + ")", selected.Contains(s));
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 34 };
+            var cancel = new Button { Name = "ButtonCancel", Text = "Cancel", DialogResult = DialogResult.Cancel };
+            var ok = new Button { Name = "ButtonOK", Text = "OK", DialogResult = DialogResult.OK };
+            buttons.Controls.AddRange(new Control[] { cancel, ok });
+            using (var form = new Form { Text = settings.Caption, Icon = settings.DialogIcon, ShowInTaskbar = false, AcceptButton = ok, CancelButton = cancel })
+            {
+                form.Controls.AddRange(new Control[] { list, buttons });
+                if (form.ShowDialog(owner) != DialogResult.OK) return;
+            }
+            selected.Clear();
+            selected.AddRange(list.CheckedIndices.Cast<int>().Select(i => offered[i]));
+        }
+
         public void DisposeContentDialog() { instance = null; }
     }
 }

@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
 using Autodesk.REX.Framework;
 using REX.Common;
-using REX.ContentGenerator.Dialog;
-using REX.ContentGenerator.Families;
 using REX.DalbeLia.Main;
 using REX.DalbeLia.Main.Revit;
 using REX.DalbeLia.Resources.Dialogs;
@@ -181,23 +180,47 @@ namespace REX.DalbeLia.Tests
             Assert.Empty(((Data)third.GetData()).ObjectIdDict);
         }
 
+        /// <summary>Needs a display (xvfb-run): the content generator's dialog is worked from a timer, as the user would.</summary>
         [Fact]
-        public void CatalogueSectionsChosenInTheContentDialogArePickedAndGenerated()
+        public void CatalogueSectionsTickedInTheContentGeneratorArePickedAndGenerated()
         {
             Document doc = NewDocument();
             Extension ext = Host.Start(doc);
             ext.GetForm();
-            REXContentDialogManager.User = s => s.SectionDBSettings.SelectedElements.Add(
-                new REXFamilyType_DBSection { Parameters = { Name = "HEA 200", DBName = "EURO" } });
-            try { ext.ShowContentGeneratorDialog(); }
-            finally { REXContentDialogManager.User = null; }
+            ext.Layout.Activate(LayoutInternalNames.Geometry2D);
+            var section = (ComboBox)ext.Layout.Current.Dialog.Controls.Find("controlSectMat_ColumnsLeft", true)[0].Controls.Find("comboBox_Section", true)[0];
+
+            InContentGenerator(ext, list => list.SetItemChecked(list.Items.IndexOf("HEA 200 (EURO)"), true), "ButtonOK");
+            Assert.Equal(new[] { "HEA 200 (EURO)" }, Profiles.Instance.DBSectionNames);
+            section.SelectedItem = "HEA 200 (EURO)";
+
+            // Opened again, the dialog shows the chosen section ticked; Cancel leaves the sections as they were.
+            List<string> ticked = null;
+            InContentGenerator(ext, list => { ticked = list.CheckedItems.Cast<string>().ToList(); list.SetItemChecked(list.Items.IndexOf("IPE 300 (EURO)"), true); }, "ButtonCancel");
+            Assert.Equal(new[] { "HEA 200 (EURO)" }, ticked);
             Assert.Equal(new[] { "HEA 200 (EURO)" }, Profiles.Instance.DBSectionNames);
 
-            ((SectionMaterialParamsRevit)ext.DataFrame3D.Bays.GetByOrder(0).Geometry2D.LColumnSectMat.Value).Family = "HEA 200 (EURO)";
             ext.Run();
             FamilyInstance column = Instances(doc).First(f => f.Symbol.Name == "HEA 200");
             Assert.Equal(StructuralType.Column, column.StructuralType);
             Assert.Equal(("EURO", (long)BuiltInCategory.OST_StructuralColumns), (column.Symbol.Family.Name, column.Symbol.Category.Id.Value));
+        }
+
+        /// <summary>Clicks the window's content generator button; in its dialog, ticks as the user does and clicks the button.</summary>
+        static void InContentGenerator(Extension ext, Action<CheckedListBox> tick, string button)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (dialog == null) return;
+                timer.Stop();
+                tick((CheckedListBox)dialog.Controls.Find("checkedListBox_Sections", true).Single());
+                ((Button)dialog.Controls.Find(button, true).Single()).PerformClick();
+            };
+            timer.Start();
+            ext.GetForm().Controls.OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Name == "ToolStripButtonContentGenerator").PerformClick();
+            timer.Dispose();
         }
     }
 }
