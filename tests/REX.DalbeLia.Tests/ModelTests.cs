@@ -229,5 +229,34 @@ namespace REX.DalbeLia.Tests
             Assert.Equal(2, e.DataFrame3D.Bays.Count); // the load replaces the data object
             Assert.Equal(saved, SaveStrings(data, REXExtensionData.DataMode.ModeFile));
         }
+
+        [Fact]
+        public void TrussBayPurlinsSitOnTheUpperTrussNodes()
+        {
+            DataFrame3D data = MinimalFrame();
+            Bay.Purlins.PurlinsEnabled = true;
+            Bay.Truss.Truss = TrussParams.TrussType.type1;
+            Structure s = Build(data);
+
+            // A purlin line runs from frame to frame through each upper chord node of the truss.
+            var upper = s.Bars.Where(b => b.Kind == BK.trussChordU && b.Frame == 1).SelectMany(b => new[] { b.N0, b.N1 }).Distinct().ToList();
+            Assert.Equal(4 * upper.Count, Count(s, BK.roofPurlin));
+            Assert.All(upper, n => Assert.Contains(s.Bars, b => b.Kind == BK.roofPurlin && (s.Nodes[b.N0].Point - s.Nodes[n].Point).Length < 1e-6));
+        }
+
+        [Fact]
+        public void EachPlatformBracketIsOnTheGirderOfItsSide()
+        {
+            DataFrame3D data = MinimalFrame();
+            Bay.Slab.Slab = true;
+            Bay.Slab.slabKind = SlabParams.SlabKind.both;
+            Bay.Brackets.BracketSlab = true;
+            Structure s = Build(data);
+
+            // Left and right platform brackets, one pair on each inner frame, each on the girder ending at its node.
+            Assert.Equal(6, s.Brackets.Count);
+            Assert.All(s.Brackets, br => Assert.Contains(br.nNode, new[] { s.Bars[br.nBarA].N0, s.Bars[br.nBarA].N1 }));
+            Assert.Equal(3, s.Brackets.Count(br => s.Bars[br.nBarA].Kind == BK.slabGirderR));
+        }
     }
 }

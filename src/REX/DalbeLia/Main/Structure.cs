@@ -2268,6 +2268,7 @@ namespace REX.DalbeLia.Main
         }
 
         int nSlabGirder = -1;
+        int nSlabGirderRight = -1;
 
         if (bay.Slab.slabKind == SlabParams.SlabKind.whole)
         {
@@ -2275,7 +2276,7 @@ namespace REX.DalbeLia.Main
           Bar slabBeam = new Bar(columnLeft.GetNode(TmpFrameWallColumn.NodeType.slabLevelFromRight), columnRight.GetNode(TmpFrameWallColumn.NodeType.slabLevelFromLeft), 0, Bar.BarKind.slabGirder, bay.Slab.LBeamSectMat.Value, new List<int>(bay2List), iFrame);
           slabBeam.SetSlabBeamDSB(bay.Slab.DSB);
 
-          nSlabGirder = AddBar(slabBeam);
+          nSlabGirder = nSlabGirderRight = AddBar(slabBeam);
         }
         else
         {
@@ -2292,7 +2293,7 @@ namespace REX.DalbeLia.Main
             Bar slabBeam = new Bar(columnRight.GetNode(TmpFrameWallColumn.NodeType.slabLevelFromLeft), bayInterior.slabInteriorRightNode, 0, Bar.BarKind.slabGirderR, bay.Slab.RBeamSectMat.Value, new List<int>(bay2List), iFrame);
             slabBeam.SetSlabBeamDSB(bay.Slab.DSB);
 
-            AddBar(slabBeam);
+            nSlabGirderRight = AddBar(slabBeam);
           }
         }
 
@@ -2300,13 +2301,13 @@ namespace REX.DalbeLia.Main
         {
           if (bay.Slab.slabKind == SlabParams.SlabKind.left || bay.Slab.slabKind == SlabParams.SlabKind.both || bay.Slab.slabKind == SlabParams.SlabKind.whole)
           {
-            // Both brackets of a whole slab refer to the single girder. In the other cases
-            // nSlabGirder is set only for the left girder.
+            // Both brackets of a whole slab refer to the single girder. In the other cases each
+            // bracket refers to the girder on its side.
             brackets.Add(new Bracket(columnLeft.GetNode(TmpFrameWallColumn.NodeType.slabLevelFromRight), nSlabGirder, columnLeft.GetBar(TmpFrameWallColumn.BarType.belowSlabLevelFromRight), bay.Brackets.BBS, bay.Brackets.HBS));
           }
           if (bay.Slab.slabKind == SlabParams.SlabKind.right || bay.Slab.slabKind == SlabParams.SlabKind.both || bay.Slab.slabKind == SlabParams.SlabKind.whole)
           {
-            brackets.Add(new Bracket(columnRight.GetNode(TmpFrameWallColumn.NodeType.slabLevelFromLeft), nSlabGirder, columnRight.GetBar(TmpFrameWallColumn.BarType.belowSlabLevelFromLeft), bay.Brackets.BBS, bay.Brackets.HBS));
+            brackets.Add(new Bracket(columnRight.GetNode(TmpFrameWallColumn.NodeType.slabLevelFromLeft), nSlabGirderRight, columnRight.GetBar(TmpFrameWallColumn.BarType.belowSlabLevelFromLeft), bay.Brackets.BBS, bay.Brackets.HBS));
           }
         }
 
@@ -2435,7 +2436,7 @@ namespace REX.DalbeLia.Main
 
     private void CreateTruss(int beginLower, int beginUpper, int endLower, int endUpper, GeneralBay bay, int nFields, int nBayOrder, int iFrame, ref TmpSemiPurlinsNodes semiPurlinsNodes, ref List<int> lowerTrussInteriorNodes, ref List<int> upperChordBars, ref List<int> lowerChordBars, bool bTrussBars, bool bLeft)
     {
-      TmpSemiPurlinsNode.BarType CatchType = bLeft ? TmpSemiPurlinsNode.BarType.lBracing : TmpSemiPurlinsNode.BarType.rBracing;
+      TmpSemiPurlinsNode.BarType CatchType = bLeft ? TmpSemiPurlinsNode.BarType.lUpperTruss : TmpSemiPurlinsNode.BarType.rUpperTruss;
 
       TrussParams trussData = bay.Truss;
 
@@ -2476,8 +2477,8 @@ namespace REX.DalbeLia.Main
 
         upperNodes.Add(beginUpper);
 
-        // Every upper node is registered as a bracing node for its side, which lets roof bracings
-        // and purlins attach to it.
+        // Every upper node is registered as an upper truss node for its side, which lets roof
+        // bracings and purlins attach to it.
         semiPurlinsNodes.AddExistingNode(this, beginUpper, CatchType, nBayOrder);
 
         for (int i = 1; i < nFields; i++)
