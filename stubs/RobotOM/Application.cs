@@ -19,7 +19,7 @@ namespace RobotOM
         public RobotApplication(bool imperialUnits)
         {
             ImperialUnits = imperialUnits;
-            Preferences = new RobotPreferences();
+            Preferences = new RobotPreferences(this);
             Kernel = new RobotKernel(this);
             Project = new RobotProject(this);
         }
@@ -116,9 +116,15 @@ namespace RobotOM
 
     public partial class RobotPreferences
     {
+        readonly RobotApplication app;
+        internal RobotPreferences(RobotApplication app) { this.app = app; }
         public bool CloudCalculationsEnabled { get; set; }
-        /// <summary>Directories end with a separator, as the callers append file names.</summary>
-        public string GetDirectory(IRobotDirectory directory) { return Path.GetTempPath(); }
+        /// <summary>The project's own folder, made when first asked for. Directories end with a separator, as the callers append file names.</summary>
+        public string GetDirectory(IRobotDirectory directory)
+        {
+            Directory.CreateDirectory(app.Project.Folder);
+            return app.Project.Folder;
+        }
     }
 
     public partial class RobotProject
@@ -137,6 +143,7 @@ namespace RobotOM
             Preferences = new RobotProjectPreferences(app.ImperialUnits);
             Structure = new RobotStructure(this);
             RDim = new RDimServer(app);
+            Folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + Path.DirectorySeparatorChar;
         }
         internal RobotApplication App { get { return app; } }
         public RobotStructure Structure { get; private set; }
@@ -145,6 +152,8 @@ namespace RobotOM
         public RobotCalcEngine CalcEngine { get; }
         public RobotPrintEngine PrintEngine { get; }
         internal RDimServer RDim { get; private set; }
+        /// <summary>Each project's own folder, where its files (the design note) are kept.</summary>
+        internal string Folder { get; private set; }
         /// <summary>A new project: empty structure with the starting labels, default preferences and codes.</summary>
         public void New(IRobotProjectType type)
         {
