@@ -130,11 +130,12 @@ namespace RobotOM
         internal readonly RobotStructure str;
         internal readonly SortedDictionary<int, T> items = new SortedDictionary<int, T>();
         internal RobotDataServer(RobotStructure str) { this.str = str; }
-        /// <summary>Labels each selected member that exists.</summary>
+        /// <summary>Labels each selected member that exists; a design member made of bars keeps its design label as its definition.</summary>
         public void SetLabel(RobotSelection selection, IRobotLabelType type, string name)
         {
             foreach (int n in selection.numbers)
                 if (items.ContainsKey(n)) items[n].SetLabelName(type, name);
+                else if (type == IRobotLabelType.I_LT_BAR_DIMENSIONING && str.Project.RDim.MembersService.saved.TryGetValue(n, out RDimMember m)) m.DefDataName = name;
         }
         public T Get(int number) { return items.TryGetValue(number, out T o) ? o : null; }
         /// <summary>Bars and objects share one numbering.</summary>
