@@ -59,6 +59,14 @@ namespace REX.Controls.Forms
             Manager?.Commit(this);
             base.OnValidating(e);
         }
+
+        /// <summary>Enter validates the box where it stands, as the page's Validate on Enter means
+        /// (Mono's ContainerControl.Validate does nothing).</summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (e.KeyCode == Keys.Enter) { OnValidating(new System.ComponentModel.CancelEventArgs()); OnValidated(EventArgs.Empty); }
+        }
     }
 
     public class REXComboBox : ComboBox
