@@ -151,9 +151,9 @@ namespace REX.DalbeLia.Resources.Dialogs
             ThisExtension.DFM.AddUnitObject(rexEditBox_HTD, "HTD", Autodesk.REX.Framework.EUnitType.Length);
             ThisExtension.DFM.AddUnitObject(rexEditBox_HTL, "HTL", Autodesk.REX.Framework.EUnitType.Length);
             ThisExtension.DFM.AddUnitObject(rexEditBox_HTR, "HTR", Autodesk.REX.Framework.EUnitType.Length);
-            ThisExtension.DFM.AddUnitObject(rexEditBox_LpL, "LpL");
+            ThisExtension.DFM.AddUnitObject(rexEditBox_LpL, "LpL", Autodesk.REX.Framework.EUnitType.Number);
             // The LpP box is bound to the LpR value.
-            ThisExtension.DFM.AddUnitObject(rexEditBox_LpP, "LpR");
+            ThisExtension.DFM.AddUnitObject(rexEditBox_LpP, "LpR", Autodesk.REX.Framework.EUnitType.Number);
 
             // Heights HTL and HTR must be at least 0, and the counts LpL and LpR at least 1.
             ThisExtension.DFM.SetBaseMinValue("HTL", true, 0);
