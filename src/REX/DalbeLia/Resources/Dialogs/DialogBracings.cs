@@ -309,6 +309,7 @@ internal class DialogBracings : DialogForBayBase
       resources.ApplyResources(this.dataGridView_Definition, "dataGridView_Definition");
       this.dataGridView_Definition.Name = "dataGridView_Definition";
       this.dataGridView_Definition.CellValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView_Definition_CellValidated);
+      this.dataGridView_Definition.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView_Definition_CellValidated);
       this.dataGridView_Definition.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView_Definition_CellEnter);
       // 
       // ColumnSpan
