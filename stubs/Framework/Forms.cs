@@ -53,6 +53,9 @@ namespace REX.Common
             MainMenuStrip = menu;
             var pages = ThisExtension.Layout.Pages.Where(p => p.Dialog != null).Select(p => p.Dialog.Size).DefaultIfEmpty(new System.Drawing.Size(800, 600)).ToList();
             ClientSize = new System.Drawing.Size(tree.Width + pages.Max(s => s.Width), menu.Height + tools.Height + buttons.Height + pages.Max(s => s.Height));
+            // Every page joins the window once and is shown only while it is the current one: under Mono a
+            // grid taken out of the window or put back goes to its first row, as if the user had chosen it.
+            foreach (REXLayoutItem page in ThisExtension.Layout.Pages.Where(p => p.Dialog != null)) { page.Dialog.Dock = DockStyle.Fill; page.Dialog.Visible = false; pageArea.Controls.Add(page.Dialog); }
             tree.AfterSelect += (s, e) => { if (e.Node.Tag is string page) ThisExtension.Layout.Activate(page); };
             ThisExtension.Layout.CurrentChanged += (s, e) => ShowCurrent();
         }
@@ -108,8 +111,7 @@ namespace REX.Common
         void ShowCurrent()
         {
             REXLayoutItem current = ThisExtension.Layout.Current;
-            pageArea.Controls.Clear();
-            if (current?.Dialog != null) { current.Dialog.Dock = DockStyle.Fill; pageArea.Controls.Add(current.Dialog); }
+            foreach (Control page in pageArea.Controls) page.Visible = page == current?.Dialog;
         }
 
         void OpenCommand()

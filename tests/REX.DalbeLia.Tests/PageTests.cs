@@ -41,6 +41,28 @@ namespace REX.DalbeLia.Tests
             Raise(b, "OnValidating", new System.ComponentModel.CancelEventArgs());
             Raise(b, "OnValidated", EventArgs.Empty);
         }
+        /// <summary>Clicks a cell of a grid, as the user does.</summary>
+        static void Click(DataGridView grid, int column, int row)
+        {
+            Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
+            var e = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            Raise(grid, "OnMouseDown", e);
+            Raise(grid, "OnMouseUp", e);
+            Raise(grid, "OnMouseClick", e);
+        }
+        /// <summary>The user acts in the shown window, which is then closed and disposed.</summary>
+        void InWindow(Action act)
+        {
+            Exception fault = null;
+            REX.Common.REXExtensionForm.UserActs = form =>
+            {
+                try { act(); } catch (Exception e) { fault = e; }
+                form.BeginInvoke((Action)form.Close);
+            };
+            try { using (var form = ext.GetForm()) form.ShowDialog(); }
+            finally { REX.Common.REXExtensionForm.UserActs = null; }
+            Assert.Null(fault);
+        }
         void Select<TTag>(string combo, TTag tag)
         {
             ComboBox c = Get<ComboBox>(combo);
@@ -260,6 +282,21 @@ namespace REX.DalbeLia.Tests
             Assert.Equal(7, Data.Bays.GetByOrder(1).Geometry2D.HCR, 6);
             Cell(4, true);
             Assert.Equal(7, Data.Bays.GetByOrder(1).Geometry2D.HCL, 6);
+        }
+
+        /// <summary>In the window, the bay added on the bays page is the one the geometry page then edits.</summary>
+        [Fact]
+        public void WindowEditsTheBayChosenOnTheBaysPage()
+        {
+            InWindow(() =>
+            {
+                Raise(Get<Button>("button_AddBay"), "OnClick", EventArgs.Empty);
+                Open(LayoutInternalNames.Geometry2D);
+                Type("rexEditBox_B", "14");
+                Leave();
+            });
+            Assert.Equal(14, Data.Bays.GetByOrder(1).Geometry2D.B, 6);
+            Assert.Equal(10, Data.Bays.GetByOrder(0).Geometry2D.B, 6);
         }
 
         [Fact]

@@ -28,6 +28,8 @@ namespace REX.DalbeLia.Resources.Dialogs {
         private System.Windows.Forms.DataGridViewCheckBoxColumn Column_Reversed;
 
         protected override void Dispose(bool disposing) {
+            // Mono's grids raise SelectionChanged while they are disposed; the page is not refilled then.
+            ValidationSuspended = true;
             if(disposing && (components != null))
             {
                 components.Dispose();
