@@ -299,6 +299,27 @@ namespace REX.DalbeLia.Tests
             Assert.Equal(10, Data.Bays.GetByOrder(0).Geometry2D.B, 6);
         }
 
+        /// <summary>In the window, the reference cell of the bays grid picks the bay to copy and the
+        /// reversed cell mirrors the copy.</summary>
+        [Fact]
+        public void WindowBaysGridPicksTheReferencedBay()
+        {
+            InWindow(() =>
+            {
+                Raise(Get<Button>("button_AddBay"), "OnClick", EventArgs.Empty);
+                Data.Bays.GetByOrder(0).Geometry2D.HCR = 7;
+                DataGridView grid = Get<DataGridView>("dataGridView_Bays");
+                Click(grid, 3, 1);
+                ((ComboBox)grid.EditingControl).SelectedIndex = 1;   // the first bay, after "---"
+                Click(grid, 4, 1);
+                Click(grid, 0, 1);
+            });
+            GeneralBay copy = Data.Bays.GetByOrder(1);
+            Assert.Equal(Data.Bays.GetIdByOrder(0), copy.Reference.nOtherBayId);
+            Assert.True(copy.Reference.bReversed);
+            Assert.Equal(7, copy.Geometry2D.HCL, 6);
+        }
+
         [Fact]
         public void PreviewDrawsTheStructureAndAClickSelectsTheBay()
         {

@@ -127,7 +127,7 @@ namespace REX.DalbeLia.Resources.Dialogs {
             dataGridView_Bays.MultiSelect = false;
             dataGridView_Bays.Name = "dataGridView_Bays";
             dataGridView_Bays.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            dataGridView_Bays.CellValidated += dataGridView_Bays_CellValidated;
+            dataGridView_Bays.CellValueChanged += dataGridView_Bays_CellValidated;
             dataGridView_Bays.SelectionChanged += dataGridView_Bays_SelectionChanged;
             // 
             // Column_Number

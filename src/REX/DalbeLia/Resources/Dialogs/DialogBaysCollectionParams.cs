@@ -228,6 +228,9 @@ namespace REX.DalbeLia.Resources.Dialogs {
                 row.Cells[0].Value = (int)(bayOrder + 1);
                 row.Cells[1].Value = bay.Name;
                 row.Cells[2].Value = bay.Description;
+                // Each bay's reference item is made here, while no cell is edited: under Mono an item
+                // added to the column during an edit refills the open list and fails on its empty choice.
+                ((DataGridViewReferenceComboBoxColumn)dataGridView_Bays.Columns[3]).GetItemWithId(bayId);
                 row.Cells[3].Value = ((DataGridViewReferenceComboBoxColumn)dataGridView_Bays.Columns[3]).GetItemWithId(bay.Reference.nOtherBayId);
                 // The reversed flag is shown checked and editable only when the bay references
                 // another bay.
@@ -336,6 +339,7 @@ namespace REX.DalbeLia.Resources.Dialogs {
                     * ((int)base.ThisExtension.DFM.GetDataBase("n") - 1));
         }
 
+        // Handles CellValueChanged: Mono raises CellValidated before it stores the edited value.
         private void dataGridView_Bays_CellValidated(object sender, DataGridViewCellEventArgs e) {
             if(!ValidationSuspended) {
                 DataFrame3D d = ThisData;
