@@ -320,6 +320,26 @@ namespace REX.DalbeLia.Tests
             Assert.Equal(7, copy.Geometry2D.HCL, 6);
         }
 
+        /// <summary>In the window, span sizes typed one by one in the spans grid become the spans; a
+        /// letter is refused and the span keeps its size.</summary>
+        [Fact]
+        public void WindowSpansGridTakesTypedSpans()
+        {
+            InWindow(() =>
+            {
+                Get<RadioButton>("radioButton_definedSpan").Checked = true;
+                Type("rexEditBox_n", "4");
+                DataGridView grid = Get<DataGridView>("dataGridView_Spans");
+                foreach (var (row, text) in new[] { (2, "4"), (1, "5"), (0, "6"), (1, "x") })   // span 1 is the last row
+                {
+                    Click(grid, 1, row);
+                    grid.EditingControl.Text = text;
+                    Click(grid, 0, row);
+                }
+            });
+            Assert.Equal(new[] { 4.0, 5.0, 6.0 }, Data.BaysCollectionParams.spanWidths);
+        }
+
         [Fact]
         public void PreviewDrawsTheStructureAndAClickSelectsTheBay()
         {

@@ -163,6 +163,8 @@ namespace REX.Common.Engine.Controls
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
             DataGridViewREXEditBoxEditingControl editBox = (DataGridViewREXEditBoxEditingControl)DataGridView.EditingControl;
+            // Mono gives the box its grid only after this returns; the value seeded below needs it.
+            editBox.EditingControlDataGridView = DataGridView;
             DataGridViewREXEditBoxColumn column = (DataGridViewREXEditBoxColumn)OwningColumn;
 
             // Removing the handler before adding it keeps exactly one subscription per cell,

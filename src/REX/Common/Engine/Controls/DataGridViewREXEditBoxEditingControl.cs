@@ -60,8 +60,8 @@ namespace REX.Common.Engine.Controls{
         protected override void OnTextChanged(EventArgs e){
             base.OnTextChanged(e);
             // Setting the dirty flag and then clearing it in the same call makes the grid register
-            // the edit. This requires EditingControlDataGridView to have been assigned by the grid
-            // before any text changes.
+            // the edit. This requires EditingControlDataGridView to be assigned before any text
+            // changes; the cell assigns it before it seeds the value.
             EditingControlDataGridView.NotifyCurrentCellDirty(true);
             EditingControlDataGridView.NotifyCurrentCellDirty(false);
 

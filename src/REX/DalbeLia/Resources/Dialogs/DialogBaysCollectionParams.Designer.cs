@@ -189,7 +189,7 @@ namespace REX.DalbeLia.Resources.Dialogs {
             dataGridView_Spans.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnEnter;
             resources.ApplyResources(dataGridView_Spans, "dataGridView_Spans");
             dataGridView_Spans.Name = "dataGridView_Spans";
-            dataGridView_Spans.CellValidated += dataGridView_Spans_CellValidated;
+            dataGridView_Spans.CellValueChanged += dataGridView_Spans_CellValidated;
             // 
             // Column_SpanNumber
             // 

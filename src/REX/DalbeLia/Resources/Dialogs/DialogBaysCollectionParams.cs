@@ -380,6 +380,7 @@ namespace REX.DalbeLia.Resources.Dialogs {
             }
         }
 
+        // Handles CellValueChanged, as dataGridView_Bays_CellValidated does.
         private void dataGridView_Spans_CellValidated(object sender, DataGridViewCellEventArgs e) {
             if(!ValidationSuspended) {
                 DataFrame3D d = ThisData;
