@@ -28,6 +28,8 @@ namespace REX.DalbeLia.Resources.Dialogs {
         private System.Windows.Forms.DataGridViewCheckBoxColumn Column_Reversed;
 
         protected override void Dispose(bool disposing) {
+            // Mono's grids raise SelectionChanged while they are disposed; the page is not refilled then.
+            ValidationSuspended = true;
             if(disposing && (components != null))
             {
                 components.Dispose();
@@ -125,7 +127,7 @@ namespace REX.DalbeLia.Resources.Dialogs {
             dataGridView_Bays.MultiSelect = false;
             dataGridView_Bays.Name = "dataGridView_Bays";
             dataGridView_Bays.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            dataGridView_Bays.CellValidated += dataGridView_Bays_CellValidated;
+            dataGridView_Bays.CellValueChanged += dataGridView_Bays_CellValidated;
             dataGridView_Bays.SelectionChanged += dataGridView_Bays_SelectionChanged;
             // 
             // Column_Number
@@ -187,7 +189,7 @@ namespace REX.DalbeLia.Resources.Dialogs {
             dataGridView_Spans.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnEnter;
             resources.ApplyResources(dataGridView_Spans, "dataGridView_Spans");
             dataGridView_Spans.Name = "dataGridView_Spans";
-            dataGridView_Spans.CellValidated += dataGridView_Spans_CellValidated;
+            dataGridView_Spans.CellValueChanged += dataGridView_Spans_CellValidated;
             // 
             // Column_SpanNumber
             // 
