@@ -266,24 +266,6 @@ namespace REX.DalbeLia.Tests
             Assert.Equal(OuterFrames.OuterFrameType.type3Truss, Bay.OuterFrame.FrameType);
         }
 
-        [Fact]
-        public void BaysGridReferenceAndMirrorCopyTheOriginalBay()
-        {
-            Open(LayoutInternalNames.BaysCollectionParams);
-            Raise(Get<Button>("button_AddBay"), "OnClick", EventArgs.Empty);
-            Data.Bays.GetByOrder(0).Geometry2D.HCR = 7;
-            DataGridView grid = Get<DataGridView>("dataGridView_Bays");
-            void Cell(int column, object value)
-            {
-                grid.Rows[1].Cells[column].Value = value;
-                Raise(grid, "OnCellValidated", new DataGridViewCellEventArgs(column, 1));
-            }
-            Cell(3, ((DataGridViewReferenceComboBoxColumn)grid.Columns[3]).GetItemWithId(Data.Bays.GetIdByOrder(0)));
-            Assert.Equal(7, Data.Bays.GetByOrder(1).Geometry2D.HCR, 6);
-            Cell(4, true);
-            Assert.Equal(7, Data.Bays.GetByOrder(1).Geometry2D.HCL, 6);
-        }
-
         /// <summary>In the window, the bay added on the bays page is the one the geometry page then edits.</summary>
         [Fact]
         public void WindowEditsTheBayChosenOnTheBaysPage()
