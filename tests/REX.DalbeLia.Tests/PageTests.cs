@@ -312,10 +312,11 @@ namespace REX.DalbeLia.Tests
                 Get<RadioButton>("radioButton_definedSpan").Checked = true;
                 Type("rexEditBox_n", "4");
                 DataGridView grid = Get<DataGridView>("dataGridView_Spans");
-                foreach (var (row, text) in new[] { (2, "4"), (1, "5"), (0, "6"), (1, "x") })   // span 1 is the last row
+                // Span 1 is the last row; the first cell is left as it shows, with its unit.
+                foreach (var (row, text) in new[] { (0, null), (2, "4"), (1, "5"), (0, "6"), (1, "x") })
                 {
                     Click(grid, 1, row);
-                    grid.EditingControl.Text = text;
+                    if (text != null) grid.EditingControl.Text = text;
                     Click(grid, 0, row);
                 }
             });

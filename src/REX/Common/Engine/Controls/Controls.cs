@@ -136,6 +136,13 @@ namespace REX.Common.Engine.Controls
         }
 
 
+        // The box's text is in display units: SetValue reads it, so it is handed on as typed.
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle,
+            TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+        {
+            return formattedValue;
+        }
+
         // the type of the formatted value stored by the cell
         public override Type FormattedValueType
         {
