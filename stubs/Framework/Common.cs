@@ -127,9 +127,10 @@ namespace REX.Common
         public IWin32Window GetWindowForParent() { return GetForm(); }
         public global::System.Drawing.Icon GetIcon() { return global::System.Drawing.SystemIcons.Application; }
 
-        /// <summary>The framework's Run command.</summary>
+        /// <summary>The framework's Run command: the current page's data is taken first.</summary>
         public void Run()
         {
+            OnSetData();
             if (!OnCanRun()) return;
             OnRun();
             OnShowResults();
@@ -191,12 +192,14 @@ namespace REX.Common
             return ok;
         }
 
-        /// <summary>The units preference: the boxes keep their base values and are shown in the new units.</summary>
+        /// <summary>The units preference: the boxes keep their base values, and the current page is shown again from the data in the new units.</summary>
         public void ChangeUnits(REXUnitsSystemType system)
         {
             DFM.CommitAll();
+            OnSetData();
             Units.UnitsSystem = system;
             OnPreferencesChanged();
+            OnSetDialogs();
         }
 
         /// <summary>Close: asks OnCanClose, then OnClose.</summary>

@@ -323,6 +323,23 @@ namespace REX.DalbeLia.Tests
             Assert.Equal(new[] { 4.0, 5.0, 6.0 }, Data.BaysCollectionParams.spanWidths);
         }
 
+        /// <summary>In the window, OK clicked on the documentation page runs with the note path typed there.</summary>
+        [Fact]
+        public void WindowOkTakesTheNotePathTypedOnTheCurrentPage()
+        {
+            Data.Analysis.Calculations = false;
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".rtf");
+            InWindow(() =>
+            {
+                Open(LayoutInternalNames.Documentation);
+                Get<CheckBox>("checkBox_Note").Checked = true;
+                Get<RadioButton>("radioButton_NDSave").Checked = true;
+                Get<TextBox>("editBox_NDSave").Text = path;
+                ((Button)ext.GetForm().Controls.Find("ButtonOK", true).Single()).PerformClick();
+            });
+            Assert.True(System.IO.File.Exists(path));
+        }
+
         [Fact]
         public void PreviewDrawsTheStructureAndAClickSelectsTheBay()
         {
