@@ -33,6 +33,7 @@ namespace ImageComboUi
 
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
+            e.DrawBackground();
             // An index below 0 means the edit area with no selection, so the control's Text is
             // drawn.
             if (e.Index < 0)
