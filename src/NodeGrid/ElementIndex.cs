@@ -138,11 +138,14 @@ namespace NodeGrid {
 
         void MergeElement(PlanePoint point, QIqaNqAPNQDJv5w8dyN.ModelElement element) {
             // An element whose id is new is recreated at the other index's position; if that
-            // position is already taken by a different id, SortedList.Add throws.
-            if (!elementsById.ContainsKey(element.UUgOmRAYH))
-                AddElement(point, new QIqaNqAPNQDJv5w8dyN.ModelElement(element.UUgOmRAYH));
+            // position is already taken by a different id, the loads go to the element there.
+            QIqaNqAPNQDJv5w8dyN.ModelElement target;
+            if (!elementsById.TryGetValue(element.UUgOmRAYH, out target) && !sortedElements.TryGetValue(point, out target)) {
+                target = new QIqaNqAPNQDJv5w8dyN.ModelElement(element.UUgOmRAYH);
+                AddElement(point, target);
+            }
 
-            elementsById[element.UUgOmRAYH].E48tELFLo(element.io);
+            target.E48tELFLo(element.io);
         }
 
         /// <summary>
