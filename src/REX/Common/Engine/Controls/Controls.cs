@@ -346,6 +346,7 @@ namespace REX.Common.Engine.Controls
 
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
+            e.DrawBackground();
             // Index -1 draws the edit portion: the current text, shifted right by one image width
             // so it lines up with item text.
             if (e.Index < 0)
@@ -369,8 +370,8 @@ namespace REX.Common.Engine.Controls
                         // images.
                         int w = (int)(imgs.ImageSize.Height * GetDpiFactor(DIR.DIR_X));
                         int h = (int)(imgs.ImageSize.Width * GetDpiFactor(DIR.DIR_Y));
-                        Bitmap scaled = ResizeBitmap(img, w, h);
-                        e.Graphics.DrawImage(scaled, e.Bounds.Left, e.Bounds.Top + (int)(0.5 * (e.Bounds.Height - scaled.Height)));
+                        using (Bitmap scaled = ResizeBitmap(img, w, h))
+                            e.Graphics.DrawImage(scaled, e.Bounds.Left, e.Bounds.Top + (int)(0.5 * (e.Bounds.Height - scaled.Height)));
                     }
                     else
                         ImageList.Draw(e.Graphics, e.Bounds.Left, e.Bounds.Top + (int)(0.5 * (e.Bounds.Height - imgs.ImageSize.Height)), itm.ImageIndex);
