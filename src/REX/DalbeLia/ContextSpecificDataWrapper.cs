@@ -31,7 +31,7 @@ namespace REX.DalbeLia
         /// </summary>
         public void OnSerializingData()
         {
-            ((IContextSpecificData)((object)Value)).GetAsCommonRepresentation();
+            valuesByInt.Set((int)REXInterfaceType.REXInterfaceType_Common, (DataInterfaceType)((object)((IContextSpecificData)((object)Value)).GetAsCommonRepresentation()));
         }
 
         /// <summary>
