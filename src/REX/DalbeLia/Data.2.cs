@@ -39,6 +39,15 @@ namespace REX.DalbeLia
   // Converter that invokes deserialization callbacks
   public class OnDeserializedConverter<T> : JsonConverter<T>
   {
+    // Behaves like the outer factory but declines T itself, so the inner call cannot loop here.
+    private sealed class ExcludingFactory : OnDeserializedConverterFactory
+    {
+      public override bool CanConvert(Type typeToConvert)
+      {
+        return typeToConvert != typeof(T) && base.CanConvert(typeToConvert);
+      }
+    }
+
     /// <summary>
     /// Deserializes with default rules, then runs OnDeserialized methods so they see fully
     /// populated fields.
@@ -48,14 +57,14 @@ namespace REX.DalbeLia
       // Create a new options without this converter to avoid infinite recursion
       var newOptions = new JsonSerializerOptions(options);
 
-      // Remove this converter factory to avoid infinite recursion
+      // Swap this converter factory for one that skips only T, avoiding infinite recursion
       for (int i = newOptions.Converters.Count - 1; i >= 0; i--)
       {
-        // Walks backwards so RemoveAt does not shift indices still to be visited; leaving the
-        // factory in place would route the inner call back here without end.
+        // Nested types keep their callbacks; leaving the original factory in place would route
+        // the inner call back here without end.
         if (newOptions.Converters[i] is OnDeserializedConverterFactory)
         {
-          newOptions.Converters.RemoveAt(i);
+          newOptions.Converters[i] = new ExcludingFactory();
         }
       }
 
