@@ -89,11 +89,21 @@ namespace REX.DalbeLia.Tests
             data.ProjectOptions.bNewStructure = false;
             data.Analysis.Calculations = true;
             robot.SetIs360(false);
+            RobotStructure str = robot.Project.Structure;
+            RobotStructureCache cache = str.CreateCache();
+            cache.EnsureNodeExist(-20, -20, 0);
+            str.ApplyCache(cache);
 
             ext.Run();
 
             Assert.DoesNotContain(robot.Calls, c => c.StartsWith("Project.New") || c.StartsWith("CalculateEx"));
-            Assert.NotNull(robot.Project.Structure.Bars.Get(1));
+            Assert.NotNull(str.Bars.Get(1));
+            // The supports go to the new nodes, numbered after the node already there.
+            var structure = new Structure();
+            structure.FillFromParams(data, out IntermediateStructure intermediate);
+            var supported = Enumerable.Range(1, 1000).Select(str.Nodes.Get).TakeWhile(n => n != null)
+                .Where(n => n.HasLabel(IRobotLabelType.I_LT_NODAL_SUPPORT) == 1).Select(n => Tuple.Create(n.X, n.Y, n.Z));
+            Assert.Equal(structure.Supports.Select(s => structure.Nodes[s.Node].Point).Select(p => Tuple.Create(p.X, p.Y, p.Z)).Distinct().OrderBy(p => p), supported.OrderBy(p => p));
         }
 
         [Fact]

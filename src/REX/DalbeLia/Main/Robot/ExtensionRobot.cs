@@ -555,15 +555,15 @@ namespace REX.DalbeLia.Main.Robot
                         used[j] = true;
                         {
                             {
-                                // Both branches add the same node, so the comparison does not
-                                // affect the result.
+                                // A cache index beyond the apply info range is added as is;
+                                // otherwise it is mapped to the Robot node number.
                                 if (ai.Nodes.Count < nodesStructure2Ai[structure.Supports[j].Node])
                                 {
                                     sel.AddOne(nodesStructure2Ai[structure.Supports[j].Node]);
                                 }
                                 else
                                 {
-                                    sel.AddOne(nodesStructure2Ai[structure.Supports[j].Node]);
+                                    sel.AddOne(ai.Nodes.Get(nodesStructure2Ai[structure.Supports[j].Node]));
                                 }
                             }
                         }
@@ -1453,8 +1453,8 @@ namespace REX.DalbeLia.Main.Robot
 
                         if ( dparam66 != null )
                         {
-                            dparam66.BucklingDiagramY = IRDimBuckDiagramCM66.I_DBTCM66_USER;
-                            dparam66.BucklingDiagramZ = IRDimBuckDiagramCM66.I_DBTCM66_STRAIGHT;
+                            dparam66.BucklingDiagramY = IRDimBuckDiagramCM66.I_DBTCM66_STRAIGHT;
+                            dparam66.BucklingDiagramZ = IRDimBuckDiagramCM66.I_DBTCM66_USER;
                             dparam66.LatBuckType = IRDimLaterBuckTypeCM66.I_DLBTCM66_USER;
                             dparam66.LoadTypeY = IRDimLoadTypeCM66.I_DLTCM66_STAT1;
                             dparam66.LoadTypeZ = IRDimLoadTypeCM66.I_DLTCM66_STAT1;
