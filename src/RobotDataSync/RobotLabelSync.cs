@@ -398,10 +398,8 @@ namespace RobotDataSync
             {
                 string text = availableNames.Get(i).ToString();
                 IRobotLabel robotLabel = labels.Create(IRobotLabelType.I_LT_SUPPORT, text);
-                // A null Data is passed to ReadSupportData, and that method dereferences it.
                 IRobotNodeSupportData supportData = (robotLabel != null) ? ((IRobotNodeSupportData)robotLabel.Data) : null;
-                SupportTypeParamsCommon supportTypeParamsCommon = this.ReadSupportData(supportData);
-                int num2 = supportTypeParamsCommon.mj();
+                int num2 = (supportData != null) ? this.ReadSupportData(supportData).mj() : int.MaxValue;
                 if (num2 < num)
                 {
                     num = num2;
@@ -411,8 +409,7 @@ namespace RobotDataSync
             string @default = labels.GetDefault(IRobotLabelType.I_LT_SUPPORT);
             IRobotLabel robotLabel2 = labels.Create(IRobotLabelType.I_LT_SUPPORT, @default);
             IRobotNodeSupportData defaultSupportData = (robotLabel2 != null) ? ((IRobotNodeSupportData)robotLabel2.Data) : null;
-            SupportTypeParamsCommon supportTypeParamsCommon2 = this.ReadSupportData(defaultSupportData);
-            int num3 = supportTypeParamsCommon2.mj();
+            int num3 = (defaultSupportData != null) ? this.ReadSupportData(defaultSupportData).mj() : int.MaxValue;
             if (num3 <= num)
             {
                 num = num3;
@@ -553,8 +550,7 @@ namespace RobotDataSync
             RobotLabelServer labels = robotApp.Project.Structure.Labels;
             IRobotLabel robotLabel = labels.Create(IRobotLabelType.I_LT_SUPPORT, name);
             IRobotNodeSupportData supportData = (robotLabel != null) ? ((IRobotNodeSupportData)robotLabel.Data) : null;
-            SupportTypeParamsCommon result = this.ReadSupportData(supportData);
-            return result;
+            return (supportData != null) ? this.ReadSupportData(supportData) : null;
         }
 
         /// <summary>

@@ -342,7 +342,7 @@ namespace REX.DalbeLia.Main.Robot
                 string supportName = namesArr.Get(i).ToString();
                 IRobotLabel label = labels.Create(IRobotLabelType.I_LT_NODAL_SUPPORT, supportName);
                 IRobotNodeSupportData supportData = label == null ? null : (IRobotNodeSupportData)label.Data;
-                int rigidity = GetSupportDataCommonRepresentation(supportData).GetRigidityCount();
+                int rigidity = supportData == null ? int.MaxValue : GetSupportDataCommonRepresentation(supportData).GetRigidityCount();
                 if (rigidity < minRigidity)
                 {
                     minRigidity = rigidity;
@@ -353,7 +353,7 @@ namespace REX.DalbeLia.Main.Robot
             string defaultSupportName = labels.GetDefault(IRobotLabelType.I_LT_NODAL_SUPPORT);
             IRobotLabel defSupportLabel = labels.Create(IRobotLabelType.I_LT_NODAL_SUPPORT, defaultSupportName);
             IRobotNodeSupportData defSupportData = defSupportLabel == null ? null : (IRobotNodeSupportData)defSupportLabel.Data;
-            int defRigidity = GetSupportDataCommonRepresentation(defSupportData).GetRigidityCount();
+            int defRigidity = defSupportData == null ? int.MaxValue : GetSupportDataCommonRepresentation(defSupportData).GetRigidityCount();
             // Robot's default support wins ties, so it is chosen whenever it is among the least
             // rigid.
             if (defRigidity <= minRigidity)
@@ -481,7 +481,7 @@ namespace REX.DalbeLia.Main.Robot
         {
             IRobotLabel label = robot.Project.Structure.Labels.Create(IRobotLabelType.I_LT_NODAL_SUPPORT, supportLabel);
             IRobotNodeSupportData data = label == null ? null : (IRobotNodeSupportData)label.Data;
-            return GetSupportDataCommonRepresentation(data);
+            return data == null ? null : GetSupportDataCommonRepresentation(data);
         }
 
         private SupportTypeParamsCommon GetSupportDataCommonRepresentation(IRobotNodeSupportData data)
