@@ -75,6 +75,7 @@ namespace REX.DalbeLia.Main.Robot
             if (!superbarP0.HasValue)
             {
                 barKind = barInfo.barKind;
+                slabBeamDSB = barInfo.slabBeamDSB;
                 bucklingsGlobalX = new List<double>(barInfo.bucklingsGlobalX);
                 bucklingsGlobalY = new List<double>(barInfo.bucklingsGlobalY);
                 latBucklingsLower = new List<double>(barInfo.latBucklingsLower);
