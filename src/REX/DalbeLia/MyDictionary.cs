@@ -161,6 +161,10 @@ namespace REX.DalbeLia
                                                     localValue = (ValueType)classTypedObject;
                                                 }
                                             }
+                                            else
+                                            {
+                                                reader.Skip();
+                                            }
                                         }
                                         else
                                         {
