@@ -127,6 +127,7 @@ namespace REX.DalbeLia.Tests
         {
             DataFrame3D data = MinimalFrame();
             Bay.Geometry2D.BT = 3;
+            Bay.Purlins.LBeamEnabled = true;
             GeneralBayContainer bays = data.Bays;
             bays.AddBayCopyAfterCurrent(bays.GetIdByOrder(0));
             GeneralBay second = bays.GetByOrder(1);
@@ -135,6 +136,7 @@ namespace REX.DalbeLia.Tests
             bays.PropagateParametersFromReferencedBay(second.Id);
 
             Assert.Equal(7, second.Geometry2D.BT);
+            Assert.True(second.Purlins.RBeamEnabled && !second.Purlins.LBeamEnabled);
             Structure s = Build(data);
             Assert.True(HasNode(s, 3, 0, 7.55));
             Assert.True(HasNode(s, 10 + 7, 0, 7.55));
@@ -144,6 +146,7 @@ namespace REX.DalbeLia.Tests
         public void BaysCanBeAddedCopiedMovedRemovedAndReferenced()
         {
             GeneralBayContainer bays = MinimalFrame().Bays;
+            Data.BaysCollectionParams.spanWidths = new System.Collections.Generic.List<double> { 6 };
             int first = bays.GetIdByOrder(0);
             bays.AddNewBayAfterCurrent(REXUnitsSystemType.Metric, Data.BaysCollectionParams, first);
             int added = bays.CurrentBayId;

@@ -310,6 +310,7 @@ namespace REX.DalbeLia
             Swap(ref DPCL, ref DPCR);
             // Only the wrapper references are exchanged. No section data is copied.
             Swap(ref LBeamSectMat, ref RBeamSectMat);
+            Swap(ref LBeamEnabled, ref RBeamEnabled);
         }
 
         internal void SetGlobalMaterials(GlobalMaterials globalMaterialsTool, Dictionary<ProjectOptions.ElemType, string> globalMaterials)
@@ -456,13 +457,13 @@ namespace REX.DalbeLia
             if (projectParams != null)
             {
                 // Default bracing goes on span 0 and span N-2. For example, N = 5 gives spans 0
-                // and 3. Dictionary.Add throws if both keys are equal (N = 2), and N below 2 gives
-                // a negative key.
+                // and 3. If both keys are equal (N = 2), that span gets a single entry, and N below 2
+                // gives a negative key.
                 int sp1 = 0;
 			    int sp2 = projectParams.N - 2;
 
 				Purlins.Add(sp1, new SpanBracingData());
-                Purlins.Add(sp2, new SpanBracingData());
+                Purlins[sp2] = new SpanBracingData();
 
                 // Both default spans get cross bracing on the roof and on both walls.
                 Purlins[sp1].Roof = RoofBracings.CrossBracingId;
