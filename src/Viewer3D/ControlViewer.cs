@@ -174,6 +174,10 @@ namespace Viewer3D
             // screen up (eye Y).
             Vector3D NonRotatedUp = new Vector3D(0, 0, 1) * m_MatrixEye;
             NonRotatedUp.Z = 0;
+            if (NonRotatedUp.Length < 0.000001)
+            {
+                return;
+            }
             NonRotatedUp.Normalize();
             axis = Vector3D.CrossProduct(NonRotatedUp, new Vector3D(0, 1, 0));
             // When up is already aligned with eye Y the cross product vanishes, so any axis will

@@ -95,6 +95,10 @@ namespace REX.DalbeLia.Resources.Dialogs
 
             // установка z
             Vector3D eyeRotationAxis = -Vector3D.CrossProduct(eyeZHome, eyeZ);
+            if (eyeRotationAxis.Length < 1e-6)
+            {
+                eyeRotationAxis = new Vector3D(1, 0, 0);
+            }
             eyeRotationAxis.Normalize();
             double angle = Vector3D.AngleBetween(eyeZHome, eyeZ);
             // Matrix3D.Rotate appends, so the turn happens in eye space after the existing
@@ -106,7 +110,12 @@ namespace REX.DalbeLia.Resources.Dialogs
             var eyeY = new Vector3D(0, 0, 1) * world2eye;
             // Dropping Z projects the world vertical onto the screen plane before its tilt from
             // eye +Y is measured.
-            eyeY.Z = 0; eyeY.Normalize();
+            eyeY.Z = 0;
+            if (eyeY.Length < 1e-6)
+            {
+                return;
+            }
+            eyeY.Normalize();
             // вертикаль, перпендикулярная eyeY в той же плоскости (ось Y экрана)
             eyeRotationAxis = Vector3D.CrossProduct(eyeY, new Vector3D(0, 1, 0));
             // Parallel or opposite vectors give a zero cross product. In either case eye Z serves
@@ -196,6 +205,8 @@ namespace REX.DalbeLia.Resources.Dialogs
         {
             // A new bitmap at the current size on each paint, so Draw always gets a buffer that
             // matches the control.
+            backGraphics?.Dispose();
+            backBitmap?.Dispose();
             backBitmap = new Bitmap(Size.Width, Size.Height);
             backGraphics = Graphics.FromImage(backBitmap);
             backGraphics.SmoothingMode = SmoothingMode.HighQuality;
