@@ -49,6 +49,11 @@ namespace REX.DalbeLia.Resources.Dialogs {
             return itemsById[nBayId];
         }
 
+        public DataGridViewReferenceComboBoxColumn() {
+            CellTemplate = new DataGridViewReferenceComboBoxColumnCell();
+            ValueType = typeof(ReferenceColumnValue);
+        }
+
         public DataGridViewReferenceComboBoxColumn(Extension extension_) {
             extension = extension_;
             CellTemplate = new DataGridViewReferenceComboBoxColumnCell();
