@@ -95,8 +95,8 @@ namespace REX.DalbeLia.Resources.Dialogs
             radioButton_LowerLeft.Checked = ThisBay.Truss.Begin == TrussParams.BTStart.lower;
             radioButton_UpperLeft.Checked = ThisBay.Truss.Begin == TrussParams.BTStart.upper;
 
-            // The picture is taken by the item's position in the list, not by enum value, so this
-            // array's order must follow the order the items were added above.
+            // The picture is taken by the stored truss type's enum value, not by the item's position
+            // in the list, so this array's order must follow the enum's order.
             PresentationControl.Image = new System.Drawing.Image[]
             {
                 Images.LayoutTruss_0,
@@ -106,7 +106,7 @@ namespace REX.DalbeLia.Resources.Dialogs
                 Images.LayoutTruss_4,
                 Images.LayoutTruss_5,
                 Images.LayoutTruss_6
-            }[comboBoxImage_Truss.SelectedIndex];
+            }[(int)ThisBay.Truss.Truss];
 
             UpdateGray();
         }
