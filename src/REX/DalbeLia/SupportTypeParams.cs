@@ -143,8 +143,8 @@ namespace REX.DalbeLia {
 
     public IContextSpecificData GetAsCommonRepresentation()
     {
-      // The neutral form is read from Robot only once and then cached; later changes to Type are
-      // not reflected.
+      // The neutral form is read from Robot only once and then cached; later direct changes to Type
+      // are not reflected.
       if (supportTypeParamsCommon == null)
       {
         RO.RobotApplication RobotApp = (RO.RobotApplication)DataFactory.Factory.ThisExtension.Robot.RobotApplication;
@@ -157,6 +157,7 @@ namespace REX.DalbeLia {
     {
       // Defaults first, so Type still has a value if Robot cannot provide a matching support.
       SetDefault();
+      supportTypeParamsCommon = null;
       SupportTypeParamsCommon common_data = (SupportTypeParamsCommon)d;
       RO.RobotApplication RobotApp = (RO.RobotApplication)DataFactory.Factory.ThisExtension.Robot.RobotApplication;
       RD.Main.Robot.Profiles.Instance.ProvideSupportTypeInRobot(RobotApp, out Type, common_data);
