@@ -158,7 +158,7 @@ namespace Viewer3D
 
             Vector3D NonRotatedEyeLoc = new Vector3D(0, 0, -1);
             // Only the same direction is skipped; an exactly opposite direction gives a zero cross
-            // product and an invalid axis below.
+            // product and is handled below.
             if ((vt2 - NonRotatedEyeLoc).Length < 0.000001) // Rotation is too small anyway
             {
                 return;
@@ -166,6 +166,10 @@ namespace Viewer3D
 
             Vector3D axis = Vector3D.CrossProduct(NonRotatedEyeLoc, vt2);
             axis = -axis;
+            if (axis.Length < 0.000001)
+            {
+                axis = new Vector3D(1, 0, 0);
+            }
             axis.Normalize();
 
             m_MatrixEye.Rotate(new Quaternion(axis, Vector3D.AngleBetween(NonRotatedEyeLoc, vt2)));
@@ -280,8 +284,16 @@ namespace Viewer3D
         /// <param name="e">A <see cref="T:System.Windows.Forms.PaintEventArgs"/> that contains the event data.</param>
         protected override void OnPaint(PaintEventArgs e)
         {
-            // A new bitmap and Graphics are created on each paint; the previous ones are not
+            // A new bitmap and Graphics are created on each paint; the previous ones are
             // disposed here.
+            if (m_Graphics != null)
+            {
+                m_Graphics.Dispose();
+            }
+            if (m_Bitmap != null)
+            {
+                m_Bitmap.Dispose();
+            }
             m_Bitmap = new Bitmap(this.Size.Width, this.Size.Height);
             m_Graphics = Graphics.FromImage(m_Bitmap);
             m_Graphics.SmoothingMode = SmoothingMode.HighQuality;
