@@ -217,7 +217,7 @@ namespace REX.DalbeLia.Resources.Dialogs
 			}
 			// This tests Roof after it was reassigned above, so it sees the type chosen in this
 			// dialog.
-			if (ThisBay.Geometry2D.Roof == 0 && Main.Truss.IsTrussTrialnge(ThisBay.Truss.Truss))
+			if (ThisBay.Geometry2D.Roof == RoofType.singleRoof && Main.Truss.IsTrussTrialnge(ThisBay.Truss.Truss))
 			{
 				ThisBay.Truss.Truss = TrussParams.TrussType.type1;
 			}
