@@ -31,7 +31,7 @@ namespace REX.DalbeLia
         /// </summary>
         public void OnSerializingData()
         {
-            valuesByInt.Set((int)REXInterfaceType.REXInterfaceType_Common, (DataInterfaceType)((object)((IContextSpecificData)((object)Value)).GetAsCommonRepresentation()));
+            valuesByInt.Set((int)REXInterfaceType.REXInterfaceType_Common, (DataInterfaceType)((IContextSpecificData)Value).GetAsCommonRepresentation());
         }
 
         /// <summary>
@@ -49,10 +49,10 @@ namespace REX.DalbeLia
 
             if (!valuesByInt.Has((int)CurrentContext))
             {
-                Value = ((DataInterfaceType)DataFactory.Factory.Create(typeof(DataInterfaceType)));
+                Value = (DataInterfaceType)DataFactory.Factory.Create(typeof(DataInterfaceType));
                 if (valuesByInt.Has((int)REXInterfaceType.REXInterfaceType_Common))
                 {
-                    ((IContextSpecificData)((object)Value)).SetFromCommonRepresentation((IContextSpecificData)((object)valuesByInt.Get((int)REXInterfaceType.REXInterfaceType_Common)));
+                    ((IContextSpecificData)Value).SetFromCommonRepresentation((IContextSpecificData)valuesByInt.Get((int)REXInterfaceType.REXInterfaceType_Common));
                 }
             }
         }
@@ -98,7 +98,7 @@ namespace REX.DalbeLia
             {
                 valuesByInt = new MyDictionary<int, DataInterfaceType>();
             }
-            Value = (DataInterfaceType)((object)data);
+            Value = data;
         }
     }
 }
