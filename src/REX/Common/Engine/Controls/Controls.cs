@@ -417,6 +417,7 @@ namespace REX.Common.Engine.Controls
             workGraphics.PixelOffsetMode = PixelOffsetMode.HighQuality;
             workGraphics.CompositingQuality = CompositingQuality.HighQuality;
             workGraphics.DrawImage(orginalBitmap, new Rectangle(0, 0, newWidth, newHeight));
+            workGraphics.Dispose();
             return Result;
         }
     }
