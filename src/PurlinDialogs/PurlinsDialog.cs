@@ -9,7 +9,7 @@ using REX.DalbeLia.Resources.Dialogs;
 
 namespace PurlinDialogs
 {
-	internal class PurlinsDialog:kWGd6h8Dip5R0iw84dH.ExtensionDialogBase
+	internal class PurlinsDialog:REX.DalbeLia.Resources.Dialogs.ExtensionDialogBase
 	{
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.GroupBox groupBox_Definition;
@@ -38,14 +38,14 @@ namespace PurlinDialogs
 		private System.Windows.Forms.RadioButton radioButton_ContinousPurlins;
 		private System.Windows.Forms.RadioButton radioButton_SinglePurlins;
 		private System.Windows.Forms.CheckedListBox checkedListBox_PurlinsBraces;
-		private RhECUh83q7aFeQsdQy6.SectionMaterialControl controlSectMat_Purlins;
+		private REX.DalbeLia.Resources.Dialogs.SectionMaterialControl controlSectMat_Purlins;
 		private REX.DalbeLia.Resources.Dialogs.ControlSectMatDescPlaceholder controlSectMatDesc_Purlins;
 		private System.Windows.Forms.GroupBox groupBox_CrestBeam;
-		private RhECUh83q7aFeQsdQy6.SectionMaterialControl controlSectMat_CrestBeam;
+		private REX.DalbeLia.Resources.Dialogs.SectionMaterialControl controlSectMat_CrestBeam;
 		private REX.DalbeLia.Resources.Dialogs.ControlSectMatDescPlaceholder controlSectMatDesc_CrestBeam;
 		private System.Windows.Forms.GroupBox groupBox_Beam;
-		private RhECUh83q7aFeQsdQy6.SectionMaterialControl controlSectMat_BeamLeft;
-		private RhECUh83q7aFeQsdQy6.SectionMaterialControl controlSectMat_BeamRight;
+		private REX.DalbeLia.Resources.Dialogs.SectionMaterialControl controlSectMat_BeamLeft;
+		private REX.DalbeLia.Resources.Dialogs.SectionMaterialControl controlSectMat_BeamRight;
 		private REX.DalbeLia.Resources.Dialogs.ControlSectMatDescPlaceholder controlSectMatDesc_Beam;
 		private System.Windows.Forms.CheckBox checkBox_CrestBeam;
 		private System.Windows.Forms.CheckBox checkBox_BeamRight;
@@ -105,17 +105,17 @@ namespace PurlinDialogs
 			this.groupBox_PurlinsBraces = new System.Windows.Forms.GroupBox();
 			this.checkedListBox_PurlinsBraces = new System.Windows.Forms.CheckedListBox();
 			this.groupBox_Purlins = new System.Windows.Forms.GroupBox();
-			this.controlSectMat_Purlins = new RhECUh83q7aFeQsdQy6.SectionMaterialControl();
+			this.controlSectMat_Purlins = new REX.DalbeLia.Resources.Dialogs.SectionMaterialControl();
 			this.controlSectMatDesc_Purlins = new REX.DalbeLia.Resources.Dialogs.ControlSectMatDescPlaceholder();
 			this.groupBox_CrestBeam = new System.Windows.Forms.GroupBox();
 			this.checkBox_CrestBeam = new System.Windows.Forms.CheckBox();
-			this.controlSectMat_CrestBeam = new RhECUh83q7aFeQsdQy6.SectionMaterialControl();
+			this.controlSectMat_CrestBeam = new REX.DalbeLia.Resources.Dialogs.SectionMaterialControl();
 			this.controlSectMatDesc_CrestBeam = new REX.DalbeLia.Resources.Dialogs.ControlSectMatDescPlaceholder();
 			this.groupBox_Beam = new System.Windows.Forms.GroupBox();
 			this.checkBox_BeamRight = new System.Windows.Forms.CheckBox();
 			this.checkBox_BeamLeft = new System.Windows.Forms.CheckBox();
-			this.controlSectMat_BeamLeft = new RhECUh83q7aFeQsdQy6.SectionMaterialControl();
-			this.controlSectMat_BeamRight = new RhECUh83q7aFeQsdQy6.SectionMaterialControl();
+			this.controlSectMat_BeamLeft = new REX.DalbeLia.Resources.Dialogs.SectionMaterialControl();
+			this.controlSectMat_BeamRight = new REX.DalbeLia.Resources.Dialogs.SectionMaterialControl();
 			this.controlSectMatDesc_Beam = new REX.DalbeLia.Resources.Dialogs.ControlSectMatDescPlaceholder();
 			this.checkBox_Purlins = new System.Windows.Forms.CheckBox();
 			this.groupBox_Definition.SuspendLayout();
@@ -129,7 +129,7 @@ namespace PurlinDialogs
 			// 
 			// controlPresentation
 			// 
-			resources.ApplyResources(this.gm, "controlPresentation");
+			resources.ApplyResources(this.controlPresentation, "controlPresentation");
 			// 
 			// groupBox_Definition
 			// 
@@ -583,8 +583,8 @@ namespace PurlinDialogs
 			this.Controls.Add(this.groupBox_Dimmensions);
 			this.Controls.Add(this.groupBox_Definition);
 			this.Name = "DialogPurlins";
-			this.Controls.SetChildIndex(this.gm, 0);
-			this.Controls.SetChildIndex(this.gl, 0);
+			this.Controls.SetChildIndex(this.controlPresentation, 0);
+			this.Controls.SetChildIndex(this.baySelectorControl, 0);
 			this.Controls.SetChildIndex(this.groupBox_Definition, 0);
 			this.Controls.SetChildIndex(this.groupBox_Dimmensions, 0);
 			this.Controls.SetChildIndex(this.groupBox_PurlinsType, 0);
@@ -614,100 +614,100 @@ namespace PurlinDialogs
 		{
 			base.OnSetttingData();
 			
-			b56Q1iG8n().Purlins.PurlinsEnabled = checkBox_Purlins.Checked;
+			ThisBay().Purlins.PurlinsEnabled = checkBox_Purlins.Checked;
 			// With purlins off, bracing falls back to the number mode, so bracing settings no
 			// longer depend on purlin positions that will not exist.
 			if (!checkBox_Purlins.Checked)
-				b56Q1iG8n().Bracings.Bracing = BracingsParams.BracingDef.number;
+				ThisBay().Bracings.Bracing = BracingsParams.BracingDef.number;
 			
 			if (radioButton_NumberOfPurlins.Checked)
-				b56Q1iG8n().Purlins.PurlinsP = PurlinsParams.PurlinsPlace.number;
+				ThisBay().Purlins.PurlinsP = PurlinsParams.PurlinsPlace.number;
 			else
-				b56Q1iG8n().Purlins.PurlinsP = PurlinsParams.PurlinsPlace.spacing;
+				ThisBay().Purlins.PurlinsP = PurlinsParams.PurlinsPlace.spacing;
 			
 			// Counts are read back from the unit database, not from the edit boxes, and cast to
 			// int, so a fractional entry is truncated toward zero, e.g. 3.7 becomes 3.
-			b56Q1iG8n().Purlins.NPL       = (int)ThisExtension.DFM.GetDataBase("NPL");
-			b56Q1iG8n().Purlins.NPR       = (int)ThisExtension.DFM.GetDataBase("NPR");
-			b56Q1iG8n().Purlins.DPL       = ThisExtension.DFM.GetDataBase("DPL");
-			b56Q1iG8n().Purlins.DPR       = ThisExtension.DFM.GetDataBase("DPR");
-			b56Q1iG8n().Purlins.DPRL      = ThisExtension.DFM.GetDataBase("DPRL");
-			b56Q1iG8n().Purlins.DPRR      = ThisExtension.DFM.GetDataBase("DPRR");
-			b56Q1iG8n().Purlins.DPCL      = ThisExtension.DFM.GetDataBase("DPCL");
-			b56Q1iG8n().Purlins.DPCR      = ThisExtension.DFM.GetDataBase("DPCR");
+			ThisBay().Purlins.NPL       = (int)ThisExtension.DFM.GetDataBase("NPL");
+			ThisBay().Purlins.NPR       = (int)ThisExtension.DFM.GetDataBase("NPR");
+			ThisBay().Purlins.DPL       = ThisExtension.DFM.GetDataBase("DPL");
+			ThisBay().Purlins.DPR       = ThisExtension.DFM.GetDataBase("DPR");
+			ThisBay().Purlins.DPRL      = ThisExtension.DFM.GetDataBase("DPRL");
+			ThisBay().Purlins.DPRR      = ThisExtension.DFM.GetDataBase("DPRR");
+			ThisBay().Purlins.DPCL      = ThisExtension.DFM.GetDataBase("DPCL");
+			ThisBay().Purlins.DPCR      = ThisExtension.DFM.GetDataBase("DPCR");
 			
 			if (radioButton_ContinousPurlins.Checked)
-				b56Q1iG8n().Purlins.PurlinsT = PurlinsParams.PurlinsType.continous;
+				ThisBay().Purlins.PurlinsT = PurlinsParams.PurlinsType.continous;
 			else
-				b56Q1iG8n().Purlins.PurlinsT = PurlinsParams.PurlinsType.single;
+				ThisBay().Purlins.PurlinsT = PurlinsParams.PurlinsType.single;
 			
 			// Braces are stored as zero-based list positions; the list is rebuilt from scratch so
 			// unchecked or vanished bays do not linger.
-			b56Q1iG8n().Purlins.PurlinsBraces.Clear();
+			ThisBay().Purlins.PurlinsBraces.Clear();
 			for (int a = 0; a < checkedListBox_PurlinsBraces.Items.Count; a++)
 				if (checkedListBox_PurlinsBraces.GetItemChecked(a))
-					b56Q1iG8n().Purlins.PurlinsBraces.Add(a);
+					ThisBay().Purlins.PurlinsBraces.Add(a);
 			
-			b56Q1iG8n().Purlins.PurlinsSectMat.Value = controlSectMat_Purlins.po;			
+			ThisBay().Purlins.PurlinsSectMat.Value = controlSectMat_Purlins.SectMaterData;			
 			
-			b56Q1iG8n().Purlins.CrestBeamEnabled   = checkBox_CrestBeam.Checked;
-			b56Q1iG8n().Purlins.CrestBeamSectMat.Value = controlSectMat_CrestBeam.po;
+			ThisBay().Purlins.CrestBeamEnabled   = checkBox_CrestBeam.Checked;
+			ThisBay().Purlins.CrestBeamSectMat.Value = controlSectMat_CrestBeam.SectMaterData;
 						
-			b56Q1iG8n().Purlins.LBeamEnabled   = checkBox_BeamLeft.Checked;
-			b56Q1iG8n().Purlins.LBeamSectMat.Value = controlSectMat_BeamLeft.po;
+			ThisBay().Purlins.LBeamEnabled   = checkBox_BeamLeft.Checked;
+			ThisBay().Purlins.LBeamSectMat.Value = controlSectMat_BeamLeft.SectMaterData;
 			
-			b56Q1iG8n().Purlins.RBeamEnabled   = checkBox_BeamRight.Checked;
-			b56Q1iG8n().Purlins.RBeamSectMat.Value = controlSectMat_BeamRight.po;
+			ThisBay().Purlins.RBeamEnabled   = checkBox_BeamRight.Checked;
+			ThisBay().Purlins.RBeamSectMat.Value = controlSectMat_BeamRight.SectMaterData;
 		}
 
-		protected override void OnSettingDialog(WPnASn8awDsuZxw60d8.MainDialogBase.DialogSettings value)
+		protected override void OnSettingDialog(REX.DalbeLia.Resources.Dialogs.MainDialogBase.DialogSettings value)
 		{
 			base.OnSettingDialog(value);
 			
-			checkBox_Purlins.Checked	  = b56Q1iG8n().Purlins.PurlinsEnabled;
+			checkBox_Purlins.Checked	  = ThisBay().Purlins.PurlinsEnabled;
 
 			// Values are pushed into the unit database before the radio buttons are set, because
 			// setting the radio buttons fires SetEnabling through the CheckedChanged handlers.
-			ThisExtension.DFM.SetDataBase("NPL",b56Q1iG8n().Purlins.NPL);
-			ThisExtension.DFM.SetDataBase("NPR",b56Q1iG8n().Purlins.NPR);
-			ThisExtension.DFM.SetDataBase("DPL",b56Q1iG8n().Purlins.DPL);
-			ThisExtension.DFM.SetDataBase("DPR",b56Q1iG8n().Purlins.DPR);
-			ThisExtension.DFM.SetDataBase("DPRL",b56Q1iG8n().Purlins.DPRL);
-			ThisExtension.DFM.SetDataBase("DPRR",b56Q1iG8n().Purlins.DPRR);
-			ThisExtension.DFM.SetDataBase("DPCL",b56Q1iG8n().Purlins.DPCL);
-			ThisExtension.DFM.SetDataBase("DPCR",b56Q1iG8n().Purlins.DPCR);
+			ThisExtension.DFM.SetDataBase("NPL",ThisBay().Purlins.NPL);
+			ThisExtension.DFM.SetDataBase("NPR",ThisBay().Purlins.NPR);
+			ThisExtension.DFM.SetDataBase("DPL",ThisBay().Purlins.DPL);
+			ThisExtension.DFM.SetDataBase("DPR",ThisBay().Purlins.DPR);
+			ThisExtension.DFM.SetDataBase("DPRL",ThisBay().Purlins.DPRL);
+			ThisExtension.DFM.SetDataBase("DPRR",ThisBay().Purlins.DPRR);
+			ThisExtension.DFM.SetDataBase("DPCL",ThisBay().Purlins.DPCL);
+			ThisExtension.DFM.SetDataBase("DPCR",ThisBay().Purlins.DPCR);
 			
 			// Each radio pair is set from a single enum value, so exactly one of each pair ends up
 			// checked as long as the stored value is one of the two listed members.
-			radioButton_NumberOfPurlins.Checked	= b56Q1iG8n().Purlins.PurlinsP == PurlinsParams.PurlinsPlace.number;
-			radioButton_PurlinsSpacing.Checked	= b56Q1iG8n().Purlins.PurlinsP == PurlinsParams.PurlinsPlace.spacing;
-			radioButton_ContinousPurlins.Checked = b56Q1iG8n().Purlins.PurlinsT == PurlinsParams.PurlinsType.continous;
-			radioButton_SinglePurlins.Checked = b56Q1iG8n().Purlins.PurlinsT == PurlinsParams.PurlinsType.single;
+			radioButton_NumberOfPurlins.Checked	= ThisBay().Purlins.PurlinsP == PurlinsParams.PurlinsPlace.number;
+			radioButton_PurlinsSpacing.Checked	= ThisBay().Purlins.PurlinsP == PurlinsParams.PurlinsPlace.spacing;
+			radioButton_ContinousPurlins.Checked = ThisBay().Purlins.PurlinsT == PurlinsParams.PurlinsType.continous;
+			radioButton_SinglePurlins.Checked = ThisBay().Purlins.PurlinsT == PurlinsParams.PurlinsType.single;
 			
 			checkedListBox_PurlinsBraces.Items.Clear();
 			// The list length comes from the current bay order, so indices saved for bays beyond
 			// that count are never shown and are dropped on the next save; items show one-based
 			// numbers, e.g. index 0 appears as "Purlin 1".
-			for (int a = 0, count = gk.ehZAXTkKr(LTOMEmqMh().Bays.CurrentBayOrder); a < count; a++)
+			for (int a = 0, count = intermediateStructure.GetPurlinsCount(ThisData().Bays.CurrentBayOrder); a < count; a++)
 			{
 				checkedListBox_PurlinsBraces.Items.Add(REX.DalbeLia.Resources.Strings.Texts.Purlin+" "+(a+1));
-				checkedListBox_PurlinsBraces.SetItemChecked(a, b56Q1iG8n().Purlins.PurlinsBraces.Contains(a));
+				checkedListBox_PurlinsBraces.SetItemChecked(a, ThisBay().Purlins.PurlinsBraces.Contains(a));
 			}
-			controlSectMat_Purlins.po = b56Q1iG8n().Purlins.PurlinsSectMat.Value;
+			controlSectMat_Purlins.SectMaterData = ThisBay().Purlins.PurlinsSectMat.Value;
 			
-			checkBox_CrestBeam.Checked = b56Q1iG8n().Purlins.CrestBeamEnabled;
-			controlSectMat_CrestBeam.po = b56Q1iG8n().Purlins.CrestBeamSectMat.Value;
+			checkBox_CrestBeam.Checked = ThisBay().Purlins.CrestBeamEnabled;
+			controlSectMat_CrestBeam.SectMaterData = ThisBay().Purlins.CrestBeamSectMat.Value;
 			
-			checkBox_BeamLeft.Checked = b56Q1iG8n().Purlins.LBeamEnabled;
-			controlSectMat_BeamLeft.po = b56Q1iG8n().Purlins.LBeamSectMat.Value;
+			checkBox_BeamLeft.Checked = ThisBay().Purlins.LBeamEnabled;
+			controlSectMat_BeamLeft.SectMaterData = ThisBay().Purlins.LBeamSectMat.Value;
 			
-			checkBox_BeamRight.Checked = b56Q1iG8n().Purlins.RBeamEnabled;
-			controlSectMat_BeamRight.po = b56Q1iG8n().Purlins.RBeamSectMat.Value;
+			checkBox_BeamRight.Checked = ThisBay().Purlins.RBeamEnabled;
+			controlSectMat_BeamRight.SectMaterData = ThisBay().Purlins.RBeamSectMat.Value;
 			
-			if (b56Q1iG8n().Geometry2D.Roof == RoofType.singleRoof)
-			    PresentationControl.Image = Images.HaFU5dKtAs();
+			if (ThisBay().Geometry2D.Roof == RoofType.singleRoof)
+			    PresentationControl.Image = Images.LayoutPurlins_1();
 			else
-			    PresentationControl.Image = Images.lYsU1brP1e();
+			    PresentationControl.Image = Images.LayoutPurlins_2();
 			
 			// Called last so enabling reflects every value loaded above, including the roof type
 			// and truss type.
@@ -741,28 +741,28 @@ namespace PurlinDialogs
 			ThisExtension.DFM.SetBaseMinValue("DPCL", true, 0);
 			ThisExtension.DFM.SetBaseMinValue("DPCR", true, 0);
 			
-			PresentationControl.ir3X0e6RW(ControlPresentation.Direction.dir3D);
+			PresentationControl.DefaultLookDirection(ControlPresentation.Direction.dir3D);
 		}
 		
 		private void SetEnabling()
 		{
 			// The paired calls at the start and end bracket the enabling changes, with the second
 			// call only when the state tested here is true.
-			if (!b56Q1iG8n().XTSQdVlpH())
-				E48tELFLo();
+			if (!ThisBay().IsReferencing())
+				EnableDialog();
 			
 			rexEditBox_NPL.Enabled = radioButton_NumberOfPurlins.Checked;
 			// The right-hand count is meaningful only for a two-sided roof, so it is disabled for
 			// a single-pitch roof even in count mode.
-			rexEditBox_NPR.Enabled = radioButton_NumberOfPurlins.Checked && b56Q1iG8n().Geometry2D.Roof != RoofType.singleRoof;
+			rexEditBox_NPR.Enabled = radioButton_NumberOfPurlins.Checked && ThisBay().Geometry2D.Roof != RoofType.singleRoof;
 			
 			rexEditBox_DPL.Enabled = radioButton_PurlinsSpacing.Checked;
-			rexEditBox_DPR.Enabled = radioButton_PurlinsSpacing.Checked && b56Q1iG8n().Geometry2D.Roof != RoofType.singleRoof;
+			rexEditBox_DPR.Enabled = radioButton_PurlinsSpacing.Checked && ThisBay().Geometry2D.Roof != RoofType.singleRoof;
 			// A single-pitch roof has no right side, so the right-hand edge distances are locked;
 			// OnSetttingData still copies their stored values, which therefore keep whatever was
 			// last set.
-			rexEditBox_DPRL.Enabled = b56Q1iG8n().Geometry2D.Roof != RoofType.singleRoof;
-			rexEditBox_DPRR.Enabled = b56Q1iG8n().Geometry2D.Roof != RoofType.singleRoof;
+			rexEditBox_DPRL.Enabled = ThisBay().Geometry2D.Roof != RoofType.singleRoof;
+			rexEditBox_DPRR.Enabled = ThisBay().Geometry2D.Roof != RoofType.singleRoof;
 			
 			// The edge-beam section controls follow their checkboxes only when this runs; nothing
 			// in this class calls it on those checkboxes' CheckedChanged, so toggling them updates
@@ -773,19 +773,19 @@ namespace PurlinDialogs
 
 			// Purlin layout inputs are locked whenever purlins are off or any truss type other
 			// than none is chosen, so stored counts and spacings stay unchanged in those cases.
-			groupBox_Definition.Enabled = b56Q1iG8n().Purlins.PurlinsEnabled && b56Q1iG8n().Truss.Truss == TrussParams.TrussType.none;
-			groupBox_Dimmensions.Enabled = b56Q1iG8n().Purlins.PurlinsEnabled && b56Q1iG8n().Truss.Truss == TrussParams.TrussType.none;
+			groupBox_Definition.Enabled = ThisBay().Purlins.PurlinsEnabled && ThisBay().Truss.Truss == TrussParams.TrussType.none;
+			groupBox_Dimmensions.Enabled = ThisBay().Purlins.PurlinsEnabled && ThisBay().Truss.Truss == TrussParams.TrussType.none;
 						
 			// Bay bracing is editable only when running as a standalone application, not inside a
 			// host product; the stored braces are still written back by OnSetttingData either way.
-			groupBox_PurlinsBraces.Enabled = b56Q1iG8n().Purlins.PurlinsEnabled && ThisExtension.Context.Product.Type == RH.REXInterfaceType.riApplication;
+			groupBox_PurlinsBraces.Enabled = ThisBay().Purlins.PurlinsEnabled && ThisExtension.Context.Product.Type == RH.REXInterfaceType.riApplication;
 			
-			groupBox_PurlinsType.Enabled = b56Q1iG8n().Purlins.PurlinsEnabled;
+			groupBox_PurlinsType.Enabled = ThisBay().Purlins.PurlinsEnabled;
 			
-			groupBox_Purlins.Enabled = b56Q1iG8n().Purlins.PurlinsEnabled;
+			groupBox_Purlins.Enabled = ThisBay().Purlins.PurlinsEnabled;
 			
-			if (b56Q1iG8n().XTSQdVlpH())
-			   ZDu3Gpkkd();
+			if (ThisBay().IsReferencing())
+			   DisableDialog();
 		}
 
 		protected override void ConnectControlValidatedHandlers()
@@ -794,14 +794,14 @@ namespace PurlinDialogs
 			
 			// Every choice that changes enabling or stored state is wired here, in addition to the
 			// handler set in InitializeComponent.
-			radioButton_PurlinsSpacing.CheckedChanged += NEL4MPQIu;
-			radioButton_NumberOfPurlins.CheckedChanged += NEL4MPQIu;
-			radioButton_ContinousPurlins.CheckedChanged += NEL4MPQIu;
-			radioButton_SinglePurlins.CheckedChanged += NEL4MPQIu;
-			checkBox_Purlins.CheckedChanged += NEL4MPQIu;
-			checkBox_CrestBeam.CheckedChanged += NEL4MPQIu;
-			checkBox_BeamLeft.CheckedChanged += NEL4MPQIu;
-			checkBox_BeamRight.CheckedChanged += NEL4MPQIu;
+			radioButton_PurlinsSpacing.CheckedChanged += DialogBase_GeomControlValidated;
+			radioButton_NumberOfPurlins.CheckedChanged += DialogBase_GeomControlValidated;
+			radioButton_ContinousPurlins.CheckedChanged += DialogBase_GeomControlValidated;
+			radioButton_SinglePurlins.CheckedChanged += DialogBase_GeomControlValidated;
+			checkBox_Purlins.CheckedChanged += DialogBase_GeomControlValidated;
+			checkBox_CrestBeam.CheckedChanged += DialogBase_GeomControlValidated;
+			checkBox_BeamLeft.CheckedChanged += DialogBase_GeomControlValidated;
+			checkBox_BeamRight.CheckedChanged += DialogBase_GeomControlValidated;
 		}
 		
 		private void RadioButton_PurlinsPlaceCheckedChanged(object sender, EventArgs e)
@@ -815,22 +815,22 @@ namespace PurlinDialogs
 		/// </summary>
 		private void controlSectMat_BeamRight_Enter(object sender, EventArgs e)
 		{
-			Lau8l7P4Z();
+			OnEnterRightSideControl();
 		}
 		
 		private void controlSectMat_BeamLeft_Enter(object sender, EventArgs e)
 		{
-			base.ehZAXTkKr();
+			base.OnEnterLeftSideControl();
 		}
 		
 		private void checkBox_BeamLeft_Enter(object sender, EventArgs e)
 		{
-			base.ehZAXTkKr();
+			base.OnEnterLeftSideControl();
 		}
 		
 		private void checkBox_BeamRight_Enter(object sender, EventArgs e)
 		{
-			Lau8l7P4Z();
+			OnEnterRightSideControl();
 		}
 	}
 }
