@@ -20,7 +20,7 @@ namespace App.Bracings
     /// Settings page for frame bracing: the bracing mode, bracing counts, wall bracing heights,
     /// section and material for walls and roof, and one grid row per span.
     /// </summary>
-    internal class BracingsDialog : kWGd6h8Dip5R0iw84dH.ExtensionDialogBase
+    internal class BracingsDialog : REX.DalbeLia.Resources.Dialogs.ExtensionDialogBase
     {
         public BracingsDialog(REX.Common.REXExtension Ext, string title, string groupTitle)
             : base(Ext, title, groupTitle)
@@ -40,40 +40,40 @@ namespace App.Bracings
             // the numbered mode.
             if (radioButton_JoinedPurlins.Checked)
             {
-                b56Q1iG8n().Bracings.Bracing = BracingDef.noconnected;
+                ThisBay().Bracings.Bracing = BracingDef.noconnected;
             }
             else
             {
-                b56Q1iG8n().Bracings.Bracing = BracingDef.number;
+                ThisBay().Bracings.Bracing = BracingDef.number;
             }
             // NBR
-            b56Q1iG8n().Bracings.NBR =
+            ThisBay().Bracings.NBR =
                 (int)ThisExtension.DFM.GetDataBase("NBR");
 
             // NJP
-            b56Q1iG8n().Bracings.NJP =
+            ThisBay().Bracings.NJP =
                 (int)ThisExtension.DFM.GetDataBase("NJP");
 
             //HWL
-            b56Q1iG8n().Bracings.HWL =
+            ThisBay().Bracings.HWL =
                 (double)ThisExtension.DFM.GetDataBase("HWL");
 
             //HWR
-            b56Q1iG8n().Bracings.HWR =
+            ThisBay().Bracings.HWR =
                 (double)ThisExtension.DFM.GetDataBase("HWR");
 
             // LeftWallBracingSectMat
-            b56Q1iG8n().Bracings.LWallBracingSectMat.Value = controlSectMat_WallBracingLeft.po;
+            ThisBay().Bracings.LWallBracingSectMat.Value = controlSectMat_WallBracingLeft.SectMaterData;
 
             // RightWallBracingSectMat
-            b56Q1iG8n().Bracings.RWallBracingSectMat.Value = controlSectMat_WallBracingRight.po;
+            ThisBay().Bracings.RWallBracingSectMat.Value = controlSectMat_WallBracingRight.SectMaterData;
 
             // RoofBracingSectMat
-            b56Q1iG8n().Bracings.RoofBracingSectMat.Value = controlSectMat_RoofBracing.po;
+            ThisBay().Bracings.RoofBracingSectMat.Value = controlSectMat_RoofBracing.SectMaterData;
 
             // The dictionary is rebuilt from the grid, so entries for spans that no longer exist
             // are dropped.
-            b56Q1iG8n().Bracings.Purlins.Clear();
+            ThisBay().Bracings.Purlins.Clear();
             SpanBracingData purlin;
 
             // Each row holds a 1-based span number in column 0 and enum indices in columns 1 to 3,
@@ -89,7 +89,7 @@ namespace App.Bracings
                     };
                 // Keyed by span index, so a repeated span number keeps the last row instead of
                 // throwing.
-                b56Q1iG8n().Bracings.Purlins[purlin.nSpanIndex] = purlin;
+                ThisBay().Bracings.Purlins[purlin.nSpanIndex] = purlin;
             }
 
 
@@ -100,45 +100,45 @@ namespace App.Bracings
         /// Loads the stored bracing parameters into the controls and sizes the grid to the current
         /// span count.
         /// </summary>
-        protected override void OnSettingDialog(WPnASn8awDsuZxw60d8.MainDialogBase.DialogSettings a)
+        protected override void OnSettingDialog(REX.DalbeLia.Resources.Dialogs.MainDialogBase.DialogSettings a)
         {
             base.OnSettingDialog(a);
 
             radioButton_JoinedPurlins.Checked =
-                b56Q1iG8n().Bracings.Bracing == BracingDef.noconnected;
+                ThisBay().Bracings.Bracing == BracingDef.noconnected;
             radioButton_NumberBracings.Checked =
-                b56Q1iG8n().Bracings.Bracing == BracingDef.number;
+                ThisBay().Bracings.Bracing == BracingDef.number;
 
-            ThisExtension.DFM.SetDataBase("NBR", b56Q1iG8n().Bracings.NBR);
+            ThisExtension.DFM.SetDataBase("NBR", ThisBay().Bracings.NBR);
 
-            ThisExtension.DFM.SetDataBase("NJP", b56Q1iG8n().Bracings.NJP);
+            ThisExtension.DFM.SetDataBase("NJP", ThisBay().Bracings.NJP);
 
-            ThisExtension.DFM.SetDataBase("HWL", b56Q1iG8n().Bracings.HWL);
+            ThisExtension.DFM.SetDataBase("HWL", ThisBay().Bracings.HWL);
 
 
-            ThisExtension.DFM.SetDataBase("HWR", b56Q1iG8n().Bracings.HWR);
+            ThisExtension.DFM.SetDataBase("HWR", ThisBay().Bracings.HWR);
 
 
             // Параметры для левой стены
 
-            controlSectMat_WallBracingLeft.po =
-                b56Q1iG8n().Bracings.LWallBracingSectMat.Value;
+            controlSectMat_WallBracingLeft.SectMaterData =
+                ThisBay().Bracings.LWallBracingSectMat.Value;
 
 
             // Параметры для правой стены
 
-            controlSectMat_WallBracingRight.po =
-                b56Q1iG8n().Bracings.RWallBracingSectMat.Value;
+            controlSectMat_WallBracingRight.SectMaterData =
+                ThisBay().Bracings.RWallBracingSectMat.Value;
 
             // Параметры для кровли
 
-            controlSectMat_RoofBracing.po =
-                b56Q1iG8n().Bracings.RoofBracingSectMat.Value;
+            controlSectMat_RoofBracing.SectMaterData =
+                ThisBay().Bracings.RoofBracingSectMat.Value;
 
 
             // Spans lie between bays, so N bays give N-1 rows; with one bay or fewer the loop
             // below removes every row.
-            int NumSpans = LTOMEmqMh().BaysCollectionParams.N-1;
+            int NumSpans = ThisData().BaysCollectionParams.N-1;
 
             // Настройка datagrid
             while (dataGridView_Definition.Rows.Count > NumSpans)
@@ -157,9 +157,9 @@ namespace App.Bracings
                 SpanBracingData purlin = null;
                 int spanIndex = NumSpans - i - 1;
 
-                if (b56Q1iG8n().Bracings.Purlins.ContainsKey(spanIndex))
+                if (ThisBay().Bracings.Purlins.ContainsKey(spanIndex))
                 {
-                    purlin = b56Q1iG8n().Bracings.Purlins[spanIndex];
+                    purlin = ThisBay().Bracings.Purlins[spanIndex];
                 }
                 // Shown 1-based; OnSetttingData subtracts 1 when reading it back.
                 dataGridView_Definition.Rows[j].Cells[0].Value = spanIndex + 1;
@@ -191,17 +191,17 @@ namespace App.Bracings
         /// </summary>
         void UpdateInterface()
         {
-            if (!b56Q1iG8n().XTSQdVlpH())
+            if (!ThisBay().IsReferencing())
             {
-                E48tELFLo();
+                EnableDialog();
             }
-            radioButton_JoinedPurlins.Enabled = b56Q1iG8n().Purlins.PurlinsEnabled;
+            radioButton_JoinedPurlins.Enabled = ThisBay().Purlins.PurlinsEnabled;
             rexEditBox_NJP.Enabled = radioButton_JoinedPurlins.Checked;
             rexEditBox_NBR.Enabled = radioButton_NumberBracings.Checked;
 
-            if (b56Q1iG8n().XTSQdVlpH())
+            if (ThisBay().IsReferencing())
             {
-                ZDu3Gpkkd();
+                DisableDialog();
             }
         }
 
@@ -213,10 +213,10 @@ namespace App.Bracings
             // Both radio buttons go to the same handler, so switching the mode triggers it
             // whichever button changes.
             this.radioButton_NumberBracings.CheckedChanged +=
-                new EventHandler(this.XTQWcmU3D);
+                new EventHandler(this.DialogBase_GeomControlValidated);
 
             radioButton_JoinedPurlins.CheckedChanged +=
-                new EventHandler(XTQWcmU3D);
+                new EventHandler(DialogBase_GeomControlValidated);
         }
         #region Methods
 
@@ -227,11 +227,11 @@ namespace App.Bracings
             // Columns are added after the designer's span column, so the three types sit at
             // indices 1, 2, 3, which the code reads by index.
             this.dataGridView_Definition.Columns.Add(
-            new ZppCL28ssrabQKGNTBx.ComboBoxGridColumn(wxrM068U7Mx647ekxO1.WallBracingTypes.E48tELFLo()));
+            new REX.DalbeLia.Resources.Dialogs.ComboBoxGridColumn(REX.DalbeLia.Main.WallBracingTypes.ImagesRev()));
             this.dataGridView_Definition.Columns.Add(
-            new ZppCL28ssrabQKGNTBx.ComboBoxGridColumn(rIZNKjA3HJ8XAw2ex7K.RoofBracingTypes.Lau8l7P4Z()));
+            new REX.DalbeLia.Resources.Dialogs.ComboBoxGridColumn(REX.DalbeLia.Main.RoofBracingTypes.Images()));
             this.dataGridView_Definition.Columns.Add(
-            new ZppCL28ssrabQKGNTBx.ComboBoxGridColumn(wxrM068U7Mx647ekxO1.WallBracingTypes.Lau8l7P4Z()));
+            new REX.DalbeLia.Resources.Dialogs.ComboBoxGridColumn(REX.DalbeLia.Main.WallBracingTypes.Images()));
 
             dataGridView_Definition.Columns[1].Name = Texts.LeftWall;
             dataGridView_Definition.Columns[2].Name = Texts.Roof;
@@ -242,21 +242,21 @@ namespace App.Bracings
             dataGridView_Definition.Columns[1].FillWeight = 200;
             // Items are plain indices from 0 to the type count, matching the int values written
             // into the cells.
-            for (int i = 0; i < wxrM068U7Mx647ekxO1.WallBracingTypes.kcHUE8xCn(); i++)
+            for (int i = 0; i < REX.DalbeLia.Main.WallBracingTypes.Count(); i++)
             {
-                (dataGridView_Definition.Columns[1] as ZppCL28ssrabQKGNTBx.ComboBoxGridColumn).Items.Add(i);
+                (dataGridView_Definition.Columns[1] as REX.DalbeLia.Resources.Dialogs.ComboBoxGridColumn).Items.Add(i);
             }
 
             dataGridView_Definition.Columns[2].FillWeight = 200;
-            for (int i = 0; i < rIZNKjA3HJ8XAw2ex7K.RoofBracingTypes.kcHUE8xCn(); i++)
+            for (int i = 0; i < REX.DalbeLia.Main.RoofBracingTypes.Count(); i++)
             {
-                (dataGridView_Definition.Columns[2] as ZppCL28ssrabQKGNTBx.ComboBoxGridColumn).Items.Add(i);
+                (dataGridView_Definition.Columns[2] as REX.DalbeLia.Resources.Dialogs.ComboBoxGridColumn).Items.Add(i);
             }
 
             dataGridView_Definition.Columns[3].FillWeight = 200;
-            for (int i = 0; i < wxrM068U7Mx647ekxO1.WallBracingTypes.kcHUE8xCn(); i++)
+            for (int i = 0; i < REX.DalbeLia.Main.WallBracingTypes.Count(); i++)
             {
-                (dataGridView_Definition.Columns[3] as ZppCL28ssrabQKGNTBx.ComboBoxGridColumn).Items.Add(i);
+                (dataGridView_Definition.Columns[3] as REX.DalbeLia.Resources.Dialogs.ComboBoxGridColumn).Items.Add(i);
             }
 
             // The DFM keys must match the names read in OnSetttingData and written in
@@ -281,16 +281,16 @@ namespace App.Bracings
             this.ThisExtension.DFM.SetBaseMinValue("HWR", true, 0.01);
 
             // <Задаём картинку>
-            PresentationControl.Image = REX.DalbeLia.Resources.Other.Images.nOx2I32Uw();
+            PresentationControl.Image = REX.DalbeLia.Resources.Other.Images.LayoutBracings_3D();
             // </Задаём картинку>
 
-            PresentationControl.ir3X0e6RW(Dialogs.ControlPresentation.Direction.dir3D);
+            PresentationControl.DefaultLookDirection(Dialogs.ControlPresentation.Direction.dir3D);
         }
 
         private void dataGridView_Definition_Smart_CellValidated(object sender,
             DataGridViewCellEventArgs e)
         {
-            XTQWcmU3D(sender, e);
+            DialogBase_GeomControlValidated(sender, e);
         }
 
         /// <summary>
@@ -302,33 +302,33 @@ namespace App.Bracings
         {
             if (e.ColumnIndex == 1)
             {
-                ehZAXTkKr();
+                OnEnterLeftSideControl();
             }
 
             if (e.ColumnIndex == 3)
             {
-                Lau8l7P4Z();
+                OnEnterRightSideControl();
             }
         }
 
         private void rexEditBox_HWL_Enter(object sender, EventArgs e)
         {
-            ehZAXTkKr();
+            OnEnterLeftSideControl();
         }
 
         private void rexEditBox_HWR_Enter(object sender, EventArgs e)
         {
-            Lau8l7P4Z();
+            OnEnterRightSideControl();
         }
 
         private void controlSectMat_WallBracingLeft_Enter(object sender, EventArgs e)
         {
-            ehZAXTkKr();
+            OnEnterLeftSideControl();
         }
 
         private void controlSectMat_WallBracingRight_Enter(object sender, EventArgs e)
         {
-            Lau8l7P4Z();
+            OnEnterRightSideControl();
         }
 
         #endregion
@@ -365,13 +365,13 @@ namespace App.Bracings
             this.rexEditBox_HWR = new REX.Controls.Forms.REXEditBox();
             this.rexEditBox_HWL = new REX.Controls.Forms.REXEditBox();
             this.groupBox_WallBracing = new System.Windows.Forms.GroupBox();
-            this.controlSectMat_WallBracingRight = new RhECUh83q7aFeQsdQy6.SectionMaterialControl();
-            this.controlSectMat_WallBracingLeft = new RhECUh83q7aFeQsdQy6.SectionMaterialControl();
+            this.controlSectMat_WallBracingRight = new REX.DalbeLia.Resources.Dialogs.SectionMaterialControl();
+            this.controlSectMat_WallBracingLeft = new REX.DalbeLia.Resources.Dialogs.SectionMaterialControl();
             this.controlSectMatDesc_WallBracing = new REX.DalbeLia.Resources.Dialogs.ControlSectMatDescPlaceholder();
             this.label2 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
             this.groupBox_RoofBracing = new System.Windows.Forms.GroupBox();
-            this.controlSectMat_RoofBracing = new RhECUh83q7aFeQsdQy6.SectionMaterialControl();
+            this.controlSectMat_RoofBracing = new REX.DalbeLia.Resources.Dialogs.SectionMaterialControl();
             this.controlSectMatDesc_RoofBracing = new REX.DalbeLia.Resources.Dialogs.ControlSectMatDescPlaceholder();
             this.label_hl = new System.Windows.Forms.Label();
             this.label_hp = new System.Windows.Forms.Label();
@@ -384,7 +384,7 @@ namespace App.Bracings
             // 
             // controlPresentation
             // 
-            resources.ApplyResources(this.gm, "controlPresentation");
+            resources.ApplyResources(this.controlPresentation, "controlPresentation");
             // 
             // groupBox_Definition
             // 
@@ -639,8 +639,8 @@ namespace App.Bracings
             this.Controls.Add(this.groupBox_Dimmennsions);
             this.Controls.Add(this.groupBox_Definition);
             this.Name = "DialogBracings";
-            this.Controls.SetChildIndex(this.gm, 0);
-            this.Controls.SetChildIndex(this.gl, 0);
+            this.Controls.SetChildIndex(this.controlPresentation, 0);
+            this.Controls.SetChildIndex(this.baySelectorControl, 0);
             this.Controls.SetChildIndex(this.groupBox_Definition, 0);
             this.Controls.SetChildIndex(this.groupBox_Dimmennsions, 0);
             this.Controls.SetChildIndex(this.groupBox_WallBracing, 0);
@@ -671,12 +671,12 @@ namespace App.Bracings
         private REX.Controls.Forms.REXIndexLabel rexIndexLabel_HWL;
         private REX.Controls.Forms.REXEditBox rexEditBox_HWR;
         private REX.Controls.Forms.REXEditBox rexEditBox_HWL;
-        private RhECUh83q7aFeQsdQy6.SectionMaterialControl controlSectMat_WallBracingRight;
-        private RhECUh83q7aFeQsdQy6.SectionMaterialControl controlSectMat_WallBracingLeft;
+        private REX.DalbeLia.Resources.Dialogs.SectionMaterialControl controlSectMat_WallBracingRight;
+        private REX.DalbeLia.Resources.Dialogs.SectionMaterialControl controlSectMat_WallBracingLeft;
         private REX.DalbeLia.Resources.Dialogs.ControlSectMatDescPlaceholder controlSectMatDesc_WallBracing;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label1;
-        private RhECUh83q7aFeQsdQy6.SectionMaterialControl controlSectMat_RoofBracing;
+        private REX.DalbeLia.Resources.Dialogs.SectionMaterialControl controlSectMat_RoofBracing;
         private REX.DalbeLia.Resources.Dialogs.ControlSectMatDescPlaceholder controlSectMatDesc_RoofBracing;
         private System.Windows.Forms.Label label_hl;
         private System.Windows.Forms.Label label_hp;
