@@ -79,7 +79,7 @@ namespace RobotDataSync
             // Sorting happens after the cache is filled, so the "first label wins" rule follows
             // server order, not alphabetical order.
             this.supportNames.Sort();
-            // The default is the support whose mj() value is lowest. If that name is not in the
+            // The default is the support whose GetRigidityCount() value is lowest. If that name is not in the
             // list, the first sorted name is used, or an empty string when there are no supports.
             this.defaultSupportName = this.FindCheapestSupportName(robotApp);
             if (!this.supportNames.Contains(this.defaultSupportName))
@@ -315,25 +315,25 @@ namespace RobotDataSync
         /// Runs each name set through the matching check. Only section names can create a label
         /// here. The other checks just test membership and their results are discarded.
         /// </summary>
-        internal void ApplyNameSet(RobotApplication robotApp, k.o6uIi742LgZI75uJSh nameSet)
+        internal void ApplyNameSet(RobotApplication robotApp, REX.DalbeLia.LabelsSet nameSet)
         {
-            foreach (string name in nameSet.kcHUE8xCn)
+            foreach (string name in nameSet.sections)
             {
                 this.EnsureSectionLabel(robotApp, name);
             }
-            foreach (string name in nameSet.ehZAXTkKr)
+            foreach (string name in nameSet.sectionMaterials)
             {
                 this.HasSteelMaterial(robotApp, name);
             }
-            foreach (string name in nameSet.Lau8l7P4Z)
+            foreach (string name in nameSet.slabThickneses)
             {
                 this.HasPanelLabel(robotApp, name);
             }
-            foreach (string name in nameSet.ZDu3Gpkkd)
+            foreach (string name in nameSet.slabMaterials)
             {
                 this.HasMaterialLabel(robotApp, name);
             }
-            foreach (string name in nameSet.E48tELFLo)
+            foreach (string name in nameSet.supports)
             {
                 this.HasSupportName(robotApp, name);
             }
@@ -384,7 +384,7 @@ namespace RobotDataSync
         }
 
         /// <summary>
-        /// Scans every support label for the lowest mj() value. It starts at 100, so labels scoring
+        /// Scans every support label for the lowest GetRigidityCount() value. It starts at 100, so labels scoring
         /// 100 or more are never chosen from the scan. The server default then wins any tie,
         /// because the comparison is &lt;=.
         /// </summary>
@@ -399,7 +399,7 @@ namespace RobotDataSync
                 string text = availableNames.Get(i).ToString();
                 IRobotLabel robotLabel = labels.Create(IRobotLabelType.I_LT_SUPPORT, text);
                 IRobotNodeSupportData supportData = (robotLabel != null) ? ((IRobotNodeSupportData)robotLabel.Data) : null;
-                int num2 = (supportData != null) ? this.ReadSupportData(supportData).mj() : int.MaxValue;
+                int num2 = (supportData != null) ? this.ReadSupportData(supportData).GetRigidityCount() : int.MaxValue;
                 if (num2 < num)
                 {
                     num = num2;
@@ -409,7 +409,7 @@ namespace RobotDataSync
             string @default = labels.GetDefault(IRobotLabelType.I_LT_SUPPORT);
             IRobotLabel robotLabel2 = labels.Create(IRobotLabelType.I_LT_SUPPORT, @default);
             IRobotNodeSupportData defaultSupportData = (robotLabel2 != null) ? ((IRobotNodeSupportData)robotLabel2.Data) : null;
-            int num3 = (defaultSupportData != null) ? this.ReadSupportData(defaultSupportData).mj() : int.MaxValue;
+            int num3 = (defaultSupportData != null) ? this.ReadSupportData(defaultSupportData).GetRigidityCount() : int.MaxValue;
             if (num3 <= num)
             {
                 num = num3;
@@ -583,7 +583,7 @@ namespace RobotDataSync
         internal List<string> GetActiveSections()
         {
             List<string> list = new List<string>();
-            RobotApplication robotApplication = (RobotApplication)m21fHreEuSb2OnpbQn.ProductServiceLocator.JkWU8k7Gk().ThisExtension.Robot.RobotApplication;
+            RobotApplication robotApplication = (RobotApplication)REX.DalbeLia.ProductServiceLocator.Factory().ThisExtension.Robot.RobotApplication;
             RobotSectionDatabaseList sectionsActive = robotApplication.Project.Preferences.SectionsActive;
             for (int i = 1; i <= sectionsActive.Count; i++)
             {
@@ -598,7 +598,7 @@ namespace RobotDataSync
         /// </summary>
         internal void SetActiveSections(List<string> sections)
         {
-            RobotApplication robotApplication = (RobotApplication)m21fHreEuSb2OnpbQn.ProductServiceLocator.JkWU8k7Gk().ThisExtension.Robot.RobotApplication;
+            RobotApplication robotApplication = (RobotApplication)REX.DalbeLia.ProductServiceLocator.Factory().ThisExtension.Robot.RobotApplication;
             RobotSectionDatabaseList sectionsActive = robotApplication.Project.Preferences.SectionsActive;
             foreach (string section in sections)
             {
