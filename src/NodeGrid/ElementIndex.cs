@@ -7,7 +7,7 @@ namespace NodeGrid {
     /// Keeps model elements keyed by their plan position (X, Z); the Y coordinate is ignored, so
     /// points stacked vertically share one element.
     /// </summary>
-    class ElementIndex : IEnumerable<QIqaNqAPNQDJv5w8dyN.ModelElement> {
+    class ElementIndex : IEnumerable<REX.DalbeLia.Main.ModelElement> {
         /// <summary>
         /// Orders by X first, then Z, which sets the enumeration order of the sorted list.
         /// </summary>
@@ -53,57 +53,57 @@ namespace NodeGrid {
         const double Tolerance = .000001;
 
 
-        static Converter<QIqaNqAPNQDJv5w8dyN.ModelElement.ElementLoad, QIqaNqAPNQDJv5w8dyN.ModelElement.LoadKind>
+        static Converter<REX.DalbeLia.Main.ModelElement.ElementLoad, REX.DalbeLia.Main.ModelElement.LoadKind>
           loadKindConverter = GetLoadKind;
-        SortedList<PlanePoint, QIqaNqAPNQDJv5w8dyN.ModelElement> sortedElements =
-          new SortedList<PlanePoint, QIqaNqAPNQDJv5w8dyN.ModelElement>();
-        Dictionary<int, QIqaNqAPNQDJv5w8dyN.ModelElement> elementsById =
-          new Dictionary<int, QIqaNqAPNQDJv5w8dyN.ModelElement>();
+        SortedList<PlanePoint, REX.DalbeLia.Main.ModelElement> sortedElements =
+          new SortedList<PlanePoint, REX.DalbeLia.Main.ModelElement>();
+        Dictionary<int, REX.DalbeLia.Main.ModelElement> elementsById =
+          new Dictionary<int, REX.DalbeLia.Main.ModelElement>();
 
         /// <summary>
         /// Linear scan that returns the first element within Tolerance in summed |dx|+|dz|; for
         /// example (1, 2) matches (1.0000004, 2.0000004) because 0.0000008 &lt;= 0.000001.
         /// </summary>
-        QIqaNqAPNQDJv5w8dyN.ModelElement FindElement(double x, double z) {
-            foreach (KeyValuePair<PlanePoint, QIqaNqAPNQDJv5w8dyN.ModelElement> entry in sortedElements)
+        REX.DalbeLia.Main.ModelElement FindElement(double x, double z) {
+            foreach (KeyValuePair<PlanePoint, REX.DalbeLia.Main.ModelElement> entry in sortedElements)
                 if (entry.Key.ManhattanDistance(new PlanePoint(x,z)) <= Tolerance)
                     return entry.Value;
 
             return null;
         }
 
-        public QIqaNqAPNQDJv5w8dyN.ModelElement this[int index] { get { return sortedElements.Values[index]; } }
+        public REX.DalbeLia.Main.ModelElement this[int index] { get { return sortedElements.Values[index]; } }
         public int Count { get { return sortedElements.Count; } }
 
         /// <summary>
         /// Finds or creates the element at the point's plan position, attaches the load, and
         /// returns the element's id.
         /// </summary>
-        public int AddLoad(Rn4wRnAi9MXhxaMoyMR.NodeModel model, Point3D point,
-                             QIqaNqAPNQDJv5w8dyN.ModelElement.LoadKind kind, int loadId) {
-            QIqaNqAPNQDJv5w8dyN.ModelElement element = FindElement(point.X, point.Z);
+        public int AddLoad(REX.DalbeLia.Main.NodeModel model, Point3D point,
+                             REX.DalbeLia.Main.ModelElement.LoadKind kind, int loadId) {
+            REX.DalbeLia.Main.ModelElement element = FindElement(point.X, point.Z);
 
             if (element == null) {
                 // A new element gets its id from the node model for this point.
-                int nodeIndex = model.mv(point);
-                element = new QIqaNqAPNQDJv5w8dyN.ModelElement(nodeIndex);
+                int nodeIndex = model.AddNode(point);
+                element = new REX.DalbeLia.Main.ModelElement(nodeIndex);
 
                 AddElement(new PlanePoint(point.X, point.Z), element);
             }
 
-            element.kcHUE8xCn(new QIqaNqAPNQDJv5w8dyN.ModelElement.ElementLoad(kind, loadId));
-            return element.UUgOmRAYH;
+            element.AddUsage(new REX.DalbeLia.Main.ModelElement.ElementLoad(kind, loadId));
+            return element.nNode;
         }
 
 
         /// <summary>
         /// Returns an empty list when no element lies near the point.
         /// </summary>
-        internal List<QIqaNqAPNQDJv5w8dyN.ModelElement.LoadKind> GetLoadTypes(Point3D point) {
-            List<QIqaNqAPNQDJv5w8dyN.ModelElement.LoadKind> kinds = new List<QIqaNqAPNQDJv5w8dyN.ModelElement.LoadKind>();
-            QIqaNqAPNQDJv5w8dyN.ModelElement element = FindElement(point.X, point.Z);
+        internal List<REX.DalbeLia.Main.ModelElement.LoadKind> GetLoadTypes(Point3D point) {
+            List<REX.DalbeLia.Main.ModelElement.LoadKind> kinds = new List<REX.DalbeLia.Main.ModelElement.LoadKind>();
+            REX.DalbeLia.Main.ModelElement element = FindElement(point.X, point.Z);
             if (element != null) {
-                List<QIqaNqAPNQDJv5w8dyN.ModelElement.ElementLoad> loads = element.io;
+                List<REX.DalbeLia.Main.ModelElement.ElementLoad> loads = element.usages;
                 kinds = loads.ConvertAll(loadKindConverter);
             }
 
@@ -113,18 +113,18 @@ namespace NodeGrid {
         /// <summary>
         /// Like AddLoad, but the node index is already known and becomes the id of a new element.
         /// </summary>
-        internal void AddLoadAt(Rn4wRnAi9MXhxaMoyMR.NodeModel model, int nodeIndex,
-                                QIqaNqAPNQDJv5w8dyN.ModelElement.LoadKind kind, int loadId) {
-            Point3D position = model.kYMbUpo5Y()[nodeIndex].Position();
-            QIqaNqAPNQDJv5w8dyN.ModelElement element = FindElement(position.X, position.Z);
+        internal void AddLoadAt(REX.DalbeLia.Main.NodeModel model, int nodeIndex,
+                                REX.DalbeLia.Main.ModelElement.LoadKind kind, int loadId) {
+            Point3D position = model.Nodes()[nodeIndex].Position();
+            REX.DalbeLia.Main.ModelElement element = FindElement(position.X, position.Z);
 
             if (element == null) {
-                element = new QIqaNqAPNQDJv5w8dyN.ModelElement(nodeIndex);
+                element = new REX.DalbeLia.Main.ModelElement(nodeIndex);
 
                 AddElement(new PlanePoint(position.X, position.Z), element);
             }
 
-            element.kcHUE8xCn(new QIqaNqAPNQDJv5w8dyN.ModelElement.ElementLoad(kind, loadId));
+            element.AddUsage(new REX.DalbeLia.Main.ModelElement.ElementLoad(kind, loadId));
         }
 
         /// <summary>
@@ -132,32 +132,32 @@ namespace NodeGrid {
         /// merged into the matching element here.
         /// </summary>
         internal void MergeFrom(ElementIndex other) {
-            foreach (KeyValuePair<PlanePoint, QIqaNqAPNQDJv5w8dyN.ModelElement> entry in other.sortedElements)
+            foreach (KeyValuePair<PlanePoint, REX.DalbeLia.Main.ModelElement> entry in other.sortedElements)
                 MergeElement(entry.Key, entry.Value);
         }
 
-        void MergeElement(PlanePoint point, QIqaNqAPNQDJv5w8dyN.ModelElement element) {
+        void MergeElement(PlanePoint point, REX.DalbeLia.Main.ModelElement element) {
             // An element whose id is new is recreated at the other index's position; if that
             // position is already taken by a different id, the loads go to the element there.
-            QIqaNqAPNQDJv5w8dyN.ModelElement target;
-            if (!elementsById.TryGetValue(element.UUgOmRAYH, out target) && !sortedElements.TryGetValue(point, out target)) {
-                target = new QIqaNqAPNQDJv5w8dyN.ModelElement(element.UUgOmRAYH);
+            REX.DalbeLia.Main.ModelElement target;
+            if (!elementsById.TryGetValue(element.nNode, out target) && !sortedElements.TryGetValue(point, out target)) {
+                target = new REX.DalbeLia.Main.ModelElement(element.nNode);
                 AddElement(point, target);
             }
 
-            target.E48tELFLo(element.io);
+            target.AddUsages(element.usages);
         }
 
         /// <summary>
         /// Both maps must stay in step: a duplicate position or duplicate id throws, and because
         /// the position add happens first, a duplicate id leaves the position entry behind.
         /// </summary>
-        void AddElement(PlanePoint point, QIqaNqAPNQDJv5w8dyN.ModelElement element) {
+        void AddElement(PlanePoint point, REX.DalbeLia.Main.ModelElement element) {
             sortedElements.Add(point, element);
-            elementsById.Add(element.UUgOmRAYH, element);
+            elementsById.Add(element.nNode, element);
         }
 
-        public IEnumerator<QIqaNqAPNQDJv5w8dyN.ModelElement> GetEnumerator() {
+        public IEnumerator<REX.DalbeLia.Main.ModelElement> GetEnumerator() {
             return sortedElements.Values.GetEnumerator();
         }
 
@@ -165,8 +165,8 @@ namespace NodeGrid {
             return sortedElements.Values.GetEnumerator();
         }
 
-        static QIqaNqAPNQDJv5w8dyN.ModelElement.LoadKind GetLoadKind(QIqaNqAPNQDJv5w8dyN.ModelElement.ElementLoad load) {
-            return load.Lau8l7P4Z();
+        static REX.DalbeLia.Main.ModelElement.LoadKind GetLoadKind(REX.DalbeLia.Main.ModelElement.ElementLoad load) {
+            return load.BarType();
         }
     }
 }
