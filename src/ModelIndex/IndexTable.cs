@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Rn4wRnAi9MXhxaMoyMR;
+using REX.DalbeLia.Main;
 using Nodes;
 using System.Windows.Media.Media3D;
-using QIqaNqAPNQDJv5w8dyN;
+using REX.DalbeLia.Main;
 using jVxVCFUQK7ew1QZ8TMg;
 using Frames;
 using NodeGrid;
@@ -24,12 +24,12 @@ namespace ModelIndex {
                 memberIndexes = new List<int>();
 
         /// <summary>
-        /// Returns elements carrying a load of kind hc with this index, in reverse X-then-Z order.
+        /// Returns elements carrying a load of kind lPurlin with this index, in reverse X-then-Z order.
         /// </summary>
-        internal List<QIqaNqAPNQDJv5w8dyN.ModelElement> GetColumnElements(int index) {
-            List<QIqaNqAPNQDJv5w8dyN.ModelElement> result = new List<QIqaNqAPNQDJv5w8dyN.ModelElement>();
-            foreach (QIqaNqAPNQDJv5w8dyN.ModelElement element in elements) {
-                if (element.io.Contains(new QIqaNqAPNQDJv5w8dyN.ModelElement.ElementLoad(QIqaNqAPNQDJv5w8dyN.ModelElement.LoadKind.hc, index))) {
+        internal List<REX.DalbeLia.Main.ModelElement> GetColumnElements(int index) {
+            List<REX.DalbeLia.Main.ModelElement> result = new List<REX.DalbeLia.Main.ModelElement>();
+            foreach (REX.DalbeLia.Main.ModelElement element in elements) {
+                if (element.usages.Contains(new REX.DalbeLia.Main.ModelElement.ElementLoad(REX.DalbeLia.Main.ModelElement.LoadKind.lPurlin, index))) {
                     result.Add(element);
                 }
             }
@@ -38,12 +38,12 @@ namespace ModelIndex {
         }
 
         /// <summary>
-        /// Same filter for kind b56Q1iG8n, but kept in ascending plan order.
+        /// Same filter for kind rPurlin, but kept in ascending plan order.
         /// </summary>
-        internal List<QIqaNqAPNQDJv5w8dyN.ModelElement> GetBeamElements(int index) {
-            List<QIqaNqAPNQDJv5w8dyN.ModelElement> result = new List<QIqaNqAPNQDJv5w8dyN.ModelElement>();
-            foreach (QIqaNqAPNQDJv5w8dyN.ModelElement element in elements) {
-                if (element.io.Contains(new QIqaNqAPNQDJv5w8dyN.ModelElement.ElementLoad(QIqaNqAPNQDJv5w8dyN.ModelElement.LoadKind.b56Q1iG8n, index))) {
+        internal List<REX.DalbeLia.Main.ModelElement> GetBeamElements(int index) {
+            List<REX.DalbeLia.Main.ModelElement> result = new List<REX.DalbeLia.Main.ModelElement>();
+            foreach (REX.DalbeLia.Main.ModelElement element in elements) {
+                if (element.usages.Contains(new REX.DalbeLia.Main.ModelElement.ElementLoad(REX.DalbeLia.Main.ModelElement.LoadKind.rPurlin, index))) {
                     result.Add(element);
                 }
             }
@@ -53,10 +53,10 @@ namespace ModelIndex {
         /// <summary>
         /// Reversed like the column list, so results run from the largest plan position down.
         /// </summary>
-        internal List<QIqaNqAPNQDJv5w8dyN.ModelElement> GetBraceElements(int index) {
-            List<QIqaNqAPNQDJv5w8dyN.ModelElement> result = new List<QIqaNqAPNQDJv5w8dyN.ModelElement>();
-            foreach (QIqaNqAPNQDJv5w8dyN.ModelElement element in elements) {
-                if (element.io.Contains(new QIqaNqAPNQDJv5w8dyN.ModelElement.ElementLoad(QIqaNqAPNQDJv5w8dyN.ModelElement.LoadKind.ZDu3Gpkkd, index))) {
+        internal List<REX.DalbeLia.Main.ModelElement> GetBraceElements(int index) {
+            List<REX.DalbeLia.Main.ModelElement> result = new List<REX.DalbeLia.Main.ModelElement>();
+            foreach (REX.DalbeLia.Main.ModelElement element in elements) {
+                if (element.usages.Contains(new REX.DalbeLia.Main.ModelElement.ElementLoad(REX.DalbeLia.Main.ModelElement.LoadKind.lUpperTruss, index))) {
                     result.Add(element);
                 }
             }
@@ -64,10 +64,10 @@ namespace ModelIndex {
             return result;
         }
 
-        internal List<QIqaNqAPNQDJv5w8dyN.ModelElement> GetStrutElements(int index) {
-            List<QIqaNqAPNQDJv5w8dyN.ModelElement> result = new List<QIqaNqAPNQDJv5w8dyN.ModelElement>();
-            foreach (QIqaNqAPNQDJv5w8dyN.ModelElement element in elements) {
-                if (element.io.Contains(new QIqaNqAPNQDJv5w8dyN.ModelElement.ElementLoad(QIqaNqAPNQDJv5w8dyN.ModelElement.LoadKind.E48tELFLo, index))) {
+        internal List<REX.DalbeLia.Main.ModelElement> GetStrutElements(int index) {
+            List<REX.DalbeLia.Main.ModelElement> result = new List<REX.DalbeLia.Main.ModelElement>();
+            foreach (REX.DalbeLia.Main.ModelElement element in elements) {
+                if (element.usages.Contains(new REX.DalbeLia.Main.ModelElement.ElementLoad(REX.DalbeLia.Main.ModelElement.LoadKind.rUpperTruss, index))) {
                     result.Add(element);
                 }
             }
@@ -79,9 +79,9 @@ namespace ModelIndex {
         /// </summary>
         internal List<int> GetPlateIndexes(int index) {
             List<int> result = new List<int>();
-            foreach (QIqaNqAPNQDJv5w8dyN.ModelElement element in elements) {
-                if (element.io.Contains(new QIqaNqAPNQDJv5w8dyN.ModelElement.ElementLoad(QIqaNqAPNQDJv5w8dyN.ModelElement.LoadKind.hd, index))) {
-                    result.Add(element.UUgOmRAYH);
+            foreach (REX.DalbeLia.Main.ModelElement element in elements) {
+                if (element.usages.Contains(new REX.DalbeLia.Main.ModelElement.ElementLoad(REX.DalbeLia.Main.ModelElement.LoadKind.lBracing, index))) {
+                    result.Add(element.nNode);
                 }
             }
             result.Reverse();
@@ -90,9 +90,9 @@ namespace ModelIndex {
 
         internal List<int> GetNodeIndexes(int index) {
             List<int> result = new List<int>();
-            foreach (QIqaNqAPNQDJv5w8dyN.ModelElement element in elements) {
-                if (element.io.Contains(new QIqaNqAPNQDJv5w8dyN.ModelElement.ElementLoad(QIqaNqAPNQDJv5w8dyN.ModelElement.LoadKind.UUgOmRAYH, index))) {
-                    result.Add(element.UUgOmRAYH);
+            foreach (REX.DalbeLia.Main.ModelElement element in elements) {
+                if (element.usages.Contains(new REX.DalbeLia.Main.ModelElement.ElementLoad(REX.DalbeLia.Main.ModelElement.LoadKind.rBracing, index))) {
+                    result.Add(element.nNode);
                 }
             }
             return result;
@@ -119,10 +119,10 @@ namespace ModelIndex {
           Frames.FrameMember member;
           double x, y, nodeX, swap;
             foreach (int memberIndex in spanIndexes) {
-                member = model.JkJdPHJmv()[memberIndex];
-                x = model.kYMbUpo5Y()[member.StartNode()].Position().X;
-                y = model.kYMbUpo5Y()[member.EndNode()].Position().X;
-                nodeX = model.kYMbUpo5Y()[nodeIndex].Position().X;
+                member = model.Bars()[memberIndex];
+                x = model.Nodes()[member.StartNode()].Position().X;
+                y = model.Nodes()[member.EndNode()].Position().X;
+                nodeX = model.Nodes()[nodeIndex].Position().X;
 
                 // Members may run in either X direction; ordering the ends makes the range test
                 // independent of direction.
@@ -145,25 +145,25 @@ namespace ModelIndex {
         }
 
         /// <summary>
-        /// memberIndexes holds positions into the list of hc or b56Q1iG8n elements, so each entry
+        /// memberIndexes holds positions into the list of lPurlin or rPurlin elements, so each entry
         /// must be less than that list's count or indexing throws.
         /// </summary>
         internal IEnumerable<int> GetMemberIndexes(int index) {
-            List<QIqaNqAPNQDJv5w8dyN.ModelElement> found = GetElementsContaining(index);
+            List<REX.DalbeLia.Main.ModelElement> found = GetElementsContaining(index);
             List<int> result = new List<int>();
 
             foreach (int memberIndex in memberIndexes) {
-                result.Add(found[memberIndex].UUgOmRAYH);
+                result.Add(found[memberIndex].nNode);
             }
 
             return result;
         }
 
-        public List<QIqaNqAPNQDJv5w8dyN.ModelElement> GetElementsContaining(int index) {
-            List<QIqaNqAPNQDJv5w8dyN.ModelElement> result = new List<QIqaNqAPNQDJv5w8dyN.ModelElement>();
-            foreach (QIqaNqAPNQDJv5w8dyN.ModelElement element in elements) {
-                if (element.io.Contains(new QIqaNqAPNQDJv5w8dyN.ModelElement.ElementLoad(QIqaNqAPNQDJv5w8dyN.ModelElement.LoadKind.hc, index)) ||
-                  element.io.Contains(new QIqaNqAPNQDJv5w8dyN.ModelElement.ElementLoad(QIqaNqAPNQDJv5w8dyN.ModelElement.LoadKind.b56Q1iG8n, index))) {
+        public List<REX.DalbeLia.Main.ModelElement> GetElementsContaining(int index) {
+            List<REX.DalbeLia.Main.ModelElement> result = new List<REX.DalbeLia.Main.ModelElement>();
+            foreach (REX.DalbeLia.Main.ModelElement element in elements) {
+                if (element.usages.Contains(new REX.DalbeLia.Main.ModelElement.ElementLoad(REX.DalbeLia.Main.ModelElement.LoadKind.lPurlin, index)) ||
+                  element.usages.Contains(new REX.DalbeLia.Main.ModelElement.ElementLoad(REX.DalbeLia.Main.ModelElement.LoadKind.rPurlin, index))) {
                     result.Add(element);
                 }
             }
