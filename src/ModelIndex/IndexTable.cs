@@ -4,7 +4,6 @@ using System.Linq;
 using REX.DalbeLia.Main;
 using Nodes;
 using System.Windows.Media.Media3D;
-using REX.DalbeLia.Main;
 using jVxVCFUQK7ew1QZ8TMg;
 using Frames;
 using NodeGrid;
