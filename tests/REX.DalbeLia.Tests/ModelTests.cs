@@ -259,5 +259,21 @@ namespace REX.DalbeLia.Tests
             Assert.All(s.Brackets, br => Assert.Contains(br.nNode, new[] { s.Bars[br.nBarA].N0, s.Bars[br.nBarA].N1 }));
             Assert.Equal(3, s.Brackets.Count(br => s.Bars[br.nBarA].Kind == BK.slabGirderR));
         }
+
+        [Fact]
+        public void PlatformLoadLiesBetweenTwoDistinctInnerFrames()
+        {
+            DataFrame3D data = MinimalFrame();
+            Bay.Slab.Slab = true;
+            Bay.Slab.slabKind = SlabParams.SlabKind.left;
+            Bay.Loads.SlabDeadx = true;
+            Assert.Single(Build(data).LoadsContour);
+
+            // With three frames there is one inner frame and no platform: no slab and no load on it.
+            data.BaysCollectionParams.spanWidths = new System.Collections.Generic.List<double> { 6, 6 };
+            Structure s = Build(data);
+            Assert.Empty(s.Slabs);
+            Assert.Empty(s.LoadsContour);
+        }
     }
 }

@@ -364,6 +364,12 @@ namespace REX.DalbeLia.Main
 
     private void CreateSlabLoads(IntermediateStructure frames, int iBay, GeneralBay bay, int nLastFrame)
     {
+      // As in CreateSlabs, three frames or fewer give no two distinct inner frames, so no patch.
+      if (nLastFrame <= 2)
+      {
+        return;
+      }
+
       List<IEnumerable<int>> lstSlab = new List<IEnumerable<int>>();
 
       if (bay.Slab.slabKind == SlabParams.SlabKind.whole)
