@@ -419,7 +419,7 @@ internal class DialogBracings : DialogForBayBase
       this.rexEditBox_HWR.ComplexSpaceSeparator = false;
       this.rexEditBox_HWR.ComplexUnitOnEnd = false;
       this.rexEditBox_HWR.CorrectValue = "";
-      this.rexEditBox_HWR.DataType = REX.Controls.Common.EControlType.Integer;
+      this.rexEditBox_HWR.DataType = REX.Controls.Common.EControlType.Double;
       this.rexEditBox_HWR.Epsilon = 0D;
       this.rexEditBox_HWR.InvalidCharacters = "";
       resources.ApplyResources(this.rexEditBox_HWR, "rexEditBox_HWR");
@@ -446,7 +446,7 @@ internal class DialogBracings : DialogForBayBase
       this.rexEditBox_HWL.ComplexSpaceSeparator = false;
       this.rexEditBox_HWL.ComplexUnitOnEnd = false;
       this.rexEditBox_HWL.CorrectValue = "";
-      this.rexEditBox_HWL.DataType = REX.Controls.Common.EControlType.Integer;
+      this.rexEditBox_HWL.DataType = REX.Controls.Common.EControlType.Double;
       this.rexEditBox_HWL.Epsilon = 0D;
       this.rexEditBox_HWL.InvalidCharacters = "";
       resources.ApplyResources(this.rexEditBox_HWL, "rexEditBox_HWL");
